@@ -834,7 +834,7 @@ namespace Ralmetra
 
                     if (exportPathExists)
                     {
-                        int patID = Global.patient.PatID;
+                        ulong patID = Global.patient.PatID;
 
                         R.RunCommand(R.Command.SearchPatients, "", "", false);
                         List<ulong> IDS = new List<ulong>();

@@ -229,7 +229,7 @@ namespace Ralmetra {
             public static RalmetraStats.StatType StatType = RalmetraStats.StatType.AbsoluteSlope;
 			public static byte EmailDefault = 0;
 
-			public static Dictionary<short, ROM_P_D> ROM_P_Ds = new Dictionary<short, ROM_P_D>();
+			public static Dictionary<int, ROM_P_D> ROM_P_Ds = new Dictionary<int, ROM_P_D>();
 			public static Dictionary<short, ROM_T_D> ROM_T_Ds = new Dictionary<short, ROM_T_D>();
 			public static List<ROM_P_T> ROM_P_Ts = new List<ROM_P_T>();
 			public static Dictionary<sbyte, ROM_G> ROM_Gs = new Dictionary<sbyte, ROM_G>();
@@ -266,8 +266,8 @@ namespace Ralmetra {
 			return nud.Value;
 		}
 
-		public static string GetVersion(bool incForBeta = false) {
-			if (incForBeta) {
+		public static string GetVersion(bool expanded = false) {
+			if (expanded) {
 				Version Vx = Assembly.GetExecutingAssembly().GetName().Version;
 				Version Vr = new Version(Vx.Major, Vx.Minor, Vx.Build, Vx.Revision + 1);
 				return Vr.ToString();
@@ -377,7 +377,7 @@ namespace Ralmetra {
 		/// <summary>
 		/// A NaN temperature gives only the unit symbol, or an empty string when units are off.
 		/// </summary>
-		public static string TempStr(float T, bool Relative, string Format, bool Units) {
+		public static string TempStr(float T, bool Relative = true, string Format = "0.00", bool Units = true) {
 			if (Single.IsNaN(T))
 				if (Units)
 					if (Settings.SI)
@@ -405,6 +405,8 @@ namespace Ralmetra {
 		/// <summary>
 		/// Distances are held in cm. For example, 5.08 cm shows as 2 in.
 		/// </summary>
+		public static string DistStr(float D) => DistStr(D, "0.0", true);
+		public static string DistStr(float D, string Format) => DistStr(D, Format, false);
 		public static string DistStr(float D, string Format, bool Units) {
 			if (Units) {
 				if (Settings.SI)
@@ -1300,7 +1302,7 @@ namespace Ralmetra {
 			}
 		}
 
-		public static void LoadFormLocation(Form f, bool DoubleBuffer = true) {
+		public static void LoadFormLocation(Form f, bool onScreen = true) {
 			SetDoubleBuffer(f, true);
 			string fName = f.Name;
 			if (f.Tag is string) {
@@ -1474,6 +1476,7 @@ namespace Ralmetra {
 		/// </summary>
 		public enum SaveModes {
 			AutoSave = 0,
+			NoAutosave = 0,
 			SaveAndAskForComment = 1,
 			SaveOnlyIfComment = 2
 		}

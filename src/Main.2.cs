@@ -400,7 +400,7 @@ namespace Ralmetra
                         dgvRecoup.Rows[i].Cells["RecoupTimeLeft"].Value += "0";
                     }
 
-                    dgvRecoup.Rows[i].Cells["RecoupTimeLeft"].Value += Math.Floor((dtLeft - Math.Floor(dtLeft)) * 60); 
+                    dgvRecoup.Rows[i].Cells["RecoupTimeLeft"].Value += Math.Floor((dtLeft - Math.Floor(dtLeft)) * 60).ToString(); 
                 }
             }
         }

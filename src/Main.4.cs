@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using static R;
-using static DBHelper;
+using static Ralmetra.R;
+using static Ralmetra.DBHelper;
 namespace Ralmetra
 {
     public partial class Main : Form

@@ -1,11 +1,10 @@
 using OpenCvSharp;
-using OpenCvSharp.Extensions;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Windows.Forms;
-using RalmetraStats;
+using static Ralmetra.RalmetraStats;
 using Color = System.Drawing.Color;
 using Scanner = Ralmetra.Scanner;
 
@@ -167,16 +166,16 @@ namespace Ralmetra
                                         statistic = double.NaN;
                                         break;
                                     case StatType.RelativeSlope:
-                                        statistic = RalmetraStats.RalmetraStats.RelativeSlope((viewedScans[position].Full ? patternFS : patternCS).Data, 0, viewedScans[position].Data, 0,
+                                        statistic = RalmetraStats.RelativeSlope((viewedScans[position].Full ? patternFS : patternCS).Data, 0, viewedScans[position].Data, 0,
                                             Global.CmToCount(Global.patient.Breaks[viewForBreaks][i * 2]), Global.CmToCount(Global.patient.Breaks[viewForBreaks][i * 2 + 1]), viewForBreaks, out _);
                                         break;
                                     case StatType.AbsoluteSlope:
-                                        statistic = RalmetraStats.RalmetraStats.AbsoluteSlope((viewedScans[position].Full ? patternFS : patternCS).Data, 0, viewedScans[position].Data, 0,
+                                        statistic = RalmetraStats.AbsoluteSlope((viewedScans[position].Full ? patternFS : patternCS).Data, 0, viewedScans[position].Data, 0,
                                             Global.CmToCount(Global.patient.Breaks[viewForBreaks][i * 2]), Global.CmToCount(Global.patient.Breaks[viewForBreaks][i * 2 + 1]), viewForBreaks, out _);
                                         break;
                                     // Any StatType value not listed above also gets Pearson.
                                     default: // StatType.Pearson
-                                        statistic = RalmetraStats.RalmetraStats.Pearson((viewedScans[position].Full ? patternFS : patternCS).Data, 0, viewedScans[position].Data, 0,
+                                        statistic = RalmetraStats.Pearson((viewedScans[position].Full ? patternFS : patternCS).Data, 0, viewedScans[position].Data, 0,
                                             Global.CmToCount(Global.patient.Breaks[viewForBreaks][i * 2]), Global.CmToCount(Global.patient.Breaks[viewForBreaks][i * 2 + 1]), viewForBreaks);
                                         break;
                                 }

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.IO;
 using System.Threading;
-using CreateTytronMobileSchema;
 using System.Security.Cryptography;
 using Microsoft.Toolkit.Uwp.Notifications;
 using Microsoft.Win32;

@@ -1,5 +1,4 @@
 #pragma warning disable 1591
-using HidLibrary;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -327,7 +327,11 @@ namespace Ralmetra
             GetUnreadMessages = 81,
             SendMessage = 82,
             Load1Scan = 83,
-            LoadClinics = 84
+            LoadClinics = 84,
+            SaveROMResult = SaveROMResults,
+            AddPatient2 = ImportPatient,
+            GetPatientShareCount = CheckPatientShared,
+            GetClinicNameFromPatient = GetSharedClinic
         }
         /// <summary>
         /// The file name is appended directly to Global.romMediaPath, so that path must end with a

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
 using System.Data.SqlClient;
-using HidLibrary;
 using Microsoft.Data.Sqlite;
 using System.Data.OleDb;
 using System.Windows.Forms;
@@ -1418,10 +1417,320 @@ namespace Ralmetra
             }
             g.DrawImage(Ralmetra.Properties.Resources.chart, x + (w - rw) / 2, y + (h - rh) / 2, rw, rh);
         }
-        public float DrawScan(ViewType st, Pen p, Graphics g, int len, float x, float y, float w, float h, bool lines, bool deltaDT, bool history, float totalX, float totalW, bool clip, bool drawBargraphLegend, float alpha = 1.0f)
+        public float DrawScan(ViewType st, Pen p, Graphics g, int len, float x, float y, float w, float h, bool lines = false, bool deltaDT = false, bool history = false, float totalX = 0, float totalW = 0, bool clip = true, bool drawBargraphLegend = false, float alpha = 1.0f)
         {
             RectangleF dummy;
             return DrawScan(st, p, g, len, x, y, w, h, lines, deltaDT, history, totalX, totalW, clip, drawBargraphLegend, alpha, out dummy);
+        }
+        /// <summary>
+        /// Draws the scan into (x, y, w, h) and returns the height, measured from y, that the bar
+        /// graph legend took (0 without a legend). area is the rectangle the graph itself uses.
+        /// Line views put column j at y + j * 2h / (len - 2), the scale of ViewScans' CountToPixel
+        /// and of the break lines; a len of 2 or less uses this scan's own Length. Left, Right and
+        /// DT (both sides) map DTMin..DTMax across w, and Delta maps right minus left over -2..2,
+        /// as the live scan chart and Congruence do. For line views totalX and totalW are added to
+        /// the trace as pixel offsets across and down: ViewScans passes its drag offsets there and
+        /// every other line caller passes 0. Bar views draw the legend across totalX..totalX +
+        /// totalW, or x..x + w when totalW is 0, and the bars below it.
+        /// </summary>
+        public float DrawScan(ViewType st, Pen p, Graphics g, int len, float x, float y, float w, float h, bool lines, bool deltaDT, bool history, float totalX, float totalW, bool clip, bool drawBargraphLegend, float alpha, out RectangleF area)
+        {
+            int a = (int)(alpha * 255);
+            if (st == ViewType.BarDelta || st == ViewType.BarDT)
+            {
+                float top = 0;
+                if (drawBargraphLegend)
+                {
+                    // The 0.9 trims the title font's spacing, as ViewScans does for its own legend.
+                    top = DrawBarGraphLegend(g, totalW > 0 ? totalX : x, y, totalW > 0 ? totalW : w, 24, 16, st == ViewType.BarDelta) * 0.9f;
+                }
+                CalcBars();
+                float[,] bars = (st == ViewType.BarDelta) ? BarsDelta : BarsDT;
+                // The graph keeps the spine picture's aspect, centred across and placed right
+                // under the legend.
+                float iw = w, ih = h - top;
+                if (iw / ih > aspectImage)
+                {
+                    iw = ih * aspectImage;
+                }
+                else
+                {
+                    ih = iw / aspectImage;
+                }
+                area = new RectangleF(x + (w - iw) / 2, y + top, iw, ih);
+                // A 7-bar scan has cervical bars only, so only the top CervicalZoomFactor of the
+                // spine is shown, stretched to the full height.
+                float zoom = (bars.GetLength(1) == 7) ? Global.Settings.CervicalZoomFactor : 1.0f;
+                // The alternative image belongs to the ViewScans window; history cells leave it out.
+                if (!history && Global.Settings.AltSpine != null)
+                {
+                    g.DrawImage(Global.Settings.AltSpine, area, new RectangleF(0, 0, Global.Settings.AltSpine.Width, Global.Settings.AltSpine.Height * zoom), GraphicsUnit.Pixel);
+                }
+                float cx = area.X + iw / 2;
+                using (Pen pa = new Pen(Color.FromArgb(a, p.Color), p.Width))
+                using (Brush dtBrush = new SolidBrush(Color.FromArgb(a, Global.Settings.ColorBarGraphDT)))
+                {
+                    for (int i = 0; i < bars.GetLength(1); i++)
+                    {
+                        // Segmental scans have no samples for the thoracic bars 7-18.
+                        if ((this.SegmentalIndex > 0) && (i >= 7) && (i < 19))
+                        {
+                            continue;
+                        }
+                        float bt, bh;
+                        if (i < 7)
+                        {
+                            bt = BarGraphCO + i * BarGraphCS;
+                            bh = BarGraphCH;
+                        }
+                        else if (i < 19)
+                        {
+                            bt = BarGraphTO + (i - 7) * BarGraphTS;
+                            bh = BarGraphTH;
+                        }
+                        else
+                        {
+                            bt = BarGraphLO + (i - 19) * BarGraphLS;
+                            bh = BarGraphLH;
+                        }
+                        bt = area.Y + bt / zoom * ih;
+                        bh = bh / zoom * ih;
+                        for (int side = 0; side < 2; side++)
+                        {
+                            float v = bars[side, i];
+                            float f;
+                            if (st == ViewType.BarDelta)
+                            {
+                                if ((v <= 0) && !Global.Settings.Show00Bars)
+                                {
+                                    continue;
+                                }
+                                // Same ±2 degree scale as the delta line graph.
+                                f = v / 2.0f;
+                            }
+                            else
+                            {
+                                // A DT bar of 0 had no samples.
+                                if (v == 0)
+                                {
+                                    continue;
+                                }
+                                f = Math.Max(0, (v - Global.Settings.DTMin) / (Global.Settings.DTMax - Global.Settings.DTMin));
+                            }
+                            Brush b = (st == ViewType.BarDelta) ? DeltaBarColor(v, alpha) : dtBrush;
+                            DrawBar(g, b, pa, cx, BarGraphCenter * iw, bt, bh, BarGraphMinWidth * iw, BarGraphWidth * iw, f, side == 0, clip);
+                            if (st == ViewType.BarDelta)
+                            {
+                                b.Dispose();
+                            }
+                        }
+                    }
+                }
+                return top;
+            }
+
+            area = new RectangleF(x, y, w, h);
+            if (len <= 2)
+            {
+                len = Length;
+            }
+            float dy = 2 * h / (len - 2);
+            float ox = x + totalX, oy = y + totalW;
+            bool delta = (st == ViewType.Delta);
+            Region oldClip = null;
+            if (clip)
+            {
+                oldClip = g.Clip;
+                g.SetClip(area, CombineMode.Intersect);
+            }
+            if (lines)
+            {
+                if (delta)
+                {
+                    // Half-degree lines with the zero line in the centre, as on the scan screen.
+                    using (Pen other = new Pen(Global.Settings.ColorOtherLines))
+                    using (Pen center = new Pen(Global.Settings.ColorCenterLine))
+                    {
+                        for (int k = -3; k <= 3; k++)
+                        {
+                            float lx = x + ValueToX(k * 0.5f, true, w);
+                            g.DrawLine(k == 0 ? center : other, lx, y, lx, y + h);
+                        }
+                    }
+                }
+                else
+                {
+                    // One line per whole degree inside DTMin..DTMax.
+                    using (Pen other = new Pen(Global.Settings.ColorOtherDTLines))
+                    {
+                        for (float t = (float)Math.Floor(Global.Settings.DTMin) + 1; t < Global.Settings.DTMax; t++)
+                        {
+                            float lx = x + ValueToX(t, false, w);
+                            g.DrawLine(other, lx, y, lx, y + h);
+                        }
+                    }
+                }
+            }
+            using (Pen pa = new Pen(Color.FromArgb(a, p.Color), p.Width))
+            using (Pen offScale = new Pen(Color.FromArgb(a, Global.Settings.ColorOffScale), p.Width))
+            {
+                if (delta)
+                {
+                    DrawTrace(g, pa, offScale, -1, x, w, ox, oy, dy, clip);
+                }
+                else
+                {
+                    // Left and Right draw their own side; DT and the other line views draw both.
+                    int first = (st == ViewType.Right) ? 1 : 0;
+                    int last = (st == ViewType.Left) ? 0 : 1;
+                    if (deltaDT)
+                    {
+                        DrawDeltaDT(g, pa.Color, first, last, a, x, w, ox, oy, dy, clip);
+                    }
+                    for (int row = first; row <= last; row++)
+                    {
+                        DrawTrace(g, pa, offScale, row, x, w, ox, oy, dy, clip);
+                    }
+                }
+            }
+            if (clip)
+            {
+                g.Clip = oldClip;
+                oldClip.Dispose();
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Delta values map -2..2 across w and temperatures DTMin..DTMax, relative to the panel's
+        /// left edge.
+        /// </summary>
+        private float ValueToX(float v, bool delta, float w)
+        {
+            if (delta)
+            {
+                return (v + 2) / 4 * w;
+            }
+            return (v - Global.Settings.DTMin) / (Global.Settings.DTMax - Global.Settings.DTMin) * w;
+        }
+
+        /// <summary>
+        /// Columns from SegmentalIndex on are drawn after a gap, starting at the row after the
+        /// last column, which is where ViewScans reads them back.
+        /// </summary>
+        private int DrawPosition(int column)
+        {
+            if ((this.SegmentalIndex > 0) && (column >= this.SegmentalIndex))
+            {
+                return column + Data.GetLength(1) - this.SegmentalIndex;
+            }
+            return column;
+        }
+
+        /// <summary>
+        /// Row -1 draws right minus left. With clip, points beyond the panel are held at its edge
+        /// and the segments touching them use the off-scale pen. The line is not joined across a
+        /// segmental break.
+        /// </summary>
+        private void DrawTrace(Graphics g, Pen p, Pen offScale, int row, float x, float w, float ox, float oy, float dy, bool clip)
+        {
+            float px = 0, py = 0;
+            bool pOff = false;
+            for (int j = 0; j < Data.GetLength(1); j++)
+            {
+                float v = (row < 0) ? Data[1, j] - Data[0, j] : Data[row, j];
+                float sx = ox + ValueToX(v, row < 0, w);
+                float sy = oy + DrawPosition(j) * dy;
+                bool off = clip && ((sx < x) || (sx > x + w));
+                if (off)
+                {
+                    sx = Math.Max(x, Math.Min(x + w, sx));
+                }
+                if ((j > 0) && (j != this.SegmentalIndex))
+                {
+                    g.DrawLine((off || pOff) ? offScale : p, px, py, sx, sy);
+                }
+                px = sx;
+                py = sy;
+                pOff = off;
+            }
+        }
+
+        /// <summary>
+        /// The Delta-DT hybrid: each column is filled from the side's average temperature out to
+        /// its reading, in the cold or hot colour of the highest LevelDeltaDT reached. With
+        /// DeltaDTLines the average itself is drawn as a thin line in the scan's colour.
+        /// </summary>
+        private void DrawDeltaDT(Graphics g, Color lineColor, int first, int last, int a, float x, float w, float ox, float oy, float dy, bool clip)
+        {
+            CalcDeltaDT();
+            Brush[,] brushes = new Brush[2, 5];
+            for (int c = 0; c < 2; c++)
+            {
+                for (int k = 0; k < 5; k++)
+                {
+                    brushes[c, k] = new SolidBrush(Color.FromArgb(a, ((SolidBrush)Global.Settings.ColorDeltaDT[c, k]).Color));
+                }
+            }
+            for (int row = first; row <= last; row++)
+            {
+                float ax = ox + ValueToX(DeltaDTAverage[row], false, w);
+                if (clip)
+                {
+                    ax = Math.Max(x, Math.Min(x + w, ax));
+                }
+                for (int j = 0; j < Data.GetLength(1); j++)
+                {
+                    float d = DeltaDTData[row, j];
+                    int c = (d >= 0) ? 1 : 0;
+                    int k = 4;
+                    while ((k > 0) && (Global.Settings.LevelDeltaDT[c, k] > Math.Abs(d)))
+                    {
+                        k--;
+                    }
+                    float sx = ox + ValueToX(Data[row, j], false, w);
+                    if (clip)
+                    {
+                        sx = Math.Max(x, Math.Min(x + w, sx));
+                    }
+                    g.FillRectangle(brushes[c, k], Math.Min(ax, sx), oy + (DrawPosition(j) - 0.5f) * dy, Math.Abs(sx - ax), dy);
+                }
+                if (Global.Settings.DeltaDTLines)
+                {
+                    using (Pen avg = new Pen(lineColor))
+                    {
+                        g.DrawLine(avg, ax, oy, ax, oy + DrawPosition(Data.GetLength(1) - 1) * dy);
+                    }
+                }
+            }
+            foreach (Brush b in brushes)
+            {
+                b.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// One bar beside the centre line cx, gap from it: left bars grow leftwards, right bars
+        /// rightwards. f is the value as a fraction of the full bar. With clip, a bar past full
+        /// length stops there with a flat outer end and an arrow pointing outwards.
+        /// </summary>
+        private void DrawBar(Graphics g, Brush b, Pen p, float cx, float gap, float top, float height, float minWidth, float maxWidth, float f, bool left, bool clip)
+        {
+            bool offScale = clip && (f > 1);
+            float bw = offScale ? maxWidth : Math.Max(minWidth + (maxWidth - minWidth) * f, height / 2);
+            float bx = left ? cx - gap - bw : cx + gap;
+            if (!offScale)
+            {
+                DrawCurvedRectangle(g, b, bx, top, bw, height);
+            }
+            else if (left)
+            {
+                DrawLeftFlatCurvedRectangle(g, b, p, bx, top, bw, height);
+            }
+            else
+            {
+                DrawRightFlatCurvedRectangle(g, b, p, bx, top, bw, height);
+            }
         }
         public void CalcBars()
         {

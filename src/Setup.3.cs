@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using HidLibrary;
 using System.Net.NetworkInformation;
 using System.IO;
 using System.Diagnostics;

@@ -576,8 +576,8 @@ namespace Ralmetra {
                                     // Breaks are stored as start/end pairs in centimetres; a
                                     // trailing unpaired break is dropped by Count / 2.
                                     for (int s = 0; s < 3; s++) for (int i = 0; i < Global.patient.Breaks[s].Count / 2; i++) {
-                                            int start = Global.CmToCount(Global.patient.Breaks[s][i * 2]),
-                                                end = Global.CmToCount(Global.patient.Breaks[s][i * 2 + 1]);
+                                            int start = (int)Global.CmToCount(Global.patient.Breaks[s][i * 2]),
+                                                end = (int)Global.CmToCount(Global.patient.Breaks[s][i * 2 + 1]);
                                             if (s == 0) {
                                                 if (view == ViewType.DT) g.FillRectangle(b, RectangleF.FromLTRB(left1 + 1,
                                                         CountToPixel(Global.CmToCount(Global.patient.Breaks[s][i * 2])) + 1, left2,
