@@ -266,6 +266,15 @@ namespace Ralmetra {
 			return nud.Value;
 		}
 
+		/// <summary>
+		/// The registry value ServerAddress (for example http://127.0.0.1:8420), when set, takes the
+		/// place of the scheme, host and port of the code's own server addresses.
+		/// </summary>
+		public static string ServerUrl(string url) {
+			string address = Registry.GetValue(@"HKEY_CURRENT_USER\SOFTWARE\Ralmetra", "ServerAddress", null) as string;
+			return string.IsNullOrEmpty(address) ? url : address.TrimEnd('/') + new Uri(url).PathAndQuery;
+		}
+
 		public static string GetVersion(bool expanded = false) {
 			if (expanded) {
 				Version Vx = Assembly.GetExecutingAssembly().GetName().Version;

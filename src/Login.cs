@@ -82,7 +82,7 @@ namespace Ralmetra
 			char[] delimiters = new[] { '\r', '\n' };
 			try
 			{
-				news = lWebClient.DownloadString("https://updates.example/Ralmetra.txt").Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+				news = lWebClient.DownloadString(Global.ServerUrl("https://updates.example/Ralmetra.txt")).Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
 			}
 			catch (Exception)
 			{

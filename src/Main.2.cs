@@ -270,7 +270,7 @@ namespace Ralmetra
                             string[] lines;
                             try
                             {
-                                lines = wc.DownloadString("https://updates.example/Ralmetra.txt").Split(splitChars, StringSplitOptions.RemoveEmptyEntries);
+                                lines = wc.DownloadString(Global.ServerUrl("https://updates.example/Ralmetra.txt")).Split(splitChars, StringSplitOptions.RemoveEmptyEntries);
                             }
                             catch (Exception)
                             {

@@ -338,11 +338,13 @@ namespace Ralmetra
 			// 
 			this.logoutToolStripMenuItem.Name = "logoutToolStripMenuItem";
 			this.logoutToolStripMenuItem.Text = "Log&out";
+			this.logoutToolStripMenuItem.Click += new System.EventHandler(this.logoutToolStripMenuItem_Click);
 			// 
 			// exitToolStripMenuItem
 			// 
 			this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
 			this.exitToolStripMenuItem.Text = "E&xit";
+			this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
 			// 
 			// viewToolStripMenuItem
 			// 
@@ -565,6 +567,7 @@ namespace Ralmetra
 			// 
 			this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
 			this.aboutToolStripMenuItem.Text = "&About";
+			this.aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
 			// 
 			// btnLaodPatient
 			// 

@@ -14,5 +14,26 @@ namespace Ralmetra
 				pdBatchPrint.Print();
 			}
 		}
+
+		/// <summary>
+		/// Login shows itself again for any result but Cancel, and ends the program on Cancel.
+		/// </summary>
+		private void logoutToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			DialogResult = DialogResult.OK;
+		}
+
+		private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			DialogResult = DialogResult.Cancel;
+		}
+
+		private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			using (AboutBox about = new AboutBox())
+			{
+				about.ShowDialog();
+			}
+		}
 	}
 }

@@ -342,7 +342,7 @@ namespace Ralmetra
         {
             try
             {
-                _wc.DownloadFile("https://records.example/TC/ROMMedia/" + file, Global.romMediaPath + file);
+                _wc.DownloadFile(Global.ServerUrl("https://records.example/TC/ROMMedia/") + file, Global.romMediaPath + file);
             }
             catch (Exception e)
             {
@@ -511,7 +511,7 @@ namespace Ralmetra
             LastError = "";
             _wc?.Dispose();
             _wc = new MyWebClient();
-            _wc.BaseAddress = "https://records.example/TC/TC25Beta1.php";
+            _wc.BaseAddress = Global.ServerUrl("https://records.example/TC/TC25Beta1.php");
             // HTTP Basic credentials are "user:password" in Base64. For example, "ab:cd" becomes
             // "YWI6Y2Q=". Encoding.ASCII turns any non-ASCII character into '?'.
             string credentials = Convert.ToBase64String(Encoding.ASCII.GetBytes(username + ":" + password));

@@ -56,7 +56,7 @@ namespace Ralmetra
             // Disposes the client from an earlier sign-in before replacing it.
             _wc?.Dispose();
             _wc = new MyWebClient();
-            _wc.BaseAddress = "https://server.example/TC/TC25Beta1.php";
+            _wc.BaseAddress = Global.ServerUrl("https://server.example/TC/TC25Beta1.php");
 
             // Basic authentication: Base64 of the ASCII text "username:password".
             string credentials = Convert.ToBase64String(Encoding.ASCII.GetBytes(username + ":" + password));

@@ -4,6 +4,7 @@ set -e
 cd "$(dirname "$0")/.."
 bash tools/setup.sh
 dotnet build Ralmetra.slnx -c Release -nologo -v q
+export MONO_IOMAP=all
 rm -rf tests/results
 set +e
 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Ralmetra.Tests -c Release --no-build \

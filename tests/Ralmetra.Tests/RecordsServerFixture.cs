@@ -1,0 +1,88 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+namespace Ralmetra.Tests
+{
+	/// <summary>
+	/// Runs the records server's stand-in on a free local port with a new store, and points the
+	/// program's ServerAddress setting at it while the tests run.
+	/// </summary>
+	public sealed class RecordsServerFixture : IDisposable
+	{
+		const string Key = "HKEY_CURRENT_USER\\SOFTWARE\\Ralmetra";
+		public readonly string Www, Url;
+		readonly Process server;
+		readonly string data;
+		readonly object addressBefore;
+
+		public RecordsServerFixture()
+		{
+			string here = AppDomain.CurrentDomain.BaseDirectory;
+			string root = here;
+			while (!File.Exists(Path.Combine(root, "Ralmetra.slnx"))) root = Path.GetDirectoryName(root);
+			string config = here.Contains("/bin/Debug/") ? "Debug" : "Release";
+			string exeDir = Path.Combine(root, "stubs", "RecordsServer", "bin", config, "net48");
+			data = Path.Combine(Path.GetTempPath(), "ralmetra-test-" + Guid.NewGuid().ToString("N"));
+			Www = Path.Combine(data, "www");
+			Directory.CreateDirectory(Www);
+			File.Copy(Path.Combine(exeDir, "www", "Ralmetra.txt"), Path.Combine(Www, "Ralmetra.txt"));
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			Url = "http://127.0.0.1:" + port;
+			server = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(exeDir, "RecordsServer.exe")}\" --port {port} --data \"{data}\" --www \"{Www}\" --clinic \"Test Clinic\" --user owner --password secret1 --display \"Dr Test Owner\"") {
+				UseShellExecute = false, RedirectStandardOutput = true
+			});
+			if (!server.StandardOutput.ReadLine().StartsWith("listening")) throw new Exception("The records server did not start");
+			addressBefore = Registry.GetValue(Key, "ServerAddress", null);
+			Registry.SetValue(Key, "ServerAddress", Url);
+		}
+
+		/// <summary>
+		/// Runs a command as the given user, the way the program does.
+		/// </summary>
+		internal bool Run(string user, string password, R.Command c, params string[] parameters)
+		{
+			R.Init(user, password);
+			for (int i = 0; i + 1 < parameters.Length; i += 2) R.AddParameter(parameters[i], parameters[i + 1]);
+			return R.RunCommand(c);
+		}
+
+		public void Dispose()
+		{
+			server.Kill();
+			server.WaitForExit();
+			Registry.SetValue(Key, "ServerAddress", addressBefore ?? "");
+			Directory.Delete(data, true);
+		}
+	}
+
+	/// <summary>
+	/// Answers the dialogs a modal window opens: every 200 ms the given action sees the open forms.
+	/// </summary>
+	public sealed class DialogDriver : IDisposable
+	{
+		readonly Timer timer = new Timer { Interval = 200 };
+
+		public DialogDriver(Action<Form[]> act)
+		{
+			timer.Tick += (s, e) => act(Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray());
+			timer.Start();
+		}
+
+		public static void Click(Form form, string text) =>
+			All(form).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
+
+		public static System.Collections.Generic.IEnumerable<Control> All(Control parent) =>
+			parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+		public void Dispose() => timer.Dispose();
+	}
+}
