@@ -6,9 +6,8 @@ namespace Ralmetra
 {
     /// <summary>
     /// Serial number and port of a serial scanner. index is the scanner's position in
-    /// Global.Scanners when it is edited, or -1 for a new one. Each port is listed as
-    /// "Serial Port (COM3)", because Setup takes the port name from between the last "COM" and
-    /// the last ")".
+    /// Global.Scanners when it is edited, or -1 for a new one. The ports are listed by their
+    /// names (e.g. /dev/ttyUSB0), which Setup takes as they are.
     /// </summary>
     public partial class AddEditSerialScanner : Form
     {
@@ -18,16 +17,13 @@ namespace Ralmetra
             Global.LoadFormLocation(this, true);
             Icon = Properties.Resources.ralmetraIcon;
             Text = title;
-            foreach (string port in SerialPort.GetPortNames())
-            {
-                cbPort.Items.Add(PortText(port));
-            }
+            cbPort.Items.AddRange(SerialPort.GetPortNames());
             if (index >= 0)
             {
                 Global.SetNudValue(nudSerial, Global.Scanners[index].Serial);
                 // A port that is not present now (scanner unplugged) is still offered, so the
                 // current setting can be kept.
-                string current = PortText(((SerialScanner)Global.Scanners[index]).PortName);
+                string current = ((SerialScanner)Global.Scanners[index]).PortName;
                 if (!cbPort.Items.Contains(current))
                 {
                     cbPort.Items.Insert(0, current);
@@ -38,11 +34,6 @@ namespace Ralmetra
             {
                 cbPort.SelectedIndex = 0;
             }
-        }
-
-        private static string PortText(string port)
-        {
-            return "Serial Port (" + port + ")";
         }
 
         private void CbPort_SelectedIndexChanged(object sender, EventArgs e)

@@ -25,7 +25,7 @@ namespace Ralmetra
                 cbPrinter.Items.Add(PrinterSettings.InstalledPrinters[i]);
             cbPrinter.Text = pSettings.PrinterName;
             tbEmail.Text = Global.patient.Email;
-            if(cbPrinter.Items.Contains("Microsoft Print to PDF") && Global.Settings.EmailDefault > 0 && !Global.Screening)
+            if(cbPrinter.Items.Contains(Printing.PdfPrinter) && Global.Settings.EmailDefault > 0 && !Global.Screening)
             {
                 cbEmail.Enabled =
                 tbEmail.Enabled = true;
@@ -252,7 +252,7 @@ namespace Ralmetra
             // Email goes through the PDF printer, so the printer choice is locked while email is
             // checked.
             if(cbEmail.Checked)
-                cbPrinter.Text = "Microsoft Print to PDF";
+                cbPrinter.Text = Printing.PdfPrinter;
 
             cbPrinter.Enabled = !cbEmail.Checked;
             btnPrint.Text = cbEmail.Checked ? "Send" : "Print";

@@ -201,8 +201,9 @@ namespace Ralmetra
             Global.SaveFormLocation(this);
             scanDone = true;
             // Setting scanDone ends the read loop. abort also skips building a record, but only
-            // when the user closed the form.
-            abort = e.CloseReason == CloseReason.UserClosing;
+            // when the user closed the form. Mono closes the form as soon as DialogResult is set,
+            // also with UserClosing; a result of OK (a second part's record, Done) is no abort.
+            abort = e.CloseReason == CloseReason.UserClosing && DialogResult != DialogResult.OK;
             needlePen.Dispose();
             deltaGuageFont.Dispose();
             scanningStateFont.Dispose();

@@ -26,6 +26,13 @@ namespace Ralmetra {
         /// </summary>
         static public readonly int curDBVer = 5;
 
+        /// <summary>
+        /// Global.localDBPath with this system's directory separator. SQLite opens the file
+        /// itself, so Mono's path mapping does not reach it: on Linux a backslash would become
+        /// part of the file name.
+        /// </summary>
+        static private string LocalDBFile => Global.localDBPath.Replace('\\', Path.DirectorySeparatorChar);
+
         static public class DBSQLite {
             static public bool IsOpen {
                 get {
@@ -45,7 +52,7 @@ namespace Ralmetra {
                 bool isFirstCreation = !File.Exists(Global.localDBPath);
 
                 try {
-                    _dbSQLite.ConnectionString = ("Data Source=" + Global.localDBPath + ";").Replace("\\", "\\\\");
+                    _dbSQLite.ConnectionString = ("Data Source=" + LocalDBFile + ";").Replace("\\", "\\\\");
                 }
                 catch (Exception ex) {
                     MessageBox.Show(ex.Message + ex.InnerException?.Message + ex.InnerException?.InnerException.Message);
@@ -685,7 +692,7 @@ namespace Ralmetra {
                 }
 
                 try {
-                    _dbSQLite2.ConnectionString = ("Data Source=" + Global.localDBPath + ";").Replace("\\", "\\\\");
+                    _dbSQLite2.ConnectionString = ("Data Source=" + LocalDBFile + ";").Replace("\\", "\\\\");
                 }
                 catch (Exception ex) {
                     MessageBox.Show(ex.Message + ex.InnerException.Message + ex.InnerException.InnerException.Message);

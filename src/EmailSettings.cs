@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Windows.Forms;
 
 namespace Ralmetra
@@ -72,7 +71,15 @@ namespace Ralmetra
 
         private void BtnHelpWithGMail_Click(object sender, EventArgs e)
         {
-            Process.Start("https://support.google.com/accounts/answer/185833?hl=en&ref_topic=7189145");
+            // A browser that cannot be started is reported instead of ending the program.
+            try
+            {
+                Global.OpenUrl("https://support.google.com/accounts/answer/185833?hl=en&ref_topic=7189145");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
     }
 }

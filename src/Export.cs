@@ -856,7 +856,7 @@ namespace Ralmetra
                                 {
                                     FileName += "-" + Pat.UserID;
                                 }
-                                FileName = fbdExportAllPatients.SelectedPath + @"\" + StripSpecialChars(FileName);
+                                FileName = Path.Combine(fbdExportAllPatients.SelectedPath, StripSpecialChars(FileName));
                                 // When the name is taken, a counter is appended before the
                                 // extension: Smith-12.TC3 exists, so Smith-120.TC3, then
                                 // Smith-121.TC3, and so on.

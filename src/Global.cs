@@ -275,6 +275,18 @@ namespace Ralmetra {
 			return string.IsNullOrEmpty(address) ? url : address.TrimEnd('/') + new Uri(url).PathAndQuery;
 		}
 
+		/// <summary>
+		/// Opens a web address in the browser. Under Mono, Process.Start throws for any address,
+		/// so there the address is handed to xdg-open.
+		/// </summary>
+		public static void OpenUrl(string url) {
+			if (Type.GetType("Mono.Runtime") != null) {
+				System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdg-open", "\"" + url + "\"") { UseShellExecute = false });
+			} else {
+				System.Diagnostics.Process.Start(url);
+			}
+		}
+
 		public static string GetVersion(bool expanded = false) {
 			if (expanded) {
 				Version Vx = Assembly.GetExecutingAssembly().GetName().Version;
@@ -297,7 +309,7 @@ namespace Ralmetra {
         }
 
         public static bool IsLines(ViewType VT) {
-			return VT == ViewType.Left || VT == ViewType.Right || VT == ViewType.Cervical || VT == ViewType.DT;
+			return VT == ViewType.Delta || VT == ViewType.Left || VT == ViewType.Right || VT == ViewType.Cervical || VT == ViewType.DT;
 		}
 
 		public static Color GetColor(int color) {
@@ -1014,7 +1026,9 @@ namespace Ralmetra {
 					string[] logos = Directory.GetFiles(localDataPath, "logo*.png");
                     try {
 						foreach (string logo in logos) {
-							if (logo != localDataPath + "logo" + Settings.LogoID + ".png") {
+							// Compared by name: under Mono the listed paths join the folder with
+							// "\/", so they never equal localDataPath plus the name.
+							if (Path.GetFileName(logo) != "logo" + Settings.LogoID + ".png") {
 								File.Delete(logo);
 							}
 						}
@@ -1024,11 +1038,14 @@ namespace Ralmetra {
                     // A LogoID of 0 means no logo. Otherwise the cached PNG is used, or the logo
                     // is downloaded and cached under its ID.
                     if (Settings.LogoID != 0) {
-                        if (File.Exists(localDataPath + "logo" + Settings.LogoID + ".png")) {
-                            Settings.Logo = Image.FromFile(localDataPath + "logo" + Settings.LogoID + ".png");
+                        // GDI+ opens and writes the file itself, so Mono's path mapping does not
+                        // reach it: on Linux a backslash would become part of the file name.
+                        string logoFile = (localDataPath + "logo" + Settings.LogoID + ".png").Replace('\\', Path.DirectorySeparatorChar);
+                        if (File.Exists(logoFile)) {
+                            Settings.Logo = Image.FromFile(logoFile);
                         } else {
                             Settings.Logo = R.GetImage(Settings.LogoID);
-                            Settings.Logo.Save(localDataPath + "logo" + Settings.LogoID + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                            Settings.Logo.Save(logoFile, System.Drawing.Imaging.ImageFormat.Png);
                         }
                     }
 				} else {
@@ -1383,13 +1400,17 @@ namespace Ralmetra {
 				// DrawToBitmap paints child controls in the reverse of their z-order, so the
 				// children are reversed first to get the on-screen stacking into the bitmap.
 				ReverseControlZIndex(f);
-				f.DrawToBitmap(bitmap, bounds);
+				// Mono's DrawToBitmap paints only the form's background, so there the form is
+				// copied from the screen.
+				if (Type.GetType("Mono.Runtime") != null) {
+					using (Graphics g = Graphics.FromImage(bitmap)) g.CopyFromScreen(f.Location, Point.Empty, bounds.Size);
+				} else f.DrawToBitmap(bitmap, bounds);
 				int n = 1;
 				// The first free "Last First - ID_n.png" is taken with n counted from 1. The " -
 				// ID" part is left out when UserID is empty.
-				while (File.Exists(Settings.ImageSaveLocation + "\\" + patient.LName + " " + patient.FName + (patient.UserID != "" ? (" - " + patient.UserID) : "") + "_" + n + ".png"))
+				while (File.Exists(Path.Combine(Settings.ImageSaveLocation, patient.LName + " " + patient.FName + (patient.UserID != "" ? (" - " + patient.UserID) : "") + "_" + n + ".png")))
 					n++;
-                bitmap.Save(Settings.ImageSaveLocation + "\\" + patient.LName + " " + patient.FName + (patient.UserID != "" ? (" - " + patient.UserID) : "") + "_" + n + ".png");
+                bitmap.Save(Path.Combine(Settings.ImageSaveLocation, patient.LName + " " + patient.FName + (patient.UserID != "" ? (" - " + patient.UserID) : "") + "_" + n + ".png"));
 				// The second reversal puts the z-order back as it was. The two calls must stay
 				// paired.
 				ReverseControlZIndex(f);

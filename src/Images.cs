@@ -7,7 +7,7 @@ namespace Ralmetra
 {
     /// <summary>
     /// The current patient's stored images (the alternative spine backgrounds ViewScans offers):
-    /// list them, show one, and add one from a file.
+    /// list them, show one, add one from a file and delete the selected one.
     /// </summary>
     public partial class Images : Form
     {
@@ -74,6 +74,15 @@ namespace Ralmetra
                 }
                 LoadList();
                 Cursor = Cursors.Default;
+            }
+        }
+
+        private void BtnDelete_Click(object sender, EventArgs e)
+        {
+            if (dgvImages.SelectedRows.Count > 0 && MessageBox.Show("Are you sure you want to delete this image?", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                R.RunCommand(R.Command.DeleteImage, "imgID", dgvImages.SelectedRows[0].Cells["imagesID"].Value.ToString(), false);
+                LoadList();
             }
         }
 

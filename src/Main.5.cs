@@ -55,6 +55,7 @@ namespace Ralmetra
                 {
                     workerDBSync.RunWorkerAsync();
                 }
+                UpdateUnreadMessages();
             }
             else
             {
@@ -405,9 +406,12 @@ namespace Ralmetra
                 string tempDirectory = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
                 Directory.CreateDirectory(tempDirectory);
 
-                pd.PrinterSettings.PrintFileName = tempDirectory + @"\RalmetraReport.pdf";
+                pd.PrinterSettings.PrintFileName = Path.Combine(tempDirectory, "RalmetraReport.pdf");
                 pd.PrinterSettings.PrintToFile = true;
                 pd.Print();
+                // Later prints of the same document go to the printer again.
+                pd.PrinterSettings.PrintToFile = false;
+                Printing.PrintFileToPdf(pd.PrinterSettings.PrintFileName);
                 var mail = new MailMessage(Global.Settings.EmailUserName, addy)
                 {
                     Subject = Global.Settings.EmailSubject,
@@ -484,6 +488,8 @@ namespace Ralmetra
             activeForm = f;
             DialogResult res = f.ShowDialog();
             activeForm = wasActiveForm;
+            // Mono does not hand the keyboard back to the dialog below when this one closes.
+            wasActiveForm?.Focus();
             return res;
         }
        
@@ -652,6 +658,7 @@ namespace Ralmetra
 
         private void cloudPortalToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
         {
+            UpdateUnreadMessages();
             if (Global.patient == null)
             {
                 invitePatientToolStripMenuItem.Enabled = false;
@@ -664,6 +671,7 @@ namespace Ralmetra
         private void messagesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ReallyShowAsDialog(new TCMessaging());
+            UpdateUnreadMessages();
         }
 
         private void invitePatientToolStripMenuItem_Click(object sender, EventArgs e)

@@ -220,11 +220,13 @@ namespace Ralmetra
 			// 
 			this.newPatientToolStripMenuItem.Name = "newPatientToolStripMenuItem";
 			this.newPatientToolStripMenuItem.Text = "&New Patient";
+			this.newPatientToolStripMenuItem.Click += new System.EventHandler(this.NewPatientToolStripMenuItem_Click);
 			// 
 			// editPatientToolStripMenuItem
 			// 
 			this.editPatientToolStripMenuItem.Name = "editPatientToolStripMenuItem";
 			this.editPatientToolStripMenuItem.Text = "&Edit Patient";
+			this.editPatientToolStripMenuItem.Click += new System.EventHandler(this.EditPatientToolStripMenuItem_Click);
 			// 
 			// loadPatientToolStripMenuItem
 			// 
@@ -247,16 +249,19 @@ namespace Ralmetra
 			// 
 			this.scanUtititiesToolStripMenuItem.Name = "scanUtititiesToolStripMenuItem";
 			this.scanUtititiesToolStripMenuItem.Text = "&Scan Utilities";
+			this.scanUtititiesToolStripMenuItem.Click += new System.EventHandler(this.BtnScanUtilities_Click);
 			// 
 			// setupToolStripMenuItem
 			// 
 			this.setupToolStripMenuItem.Name = "setupToolStripMenuItem";
 			this.setupToolStripMenuItem.Text = "Set&up";
+			this.setupToolStripMenuItem.Click += new System.EventHandler(this.BtnSetup_Click);
 			// 
 			// manageUsersToolStripMenuItem
 			// 
 			this.manageUsersToolStripMenuItem.Name = "manageUsersToolStripMenuItem";
 			this.manageUsersToolStripMenuItem.Text = "&Manage Users";
+			this.manageUsersToolStripMenuItem.Click += new System.EventHandler(this.ManageUsersToolStripMenuItem_Click);
 			// 
 			// adminSettingsToolStripMenuItem
 			// 
@@ -272,6 +277,7 @@ namespace Ralmetra
 			// 
 			this.importToolStripMenuItem.Name = "importToolStripMenuItem";
 			this.importToolStripMenuItem.Text = "&Import";
+			this.importToolStripMenuItem.Click += new System.EventHandler(this.importToolStripMenuItem_Click);
 			// 
 			// exportToolStripMenuItem
 			// 
@@ -283,11 +289,13 @@ namespace Ralmetra
 			// 
 			this.batchPrintToolStripMenuItem.Name = "batchPrintToolStripMenuItem";
 			this.batchPrintToolStripMenuItem.Text = "&Batch Print";
+			this.batchPrintToolStripMenuItem.Click += new System.EventHandler(this.batchPrintToolStripMenuItem_Click);
 			// 
 			// dailyReportToolStripMenuItem
 			// 
 			this.dailyReportToolStripMenuItem.Name = "dailyReportToolStripMenuItem";
 			this.dailyReportToolStripMenuItem.Text = "&Daily Report";
+			this.dailyReportToolStripMenuItem.Click += new System.EventHandler(this.dailyReportToolStripMenuItem_Click);
 			// 
 			// undeleteToolStripMenuItem
 			// 
@@ -395,31 +403,37 @@ namespace Ralmetra
 			// 
 			this.selectedToolStripMenuItem.Name = "selectedToolStripMenuItem";
 			this.selectedToolStripMenuItem.Text = "&Selected";
+			this.selectedToolStripMenuItem.Click += new System.EventHandler(this.OverlaySelectedToolStripMenuItem_Click);
 			// 
 			// patAllToolStripMenuItem
 			// 
 			this.patAllToolStripMenuItem.Name = "patAllToolStripMenuItem";
 			this.patAllToolStripMenuItem.Text = "Pat+&All";
+			this.patAllToolStripMenuItem.Click += new System.EventHandler(this.PatAllToolStripMenuItem_Click);
 			// 
 			// patPreToolStripMenuItem
 			// 
 			this.patPreToolStripMenuItem.Name = "patPreToolStripMenuItem";
 			this.patPreToolStripMenuItem.Text = "Pat+P&re";
+			this.patPreToolStripMenuItem.Click += new System.EventHandler(this.PatPreToolStripMenuItem_Click);
 			// 
 			// patPostToolStripMenuItem
 			// 
 			this.patPostToolStripMenuItem.Name = "patPostToolStripMenuItem";
 			this.patPostToolStripMenuItem.Text = "Pat+&Post";
+			this.patPostToolStripMenuItem.Click += new System.EventHandler(this.PatPostToolStripMenuItem_Click);
 			// 
 			// patPrewhenPostToolStripMenuItem
 			// 
 			this.patPrewhenPostToolStripMenuItem.Name = "patPrewhenPostToolStripMenuItem";
 			this.patPrewhenPostToolStripMenuItem.Text = "Pat+Pre &when Post";
+			this.patPrewhenPostToolStripMenuItem.Click += new System.EventHandler(this.PatPrewhenPostToolStripMenuItem_Click);
 			// 
 			// transparentPatternToolStripMenuItem
 			// 
 			this.transparentPatternToolStripMenuItem.Name = "transparentPatternToolStripMenuItem";
 			this.transparentPatternToolStripMenuItem.Text = "&Transparent Pattern";
+			this.transparentPatternToolStripMenuItem.Click += new System.EventHandler(this.TransparentPatternToolStripMenuItem_Click);
 			// 
 			// toolStripMenuItem6
 			// 
@@ -432,6 +446,7 @@ namespace Ralmetra
 			this.fullSpineToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
 			this.fullSpineToolStripMenuItem.Name = "fullSpineToolStripMenuItem";
 			this.fullSpineToolStripMenuItem.Text = "&Full Spine";
+			this.fullSpineToolStripMenuItem.Click += new System.EventHandler(this.FilterToolStripMenuItem_Click);
 			// 
 			// cervicalSpineToolStripMenuItem
 			// 
@@ -440,6 +455,7 @@ namespace Ralmetra
 			this.cervicalSpineToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
 			this.cervicalSpineToolStripMenuItem.Name = "cervicalSpineToolStripMenuItem";
 			this.cervicalSpineToolStripMenuItem.Text = "C&ervical Spine";
+			this.cervicalSpineToolStripMenuItem.Click += new System.EventHandler(this.FilterToolStripMenuItem_Click);
 			// 
 			// toolStripMenuItem4
 			// 
@@ -452,6 +468,7 @@ namespace Ralmetra
 			this.preToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
 			this.preToolStripMenuItem.Name = "preToolStripMenuItem";
 			this.preToolStripMenuItem.Text = "Pr&e";
+			this.preToolStripMenuItem.Click += new System.EventHandler(this.FilterToolStripMenuItem_Click);
 			// 
 			// postToolStripMenuItem
 			// 
@@ -460,6 +477,7 @@ namespace Ralmetra
 			this.postToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
 			this.postToolStripMenuItem.Name = "postToolStripMenuItem";
 			this.postToolStripMenuItem.Text = "Po&st";
+			this.postToolStripMenuItem.Click += new System.EventHandler(this.FilterToolStripMenuItem_Click);
 			// 
 			// prewhenPostToolStripMenuItem
 			// 
@@ -468,6 +486,7 @@ namespace Ralmetra
 			this.prewhenPostToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
 			this.prewhenPostToolStripMenuItem.Name = "prewhenPostToolStripMenuItem";
 			this.prewhenPostToolStripMenuItem.Text = "Pre &when Post";
+			this.prewhenPostToolStripMenuItem.Click += new System.EventHandler(this.FilterToolStripMenuItem_Click);
 			// 
 			// toolStripMenuItem5
 			// 
@@ -477,31 +496,37 @@ namespace Ralmetra
 			// 
 			this.leftToolStripMenuItem.Name = "leftToolStripMenuItem";
 			this.leftToolStripMenuItem.Text = "&Left";
+			this.leftToolStripMenuItem.Click += new System.EventHandler(this.ViewTypeToolStripMenuItem_Click);
 			// 
 			// rightToolStripMenuItem
 			// 
 			this.rightToolStripMenuItem.Name = "rightToolStripMenuItem";
 			this.rightToolStripMenuItem.Text = "&Right";
+			this.rightToolStripMenuItem.Click += new System.EventHandler(this.ViewTypeToolStripMenuItem_Click);
 			// 
 			// deltaToolStripMenuItem
 			// 
 			this.deltaToolStripMenuItem.Name = "deltaToolStripMenuItem";
 			this.deltaToolStripMenuItem.Text = "&Delta";
+			this.deltaToolStripMenuItem.Click += new System.EventHandler(this.ViewTypeToolStripMenuItem_Click);
 			// 
 			// dTToolStripMenuItem
 			// 
 			this.dTToolStripMenuItem.Name = "dTToolStripMenuItem";
 			this.dTToolStripMenuItem.Text = "D&T";
+			this.dTToolStripMenuItem.Click += new System.EventHandler(this.ViewTypeToolStripMenuItem_Click);
 			// 
 			// barGraphDeltaToolStripMenuItem
 			// 
 			this.barGraphDeltaToolStripMenuItem.Name = "barGraphDeltaToolStripMenuItem";
 			this.barGraphDeltaToolStripMenuItem.Text = "&Bar Graph Delta";
+			this.barGraphDeltaToolStripMenuItem.Click += new System.EventHandler(this.ViewTypeToolStripMenuItem_Click);
 			// 
 			// barGraphDTToolStripMenuItem
 			// 
 			this.barGraphDTToolStripMenuItem.Name = "barGraphDTToolStripMenuItem";
 			this.barGraphDTToolStripMenuItem.Text = "Bar &Graph DT";
+			this.barGraphDTToolStripMenuItem.Click += new System.EventHandler(this.ViewTypeToolStripMenuItem_Click);
 			// 
 			// recoupToolStripMenuItem
 			// 
@@ -519,31 +544,37 @@ namespace Ralmetra
 			// 
 			this.add15ToolStripMenuItem.Name = "add15ToolStripMenuItem";
 			this.add15ToolStripMenuItem.Text = "&1 Add 15 min";
+			this.add15ToolStripMenuItem.Click += new System.EventHandler(this.Btn15Recoup_Click);
 			// 
 			// add20ToolStripMenuItem
 			// 
 			this.add20ToolStripMenuItem.Name = "add20ToolStripMenuItem";
 			this.add20ToolStripMenuItem.Text = "&2 Add 20 min";
+			this.add20ToolStripMenuItem.Click += new System.EventHandler(this.Btn20Recoup_Click);
 			// 
 			// add30ToolStripMenuItem
 			// 
 			this.add30ToolStripMenuItem.Name = "add30ToolStripMenuItem";
 			this.add30ToolStripMenuItem.Text = "&3 Add 30 min";
+			this.add30ToolStripMenuItem.Click += new System.EventHandler(this.Btn30Recoup_Click);
 			// 
 			// add45ToolStripMenuItem
 			// 
 			this.add45ToolStripMenuItem.Name = "add45ToolStripMenuItem";
 			this.add45ToolStripMenuItem.Text = "&4 Add 45 min";
+			this.add45ToolStripMenuItem.Click += new System.EventHandler(this.Btn45Recoup_Click);
 			// 
 			// removeToolStripMenuItem
 			// 
 			this.removeToolStripMenuItem.Name = "removeToolStripMenuItem";
 			this.removeToolStripMenuItem.Text = "&Remove";
+			this.removeToolStripMenuItem.Click += new System.EventHandler(this.Btn0Recoup_Click);
 			// 
 			// clearAllToolStripMenuItem
 			// 
 			this.clearAllToolStripMenuItem.Name = "clearAllToolStripMenuItem";
 			this.clearAllToolStripMenuItem.Text = "&Clear All";
+			this.clearAllToolStripMenuItem.Click += new System.EventHandler(this.BtnClearRecoup_Click);
 			// 
 			// helpToolStripMenuItem
 			// 
@@ -558,6 +589,7 @@ namespace Ralmetra
 			// 
 			this.keysToolStripMenuItem.Name = "keysToolStripMenuItem";
 			this.keysToolStripMenuItem.Text = "&Keys";
+			this.keysToolStripMenuItem.Click += new System.EventHandler(this.KeysToolStripMenuItem_Click);
 			// 
 			// toolStripMenuItem9
 			// 
@@ -587,6 +619,7 @@ namespace Ralmetra
 			this.btnNewPatient.TabIndex = 1;
 			this.btnNewPatient.Text = "New Patient";
 			this.btnNewPatient.UseVisualStyleBackColor = true;
+			this.btnNewPatient.Click += new System.EventHandler(this.NewPatientToolStripMenuItem_Click);
 			// 
 			// btnEditPatient
 			// 
@@ -596,6 +629,7 @@ namespace Ralmetra
 			this.btnEditPatient.TabIndex = 2;
 			this.btnEditPatient.Text = "Edit Patient";
 			this.btnEditPatient.UseVisualStyleBackColor = true;
+			this.btnEditPatient.Click += new System.EventHandler(this.EditPatientToolStripMenuItem_Click);
 			// 
 			// btnNotes
 			// 
@@ -686,6 +720,7 @@ namespace Ralmetra
 			this.btnPatPlusAllFull.TabIndex = 11;
 			this.btnPatPlusAllFull.Text = "Pat+All Full";
 			this.btnPatPlusAllFull.UseVisualStyleBackColor = true;
+			this.btnPatPlusAllFull.Click += new System.EventHandler(this.PatAllToolStripMenuItem_Click);
 			// 
 			// btnPatPlusPre
 			// 
@@ -706,6 +741,7 @@ namespace Ralmetra
 			this.btnPatPlusPreFull.TabIndex = 13;
 			this.btnPatPlusPreFull.Text = "Pat+Pre Full";
 			this.btnPatPlusPreFull.UseVisualStyleBackColor = true;
+			this.btnPatPlusPreFull.Click += new System.EventHandler(this.PatPreToolStripMenuItem_Click);
 			// 
 			// btnPatPlusPost
 			// 
@@ -726,6 +762,7 @@ namespace Ralmetra
 			this.btnPatPlusPostFull.TabIndex = 15;
 			this.btnPatPlusPostFull.Text = "Pat+Post Full";
 			this.btnPatPlusPostFull.UseVisualStyleBackColor = true;
+			this.btnPatPlusPostFull.Click += new System.EventHandler(this.PatPostToolStripMenuItem_Click);
 			// 
 			// btnPatPlusPreifPost
 			// 
@@ -817,6 +854,7 @@ namespace Ralmetra
 			this.btnScanUtilities.Text = "Scan Utilities";
 			this.ttMain.SetToolTip(this.btnScanUtilities, "F4");
 			this.btnScanUtilities.UseVisualStyleBackColor = true;
+			this.btnScanUtilities.Click += new System.EventHandler(this.BtnScanUtilities_Click);
 			// 
 			// btnSetup
 			// 
@@ -826,6 +864,7 @@ namespace Ralmetra
 			this.btnSetup.TabIndex = 25;
 			this.btnSetup.Text = "Setup";
 			this.btnSetup.UseVisualStyleBackColor = true;
+			this.btnSetup.Click += new System.EventHandler(this.BtnSetup_Click);
 			// 
 			// btnDailyReport
 			// 
@@ -835,6 +874,7 @@ namespace Ralmetra
 			this.btnDailyReport.TabIndex = 26;
 			this.btnDailyReport.Text = "Daily Report";
 			this.btnDailyReport.UseVisualStyleBackColor = true;
+			this.btnDailyReport.Click += new System.EventHandler(this.dailyReportToolStripMenuItem_Click);
 			// 
 			// btnTest
 			// 
@@ -854,6 +894,7 @@ namespace Ralmetra
 			this.btn0Recoup.TabIndex = 28;
 			this.btn0Recoup.Text = "&0 Remove";
 			this.btn0Recoup.UseVisualStyleBackColor = true;
+			this.btn0Recoup.Click += new System.EventHandler(this.Btn0Recoup_Click);
 			// 
 			// btnClearRecoup
 			// 
@@ -863,6 +904,7 @@ namespace Ralmetra
 			this.btnClearRecoup.TabIndex = 29;
 			this.btnClearRecoup.Text = "Clear Recoup";
 			this.btnClearRecoup.UseVisualStyleBackColor = true;
+			this.btnClearRecoup.Click += new System.EventHandler(this.BtnClearRecoup_Click);
 			// 
 			// btn15Recoup
 			// 
@@ -872,6 +914,7 @@ namespace Ralmetra
 			this.btn15Recoup.TabIndex = 30;
 			this.btn15Recoup.Text = "&1 15 min";
 			this.btn15Recoup.UseVisualStyleBackColor = true;
+			this.btn15Recoup.Click += new System.EventHandler(this.Btn15Recoup_Click);
 			// 
 			// btn20Recoup
 			// 
@@ -881,6 +924,7 @@ namespace Ralmetra
 			this.btn20Recoup.TabIndex = 31;
 			this.btn20Recoup.Text = "&2 20 min";
 			this.btn20Recoup.UseVisualStyleBackColor = true;
+			this.btn20Recoup.Click += new System.EventHandler(this.Btn20Recoup_Click);
 			// 
 			// btn30Recoup
 			// 
@@ -890,6 +934,7 @@ namespace Ralmetra
 			this.btn30Recoup.TabIndex = 32;
 			this.btn30Recoup.Text = "&3 30 min";
 			this.btn30Recoup.UseVisualStyleBackColor = true;
+			this.btn30Recoup.Click += new System.EventHandler(this.Btn30Recoup_Click);
 			// 
 			// btn45Recoup
 			// 
@@ -899,6 +944,7 @@ namespace Ralmetra
 			this.btn45Recoup.TabIndex = 33;
 			this.btn45Recoup.Text = "&4 45 min";
 			this.btn45Recoup.UseVisualStyleBackColor = true;
+			this.btn45Recoup.Click += new System.EventHandler(this.Btn45Recoup_Click);
 			// 
 			// btnExpandRecoup
 			// 
@@ -1303,6 +1349,7 @@ namespace Ralmetra
 			// 
 			this.overlaySelectedToolStripMenuItem.Name = "overlaySelectedToolStripMenuItem";
 			this.overlaySelectedToolStripMenuItem.Text = "&Overlay Selected";
+			this.overlaySelectedToolStripMenuItem.Click += new System.EventHandler(this.OverlaySelectedToolStripMenuItem_Click);
 			// 
 			// barGraphSelectedToolStripMenuItem
 			// 
@@ -1350,6 +1397,7 @@ namespace Ralmetra
 			// 
 			this.batchPrintToolStripMenuItem1.Name = "batchPrintToolStripMenuItem1";
 			this.batchPrintToolStripMenuItem1.Text = "Batch &Print";
+			this.batchPrintToolStripMenuItem1.Click += new System.EventHandler(this.batchPrintToolStripMenuItem_Click);
 			// 
 			// tScanners
 			// 
@@ -1428,6 +1476,7 @@ namespace Ralmetra
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Main_FormClosing);
 			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Main_FormClosed);
 			this.Load += new System.EventHandler(this.Main_Load);
+			this.Shown += new System.EventHandler(this.Main_Shown);
 			this.ResizeEnd += new System.EventHandler(this.Main_ResizeEnd);
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Main_KeyDown);
 			this.mMain.ResumeLayout(false);

@@ -383,7 +383,7 @@ namespace Ralmetra
         {
             if (scanClicked < viewedScans.Count && scanClicked >= 0)
             {
-                TogglePattern(scanClicked);
+                TogglePattern(Global.patient.Scans.IndexOf(viewedScans[scanClicked]));
             }
         }
 

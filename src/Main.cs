@@ -373,6 +373,7 @@ namespace Ralmetra
 			ReturnToMain();
 			newPatientToolStripMenuItem.Enabled = !Global.Demo;
 			btnNewPatient.Enabled = !Global.Demo;
+			UpdateUnreadMessages();
 		}
 
 		/// <summary>

@@ -5,9 +5,10 @@ namespace Ralmetra
 {
     /// <summary>
     /// The notes of Global.patient on the server. GetNotes (i = patient) lists them with noteID,
-    /// date and title; GetNoteText (ni = noteID) gives a note's text; AddNote and UpdateNote go
-    /// through R.AddUpdateNote; DeleteNote (ni = noteID) removes one. The list is read again after
-    /// every change. Nothing is read or written in Screening, and nothing is written in Demo.
+    /// noteDate and title; GetNoteText (ni = noteID) gives a note's text in note; AddNote and
+    /// UpdateNote go through R.AddUpdateNote; DeleteNote (ni = noteID) removes one. The list is
+    /// read again after every change. Nothing is read or written in Screening, and nothing is
+    /// written in Demo.
     /// </summary>
     public partial class Notes : Form
     {
@@ -42,7 +43,7 @@ namespace Ralmetra
             {
                 while (R.Read())
                 {
-                    dgvNotes.Rows.Add(R.GetString("noteID"), R.GetDateTime("date"), R.GetString("title"));
+                    dgvNotes.Rows.Add(R.GetString("noteID"), R.GetDateTime("noteDate"), R.GetString("title"));
                 }
             }
             dgvNotes.ClearSelection();
@@ -68,7 +69,7 @@ namespace Ralmetra
             tbNote.Text = "";
             if (R.RunCommand(R.Command.GetNoteText, "ni", noteID) && R.Read())
             {
-                tbNote.Text = R.GetString("text");
+                tbNote.Text = R.GetString("note");
             }
             btnDelete.Enabled = !Global.Demo;
         }

@@ -57,7 +57,10 @@ namespace Ralmetra
 
         public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
         {
-            page = new Bitmap((int)Math.Ceiling(e.PageBounds.Width * scale), (int)Math.Ceiling(e.PageBounds.Height * scale));
+            // Mono leaves PageBounds upright for a landscape page, so the image takes the
+            // orientation from the page settings.
+            Size size = e.PageSettings.Landscape == (e.PageBounds.Width > e.PageBounds.Height) ? e.PageBounds.Size : new Size(e.PageBounds.Height, e.PageBounds.Width);
+            page = new Bitmap((int)Math.Ceiling(size.Width * scale), (int)Math.Ceiling(size.Height * scale));
             // At 100 dpi one pixel is the printer's default unit of 1/100 inch, and the scale
             // transform then enlarges everything, text included, to the bitmap size. Pages that
             // switch to other units (such as GraphicsUnit.Document) convert through this dpi too.

@@ -8,7 +8,7 @@ namespace Ralmetra
     /// Page choices for printing from the scan viewer. The caller enables and checks the page
     /// boxes before showing it. Preview closes with Yes, Print (or Send) with OK, Save Image with
     /// Ignore and Cancel with Cancel. E-mail is offered as in BatchPrintOptions: it prints through
-    /// the "Microsoft Print to PDF" printer, so it needs that printer, EmailDefault above 0 and no
+    /// the PDF printer (Printing.PdfPrinter), so it needs that printer, EmailDefault above 0 and no
     /// Screening.
     /// </summary>
     public partial class PrintOptions : Form
@@ -25,7 +25,7 @@ namespace Ralmetra
             }
             cbPrinter.Text = pSettings.PrinterName;
             tbEmail.Text = Global.patient.Email;
-            if (cbPrinter.Items.Contains("Microsoft Print to PDF") && Global.Settings.EmailDefault > 0 && !Global.Screening)
+            if (cbPrinter.Items.Contains(Printing.PdfPrinter) && Global.Settings.EmailDefault > 0 && !Global.Screening)
             {
                 cbEmail.Enabled = tbEmail.Enabled = true;
                 // EmailDefault above 2 always pre-checks email; 2 pre-checks it only when the
@@ -38,7 +38,7 @@ namespace Ralmetra
         {
             if (cbEmail.Checked)
             {
-                cbPrinter.Text = "Microsoft Print to PDF";
+                cbPrinter.Text = Printing.PdfPrinter;
             }
             cbPrinter.Enabled = !cbEmail.Checked;
             btnPrint.Text = cbEmail.Checked ? "Send" : "Print";

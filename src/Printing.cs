@@ -1,9 +1,11 @@
 #pragma warning disable 1591
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -22,6 +24,72 @@ namespace Ralmetra
         ///<summary>Comment printed on the report pages</summary>
         public static string Comment { get; set; }
 
+        ///<summary>
+        /// The printer that e-mailed reports print through, to a PDF file: Windows' own, or under
+        /// Mono the CUPS queue "PDF" of cups-pdf (CUPS names take no spaces)
+        ///</summary>
+        public static readonly string PdfPrinter = Type.GetType("Mono.Runtime") != null ? "PDF" : "Microsoft Print to PDF";
+
+        /// <summary>
+        /// Under Mono a print to a file is PostScript whatever the printer, so there the file is
+        /// turned into a PDF in place with Ghostscript's ps2pdf.
+        /// </summary>
+        public static void PrintFileToPdf(string fileName)
+        {
+            if (Type.GetType("Mono.Runtime") == null) return;
+            File.Move(fileName, fileName + ".ps");
+            using (Process p = Process.Start(new ProcessStartInfo("ps2pdf", "\"" + fileName + ".ps\" \"" + fileName + "\"") { UseShellExecute = false }))
+            {
+                p.WaitForExit();
+            }
+            File.Delete(fileName + ".ps");
+        }
+
+        /// <summary>
+        /// Makes the print button of a print preview's toolbar raise printClick, which asks for the
+        /// printer first. The toolbar is a ToolStrip (Controls[1]) whose first button is replaced.
+        /// Under Mono it is a ToolBar (Controls[0]) whose own print button does nothing, so
+        /// printClick is added to its clicks, once however often the preview is shown; and as the
+        /// preview leaves its own print controller in the document, the document gets its
+        /// controller back before printClick and when the preview closes.
+        /// </summary>
+        public static void SetPreviewPrintButton(PrintPreviewDialog preview, EventHandler printClick)
+        {
+            if (preview.Controls[1] is ToolStrip toolStrip)
+            {
+                ToolStripButton print = new ToolStripButton
+                {
+                    Image = toolStrip.Items[0].Image,
+                    DisplayStyle = ToolStripItemDisplayStyle.Image
+                };
+                print.Click += printClick;
+                toolStrip.Items.RemoveAt(0);
+                toolStrip.Items.Insert(0, print);
+            }
+            else if (preview.Controls[0] is ToolBar toolBar)
+            {
+                PrintController controller = preview.Document.PrintController;
+                if (toolBar.Tag is ToolBarButtonClickEventHandler old) toolBar.ButtonClick -= old;
+                ToolBarButtonClickEventHandler click = (sender, e) =>
+                {
+                    if (e.Button == toolBar.Buttons[0])
+                    {
+                        preview.Document.PrintController = controller;
+                        printClick(sender, e);
+                    }
+                };
+                toolBar.ButtonClick += click;
+                toolBar.Tag = click;
+                FormClosedEventHandler closed = null;
+                closed = (sender, e) =>
+                {
+                    preview.Document.PrintController = controller;
+                    preview.FormClosed -= closed;
+                };
+                preview.FormClosed += closed;
+            }
+        }
+
         /// <summary>
         /// Call back for print events to reset values
         /// </summary>
@@ -38,22 +106,22 @@ namespace Ralmetra
             dailyPages = 0;
 
             //Instatiate Fonts
-            fontTitle = new System.Drawing.Font("Microsoft Sans Serif", 12, FontStyle.Bold);
+            fontTitle = PrintFont(12, FontStyle.Bold);
             // Fonts and pens are created for each job and disposed in EndPrint. Every page method
             // reads them, so they must exist before the first PrintPage call.
-            fontHeaderFooter = new System.Drawing.Font("Microsoft Sans Serif", 12);
-            fontDetail = new System.Drawing.Font("Microsoft Sans Serif", 10);
-            fontDetailBold = new System.Drawing.Font("Microsoft Sans Serif", 10, FontStyle.Bold);
-            fontName = new System.Drawing.Font("Microsoft Sans Serif", 15, FontStyle.Bold);
-            fontDate = new System.Drawing.Font("Microsoft Sans Serif", 10);
-            fontROMLabel = new System.Drawing.Font("Microsoft Sans Serif", 12, FontStyle.Bold);
-            fontComment = new System.Drawing.Font("Microsoft Sans Serif", 12);
-            fontDetailHeader = new System.Drawing.Font("Microsoft Sans Serif", 10, FontStyle.Bold | FontStyle.Underline);
-            fontDailyHeaders = new System.Drawing.Font("Microsoft Sans Serif", 10, FontStyle.Bold | FontStyle.Underline);
-            fontDailyHeaders2 = new System.Drawing.Font("Microsoft Sans Serif", 10, FontStyle.Bold);
-            fontDailyList = new System.Drawing.Font("Microsoft Sans Serif", 10);
-            fontROMDial = new System.Drawing.Font("Microsoft Sans Serif", 8);
-            fontROMChart = new System.Drawing.Font("Microsoft Sans Serif", 7);
+            fontHeaderFooter = PrintFont(12);
+            fontDetail = PrintFont(10);
+            fontDetailBold = PrintFont(10, FontStyle.Bold);
+            fontName = PrintFont(15, FontStyle.Bold);
+            fontDate = PrintFont(10);
+            fontROMLabel = PrintFont(12, FontStyle.Bold);
+            fontComment = PrintFont(12);
+            fontDetailHeader = PrintFont(10, FontStyle.Bold | FontStyle.Underline);
+            fontDailyHeaders = PrintFont(10, FontStyle.Bold | FontStyle.Underline);
+            fontDailyHeaders2 = PrintFont(10, FontStyle.Bold);
+            fontDailyList = PrintFont(10);
+            fontROMDial = PrintFont(8);
+            fontROMChart = PrintFont(7);
 
             //Instantiate Pens
             penBorder = new System.Drawing.Pen(Color.FromArgb(255, 40, 85, 135), 3);
@@ -169,6 +237,20 @@ namespace Ralmetra
                     break;
             }
         }
+
+        /// <summary>
+        /// A print font of the given size in points, given in world units of 1/300 inch (300/72
+        /// of them to the point), the units the pages draw in. A font in points would be sized in
+        /// page units and then shrunk with the drawing by a third.
+        /// </summary>
+        private static Font PrintFont(float size, FontStyle style = FontStyle.Regular) =>
+            new Font("Microsoft Sans Serif", size * 300 / 72, style, GraphicsUnit.World);
+
+        /// <summary>
+        /// The gap the word-by-word lines leave after a word: none where GDI+ measures a word with
+        /// its padding, which makes the gap; libgdiplus (Mono) measures it bare, so there a space.
+        /// </summary>
+        private static float WordGap(Graphics g, Font f) => Type.GetType("Mono.Runtime") != null ? g.MeasureString(" ", f).Width : 0;
 
         /// <summary>
         /// Sum up a range of floats
@@ -1279,7 +1361,7 @@ namespace Ralmetra
             while (i < words.Length && cursor.Y < t + h - g.MeasureString("H", f).Height * sp)
             {
                 g.DrawString(words[i], f, b, cursor);
-                cursor.X += g.MeasureString(words[i], f).Width;
+                cursor.X += g.MeasureString(words[i], f).Width + WordGap(g, f);
                 i++;
                 for (; i < words.Length && words[i] == ""; i++)
                 {
@@ -1357,7 +1439,7 @@ namespace Ralmetra
             while (i < words.Length && cursor.Y < t + h - g.MeasureString("H", f).Height * sp)
             {
                 g.DrawString(words[i], f, b, cursor);
-                cursor.X += g.MeasureString(words[i], f).Width;
+                cursor.X += g.MeasureString(words[i], f).Width + WordGap(g, f);
                 i++;
                 for (; i < words.Length && words[i] == ""; i++)
                 {
@@ -1705,18 +1787,49 @@ namespace Ralmetra
         /// <param name="e">Arguments about the event</param>
         public static void Print_PrintPage(object sender, PrintPageEventArgs e)
         {
+            // Under Mono, libgdiplus sets text on a printer's page 100/72 too large and too far
+            // out, so there each page is drawn on a 300 dpi bitmap that goes to the page as one
+            // image. Mono also leaves PageBounds upright for a landscape page; such a page is
+            // turned a quarter to the left onto it.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                Size size = e.PageSettings.Landscape == (e.PageBounds.Width > e.PageBounds.Height) ? e.PageBounds.Size : new Size(e.PageBounds.Height, e.PageBounds.Width);
+                using (Bitmap page = new Bitmap(size.Width * 3, size.Height * 3))
+                {
+                    page.SetResolution(300, 300);
+                    using (Graphics g = Graphics.FromImage(page))
+                    {
+                        g.Clear(Color.White);
+                        g.ScaleTransform(3, 3);
+                        PrintPageEventArgs pe = new PrintPageEventArgs(g, e.MarginBounds, new Rectangle(Point.Empty, size), e.PageSettings);
+                        PrintPageContent(pe);
+                        e.HasMorePages = pe.HasMorePages;
+                    }
+                    if (size != e.PageBounds.Size)
+                    {
+                        e.Graphics.TranslateTransform(0, e.PageBounds.Height);
+                        e.Graphics.RotateTransform(-90);
+                    }
+                    e.Graphics.DrawImage(page, 0, 0, size.Width, size.Height);
+                }
+            }
+            else PrintPageContent(e);
+        }
+
+        private static void PrintPageContent(PrintPageEventArgs e)
+        {
             //Translate and scale graphics context to use document units regardless of printing device
             if (CurrentPrintMode != PrintModes.Info) 
             {
-                // Every page except the information leaflet draws in document units. The leaflet
-                // keeps the printer's default unit of 1/100 inch and has no margin offset, which
-                // is why its coordinates are fixed numbers between about 50 and 795.
-                e.Graphics.PageUnit = GraphicsUnit.Document;
-                // Document units are 1/300 inch, while MarginBounds is in hundredths of an inch,
-                // so each margin value is multiplied by 3. A 1-inch margin of 100 becomes 300. The
-                // same factor turns the margin width and height into the page size passed to every
-                // page method.
-                e.Graphics.TranslateTransform(e.MarginBounds.X * 3, e.MarginBounds.Y * 3);
+                // Every page except the information leaflet draws in document units of 1/300
+                // inch, through a third of the printer's default unit of 1/100 inch (not through
+                // GraphicsUnit.Document, whose text libgdiplus misplaces); PrintFont sizes its
+                // fonts in these units. The leaflet keeps the default unit and has no margin
+                // offset, which is why its coordinates are fixed numbers between about 50 and 795.
+                e.Graphics.TranslateTransform(e.MarginBounds.X, e.MarginBounds.Y);
+                // MarginBounds is in hundredths of an inch, so the margin width and height times
+                // 3 give the page size passed to every page method.
+                e.Graphics.ScaleTransform(1 / 3f, 1 / 3f);
             }
             //Don't forget to round off edges..
             e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
@@ -1955,8 +2068,8 @@ namespace Ralmetra
             cursor.X = 0;
 
             //Print a bank of references for the related blurbs
-            Font italic = new Font("Microsoft Sans Serif", 8, FontStyle.Italic);
-            Font norm = new Font("Microsoft Sans Serif", 8);
+            Font italic = PrintFont(8, FontStyle.Italic);
+            Font norm = PrintFont(8);
             // Each reference is the author in regular type, the title in italic and the source in
             // regular type, chained through the returned cursor. It wraps from 0 to the page width
             // with later lines indented to 150, and a blank line follows.

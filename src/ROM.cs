@@ -47,6 +47,8 @@ namespace Ralmetra
 
 		private Button btnSaveImage;
 
+		private bool groupSelectionQueued;
+
 		private DateTime lastClose = DateTime.MinValue;
 		private TimeSpan reopenDelay = TimeSpan.FromSeconds(3.0);
 		public ROM()
@@ -82,10 +84,10 @@ namespace Ralmetra
 			}
 			this.cbPrinter.Text = printerSetting.PrinterName;
 			this.tbEmail.Text = Global.patient.Email;
-			// E-mailing is offered only when the "Microsoft Print to PDF" printer exists,
+			// E-mailing is offered only when the PDF printer (Printing.PdfPrinter) exists,
 			// EmailDefault is above 0 and no screening is active. Above 2 it starts checked. At 2
 			// it starts checked only if the patient has an address.
-			if (this.cbPrinter.Items.Contains("Microsoft Print to PDF") && Global.Settings.EmailDefault > 0 && !Global.Screening)
+			if (this.cbPrinter.Items.Contains(Printing.PdfPrinter) && Global.Settings.EmailDefault > 0 && !Global.Screening)
 			{
 				this.cbEmail.Enabled = this.tbEmail.Enabled = true;
 				this.cbEmail.Checked = (Global.Settings.EmailDefault > 2 || (Global.Settings.EmailDefault > 1 && this.tbEmail.Text != ""));
@@ -276,6 +278,7 @@ namespace Ralmetra
 					this.dgvROM.Rows.Add(values);
 				}
 			}
+			this.SelectWholeGroups();
 		}
 
 		private void btnPrint_Click(object sender, EventArgs e)
@@ -327,16 +330,8 @@ namespace Ralmetra
 				this.printPreviewDialog.WindowState = FormWindowState.Maximized;
 				this.printPreviewDialog.KeyPreview = true;
 				this.printPreviewDialog.Icon = Properties.Resources.ralmetraIcon;
-				// The preview's first toolbar button is swapped for one that shows the print
-				// dialog before printing. This relies on the preview's toolbar being Controls[1].
-				ToolStripButton toolStripButton = new ToolStripButton()
-				{
-					Image = ((ToolStrip)this.printPreviewDialog.Controls[1]).Items[0].Image,
-					DisplayStyle = ToolStripItemDisplayStyle.Image
-				};
-				toolStripButton.Click += new EventHandler(PrintPreview_PrintClick);
-				((ToolStrip)this.printPreviewDialog.Controls[1]).Items.RemoveAt(0);
-				((ToolStrip)this.printPreviewDialog.Controls[1]).Items.Insert(0, toolStripButton);
+				// The preview's print button shows the print dialog before printing.
+				Printing.SetPreviewPrintButton(this.printPreviewDialog, PrintPreview_PrintClick);
 				Main.ReallyShowAsDialog(this.printPreviewDialog);
 				return;
 			}
@@ -431,14 +426,29 @@ namespace Ralmetra
 		}
 
 		/// <summary>
-		/// Every row of a procedure group shares one selection state. From any selected row it
-		/// steps back to the group's head row (the one with a non-empty procedure name), then
-		/// selects the head and all continuation rows after it. The closing decrement lets the
-		/// loop's increment land on the first row after the group. Setting Selected here raises
-		/// this event again; the rerun finds the groups already whole.
+		/// Mono raises SelectionChanged for every row while a click clears the old selection (the
+		/// old group would then select itself again), for the rows the grid removes, and for a row
+		/// it adds before the row has its values. So the groups are made whole once the grid is
+		/// done, and the changes made meanwhile do not queue another pass.
 		/// </summary>
 		private void dgvROM_SelectionChanged(object sender, EventArgs e)
 		{
+			if (!this.groupSelectionQueued && this.IsHandleCreated && !this.Disposing)
+			{
+				this.groupSelectionQueued = true;
+				this.BeginInvoke(new Action(this.SelectWholeGroups));
+			}
+		}
+
+		/// <summary>
+		/// Every row of a procedure group shares one selection state. From any selected row it
+		/// steps back to the group's head row (the one with a non-empty procedure name), then
+		/// selects the head and all continuation rows after it. The closing decrement lets the
+		/// loop's increment land on the first row after the group.
+		/// </summary>
+		private void SelectWholeGroups()
+		{
+			this.groupSelectionQueued = true;
 			for (int i = 0; i < this.dgvROM.Rows.Count; i++)
 			{
 				if (this.dgvROM.Rows[i].Selected)
@@ -456,6 +466,7 @@ namespace Ralmetra
 					i--;
 				}
 			}
+			this.groupSelectionQueued = false;
 		}
 
 		private void btnRandomResult_Click(object sender, EventArgs e)
@@ -588,7 +599,6 @@ namespace Ralmetra
 
 		private void InitializeComponent()
 		{
-			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(ROM));
 			this.lbROMProcedures = new ListBox();
 			this.btnSingleTest = new Button();
 			this.btnTrippleTest = new Button();
@@ -663,7 +673,8 @@ namespace Ralmetra
 			this.printPreviewDialog.AutoScrollMinSize = new System.Drawing.Size(0, 0);
 			this.printPreviewDialog.ClientSize = new System.Drawing.Size(400, 300);
 			this.printPreviewDialog.Enabled = true;
-			this.printPreviewDialog.Icon = (Icon)componentResourceManager.GetObject("printPreviewDialog.Icon");
+			// The form has no resource file; the preview gets the program's icon.
+			this.printPreviewDialog.Icon = Properties.Resources.ralmetraIcon;
 			this.printPreviewDialog.Name = "printPreviewDialog";
 			this.printPreviewDialog.Visible = false;
 			this.printPreviewDialog.KeyPress += new KeyPressEventHandler(this.printPreviewDialog_KeyPress);
@@ -717,6 +728,7 @@ namespace Ralmetra
 			this.btnPrint.Text = "Print";
 			this.btnPrint.UseVisualStyleBackColor = true;
 			this.btnPrint.Click += new EventHandler(this.btnPrint_Click);
+			this.btnRandomResult.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			this.btnRandomResult.Location = new Point(886, 413);
 			this.btnRandomResult.Name = "btnRandomResult";
 			this.btnRandomResult.Size = new System.Drawing.Size(75, 23);
@@ -732,6 +744,7 @@ namespace Ralmetra
 			this.btnView.Text = "View";
 			this.btnView.UseVisualStyleBackColor = true;
 			this.btnView.Click += new EventHandler(this.btnView_Click);
+			this.btnSelectMulti.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 			this.btnSelectMulti.Location = new Point(255, 413);
 			this.btnSelectMulti.Name = "btnSelectMulti";
 			this.btnSelectMulti.Size = new System.Drawing.Size(75, 23);
@@ -739,6 +752,7 @@ namespace Ralmetra
 			this.btnSelectMulti.Text = "Select Same";
 			this.btnSelectMulti.UseVisualStyleBackColor = true;
 			this.btnSelectMulti.Click += new EventHandler(this.btnSelectMulti_Click);
+			this.btnSaveImage.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 			this.btnSaveImage.Location = new Point(174, 413);
 			this.btnSaveImage.Name = "btnSaveImage";
 			this.btnSaveImage.Size = new System.Drawing.Size(75, 23);

@@ -8,8 +8,9 @@ namespace Ralmetra
     /// The range-of-motion device on a serial port. Its port is kept in HKCU SOFTWARE\Ralmetra\ROM,
     /// value ROMPort (read through Global.ROMCal).
     /// Angle protocol (chosen here; the source does not give it): ReadAngles opens the port at
-    /// 115200 baud, sends "A" and waits up to 1 s for one reply line "a,b" ending in "\n": the two
-    /// angles in degrees, written with "." as the decimal point.
+    /// 115200 baud, sends "A" and waits up to 1 s for one reply line "a,b" ending in "\n": the
+    /// angles of the device's two axes (0 and 1, as ROM_T_D.a_Axis and b_Axis name them) in
+    /// degrees, written with "." as the decimal point. stubs/ROMDevice stands in for the device.
     /// </summary>
     public static class ROMCalInterface
     {

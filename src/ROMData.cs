@@ -108,10 +108,43 @@ namespace Ralmetra
 
 		/// <summary>
 		/// Uploads the procedure and its test results for the current patient. Returns the new
-		/// procedure result ID from the server, or 0 when the server did not give one.
+		/// procedure result ID from the server, or 0 when the server did not give one. In Screening
+		/// mode they go into the local rom_p_r (marked local, for the sync to upload) and rom_t_r
+		/// tables instead, and the local ID is returned.
 		/// </summary>
 		public long Save()
 		{
+			if (Global.Screening)
+			{
+				DBHelper.SQLite.CommandText = "INSERT INTO rom_p_r (patID, procedureID, guidelineID, procedureDateTime, comment, local) VALUES (@patID, @procedureID, @guidelineID, @procedureDateTime, @comment, 1)";
+				DBHelper.SQLite.ParametersClear();
+				DBHelper.SQLite.ParametersAddWithValue("patID", Global.patient.PatID);
+				DBHelper.SQLite.ParametersAddWithValue("procedureID", procedureID);
+				DBHelper.SQLite.ParametersAddWithValue("guidelineID", guidelineID);
+				DBHelper.SQLite.ParametersAddWithValue("procedureDateTime", procedureDateTime.ToString("yyyy-MM-dd HH:mm:ss"));
+				DBHelper.SQLite.ParametersAddWithValue("comment", comment ?? "");
+				DBHelper.SQLite.ExecuteNonQuery();
+				long id = (long)DBHelper.SQLite.GetLastInsert();
+				for (int i = 0; i < testResults.Count; i++)
+				{
+					// Only a triple test has the b and c attempts; otherwise they stay NULL.
+					DBHelper.SQLite.CommandText = "INSERT INTO rom_t_r (testID, rom_p_rID, tripple, part1a, part2a, part1b, part2b, part1c, part2c) VALUES (@testID, @rom_p_rID, @tripple, @part1a, @part2a, @part1b, @part2b, @part1c, @part2c)";
+					DBHelper.SQLite.ParametersClear();
+					DBHelper.SQLite.ParametersAddWithValue("testID", testResults[i].testID);
+					DBHelper.SQLite.ParametersAddWithValue("rom_p_rID", id);
+					DBHelper.SQLite.ParametersAddWithValue("tripple", testResults[i].tripple ? 1 : 0);
+					string[] names = { "a", "b", "c" };
+					for (int k = 0; k < 3; k++)
+					{
+						bool has = k < testResults[i].data.GetLength(1);
+						DBHelper.SQLite.ParametersAddWithValue("part1" + names[k], has ? (object)testResults[i].data[0, k] : DBNull.Value);
+						DBHelper.SQLite.ParametersAddWithValue("part2" + names[k], has ? (object)testResults[i].data[1, k] : DBNull.Value);
+					}
+					DBHelper.SQLite.ExecuteNonQuery();
+				}
+				DBHelper.SQLite.ParametersClear();
+				return id;
+			}
 			R.JsonROMProcedureData jrpd = new R.JsonROMProcedureData()
 			{
 				procedureID = procedureID,

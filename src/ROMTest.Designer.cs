@@ -15,6 +15,7 @@ namespace Ralmetra
 
 		private void InitializeComponent()
 		{
+			this.components = new System.ComponentModel.Container();
 			this.lbTests = new System.Windows.Forms.ListBox();
 			this.lStep = new System.Windows.Forms.Label();
 			this.lDescription = new System.Windows.Forms.Label();
@@ -28,21 +29,19 @@ namespace Ralmetra
 			this.pbPart2 = new System.Windows.Forms.PictureBox();
 			this.lPart2Text = new System.Windows.Forms.Label();
 			this.lValue1 = new System.Windows.Forms.Label();
-			this.nudPart1 = new System.Windows.Forms.NumericUpDown();
 			this.lNormal1 = new System.Windows.Forms.Label();
 			this.lValue2 = new System.Windows.Forms.Label();
-			this.nudPart2 = new System.Windows.Forms.NumericUpDown();
 			this.lNormal2 = new System.Windows.Forms.Label();
 			this.lComment = new System.Windows.Forms.Label();
 			this.tbComment = new System.Windows.Forms.TextBox();
 			this.btnBack = new System.Windows.Forms.Button();
-			this.btnNext = new System.Windows.Forms.Button();
+			this.btnRead = new System.Windows.Forms.Button();
+			this.btnSave = new System.Windows.Forms.Button();
 			this.btnCancel = new System.Windows.Forms.Button();
+			this.tSound = new System.Windows.Forms.Timer(this.components);
 			((System.ComponentModel.ISupportInitialize)(this.pbNeutral)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pbPart1)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pbPart2)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudPart1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudPart2)).BeginInit();
 			this.SuspendLayout();
 			// 
 			// lbTests
@@ -154,22 +153,8 @@ namespace Ralmetra
 			this.lValue1.AutoSize = true;
 			this.lValue1.Location = new System.Drawing.Point(376, 363);
 			this.lValue1.Name = "lValue1";
-			this.lValue1.Size = new System.Drawing.Size(37, 13);
+			this.lValue1.Size = new System.Drawing.Size(0, 13);
 			this.lValue1.TabIndex = 12;
-			this.lValue1.Text = "Angle:";
-			// 
-			// nudPart1
-			// 
-			this.nudPart1.Location = new System.Drawing.Point(419, 361);
-			this.nudPart1.Maximum = new decimal(new int[] {
-			360,
-			0,
-			0,
-			0});
-			this.nudPart1.Name = "nudPart1";
-			this.nudPart1.Size = new System.Drawing.Size(60, 20);
-			this.nudPart1.TabIndex = 0;
-			this.nudPart1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// lNormal1
 			// 
@@ -184,22 +169,8 @@ namespace Ralmetra
 			this.lValue2.AutoSize = true;
 			this.lValue2.Location = new System.Drawing.Point(568, 363);
 			this.lValue2.Name = "lValue2";
-			this.lValue2.Size = new System.Drawing.Size(37, 13);
+			this.lValue2.Size = new System.Drawing.Size(0, 13);
 			this.lValue2.TabIndex = 14;
-			this.lValue2.Text = "Angle:";
-			// 
-			// nudPart2
-			// 
-			this.nudPart2.Location = new System.Drawing.Point(611, 361);
-			this.nudPart2.Maximum = new decimal(new int[] {
-			360,
-			0,
-			0,
-			0});
-			this.nudPart2.Name = "nudPart2";
-			this.nudPart2.Size = new System.Drawing.Size(60, 20);
-			this.nudPart2.TabIndex = 1;
-			this.nudPart2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// lNormal2
 			// 
@@ -232,24 +203,36 @@ namespace Ralmetra
 			// btnBack
 			// 
 			this.btnBack.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this.btnBack.Location = new System.Drawing.Point(511, 450);
+			this.btnBack.Location = new System.Drawing.Point(430, 450);
 			this.btnBack.Name = "btnBack";
 			this.btnBack.Size = new System.Drawing.Size(75, 23);
-			this.btnBack.TabIndex = 4;
+			this.btnBack.TabIndex = 2;
 			this.btnBack.Text = "Back";
 			this.btnBack.UseVisualStyleBackColor = true;
 			this.btnBack.Click += new System.EventHandler(this.BtnBack_Click);
 			// 
-			// btnNext
+			// btnRead
 			// 
-			this.btnNext.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this.btnNext.Location = new System.Drawing.Point(592, 450);
-			this.btnNext.Name = "btnNext";
-			this.btnNext.Size = new System.Drawing.Size(75, 23);
-			this.btnNext.TabIndex = 2;
-			this.btnNext.Text = "Next";
-			this.btnNext.UseVisualStyleBackColor = true;
-			this.btnNext.Click += new System.EventHandler(this.BtnNext_Click);
+			this.btnRead.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.btnRead.Location = new System.Drawing.Point(511, 450);
+			this.btnRead.Name = "btnRead";
+			this.btnRead.Size = new System.Drawing.Size(75, 23);
+			this.btnRead.TabIndex = 0;
+			this.btnRead.Text = "Zero";
+			this.btnRead.UseVisualStyleBackColor = true;
+			this.btnRead.Click += new System.EventHandler(this.BtnRead_Click);
+			// 
+			// btnSave
+			// 
+			this.btnSave.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.btnSave.Enabled = false;
+			this.btnSave.Location = new System.Drawing.Point(592, 450);
+			this.btnSave.Name = "btnSave";
+			this.btnSave.Size = new System.Drawing.Size(75, 23);
+			this.btnSave.TabIndex = 4;
+			this.btnSave.Text = "Save";
+			this.btnSave.UseVisualStyleBackColor = true;
+			this.btnSave.Click += new System.EventHandler(this.BtnSave_Click);
 			// 
 			// btnCancel
 			// 
@@ -262,23 +245,27 @@ namespace Ralmetra
 			this.btnCancel.Text = "Cancel";
 			this.btnCancel.UseVisualStyleBackColor = true;
 			// 
+			// tSound
+			// 
+			this.tSound.Interval = 700;
+			this.tSound.Tick += new System.EventHandler(this.TSound_Tick);
+			// 
 			// ROMTest
 			// 
-			this.AcceptButton = this.btnNext;
+			this.AcceptButton = this.btnRead;
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.CancelButton = this.btnCancel;
 			this.ClientSize = new System.Drawing.Size(760, 485);
 			this.Controls.Add(this.btnCancel);
-			this.Controls.Add(this.btnNext);
+			this.Controls.Add(this.btnSave);
+			this.Controls.Add(this.btnRead);
 			this.Controls.Add(this.btnBack);
 			this.Controls.Add(this.tbComment);
 			this.Controls.Add(this.lComment);
 			this.Controls.Add(this.lNormal2);
-			this.Controls.Add(this.nudPart2);
 			this.Controls.Add(this.lValue2);
 			this.Controls.Add(this.lNormal1);
-			this.Controls.Add(this.nudPart1);
 			this.Controls.Add(this.lValue1);
 			this.Controls.Add(this.lPart2Text);
 			this.Controls.Add(this.pbPart2);
@@ -301,8 +288,6 @@ namespace Ralmetra
 			((System.ComponentModel.ISupportInitialize)(this.pbNeutral)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pbPart1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pbPart2)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudPart1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudPart2)).EndInit();
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
@@ -320,15 +305,15 @@ namespace Ralmetra
 		private System.Windows.Forms.PictureBox pbPart2;
 		private System.Windows.Forms.Label lPart2Text;
 		private System.Windows.Forms.Label lValue1;
-		private System.Windows.Forms.NumericUpDown nudPart1;
 		private System.Windows.Forms.Label lNormal1;
 		private System.Windows.Forms.Label lValue2;
-		private System.Windows.Forms.NumericUpDown nudPart2;
 		private System.Windows.Forms.Label lNormal2;
 		private System.Windows.Forms.Label lComment;
 		private System.Windows.Forms.TextBox tbComment;
 		private System.Windows.Forms.Button btnBack;
-		private System.Windows.Forms.Button btnNext;
+		private System.Windows.Forms.Button btnRead;
+		private System.Windows.Forms.Button btnSave;
 		private System.Windows.Forms.Button btnCancel;
+		private System.Windows.Forms.Timer tSound;
 	}
 }

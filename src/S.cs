@@ -53,6 +53,9 @@ namespace Ralmetra
         public static void Init(string username, string password)
         {
             LastError = "";
+            // A sign-in after a logout that cancelled a running sync starts with requests allowed
+            // again.
+            Cancel = false;
             // Disposes the client from an earlier sign-in before replacing it.
             _wc?.Dispose();
             _wc = new MyWebClient();

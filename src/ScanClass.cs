@@ -49,7 +49,10 @@ namespace Ralmetra
         public String Note { set; get; }
         public String Listing { set; get; }
         public String Comment { set; get; }
-        public String UserComment { set; get; }
+        /// <summary>
+        /// "" until a loaded record gives one; a new scan has none.
+        /// </summary>
+        public String UserComment { set; get; } = "";
         public float Fossa { set; get; }
         public float MCT { set; get; }
         public bool Pre { set; get; }

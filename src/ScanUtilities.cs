@@ -125,6 +125,9 @@ namespace Ralmetra
 
         private void DgvScans_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
+            // Mono adds a row before it fills the row's values, and formats the still empty cells.
+            if (e.Value == null)
+                return;
             switch (dgvScans.Columns[e.ColumnIndex].Name.ToLower())
             {
                 case "composite":
@@ -148,7 +151,7 @@ namespace Ralmetra
                 case "pre":
                     // Composite rows never show Pre or Post, and rows with no scan data (length 0)
                     // show nothing. Only rows holding a single scan show Pre or Post.
-                    if ((bool)dgvScans.Rows[e.RowIndex].Cells["Composite"].Value)//Don't list an LMR or RML
+                    if ((bool)dgvScans.Rows[e.RowIndex].Cells["composite"].Value)//Don't list an LMR or RML
                         e.Value = "";
                     else if ((int)dgvScans.Rows[e.RowIndex].Cells["length"].Value > 0)
                         if ((bool)e.Value)
@@ -377,9 +380,9 @@ namespace Ralmetra
             // constructor renames the menu item to "Remove Share" on the same test.
             if (Global.Settings.ClinicID == Global.patient.ClinicID)
             {
-                if (MessageBox.Show("Ary you sure you want to delete this patient?", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (MessageBox.Show("Are you sure you want to delete this patient?", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    if (MessageBox.Show("Ary you REALLY REALLY sure you want to delete this patient?" + Environment.NewLine + "There is no way to recover a deleted patient.", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    if (MessageBox.Show("Are you REALLY REALLY sure you want to delete this patient?" + Environment.NewLine + "There is no way to recover a deleted patient.", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         R.RunCommand(R.Command.DeletePatient, "i", Global.patient.PatID.ToString());
                         // Abort closes the dialog and lets the caller tell this close apart from a
@@ -538,7 +541,7 @@ namespace Ralmetra
                 dgvScans.Columns["scanID"].DisplayIndex = 0;
                 for (int i = 1; i < dgvScans.Columns.Count; i++)
                 {
-                    curuser.SetValue("dgvScansColumnOrder" + dgvScans.Columns[i].Name, dgvScans.Columns[i].DisplayIndex);
+                    curuser.SetValue("dgvScansColumnOrder2" + dgvScans.Columns[i].Name, dgvScans.Columns[i].DisplayIndex);
                 }
             }
         }

@@ -246,6 +246,8 @@ namespace Ralmetra
             try
             {
                 port.Open();
+                // A closed port receives nothing, so what waited before it opened is not kept.
+                port.DiscardInBuffer();
                 ErrorState = "";
             }
             catch (Exception ex)
@@ -275,11 +277,13 @@ namespace Ralmetra
     }
 
     /// <summary>
-    /// A USB scanner with an FTDI serial chip, seen as /dev/ttyUSBn. Its serial is the USB serial
-    /// string when that is a number, else 0.
+    /// A USB scanner with an FTDI serial chip, seen as a /dev/ttyUSBn port of the ftdi_sio driver.
+    /// Its serial is the USB serial string when that is a number, else 0.
     /// </summary>
     public class FTDIScanner : Scanner
     {
+        private const string DriverPath = "/sys/bus/usb-serial/drivers/ftdi_sio";
+
         private FTDIScanner(string portName)
         {
             Serial = UsbSerial(portName);
@@ -302,9 +306,6 @@ namespace Ralmetra
         private static uint UsbSerial(string portName)
         {
             string tty = Path.GetFileName(portName);
-            // A port that is not a real USB device (a pty linked as ttyUSBn, no sysfs) has none.
-            if (!Directory.Exists("/sys/bus/usb/devices"))
-                return 0;
             foreach (string dir in Directory.GetDirectories("/sys/bus/usb/devices"))
             {
                 string name = Path.GetFileName(dir);
@@ -320,18 +321,22 @@ namespace Ralmetra
         }
 
         /// <summary>
-        /// Adds a scanner for every USB serial port present and removes those whose port is gone.
+        /// Adds a scanner for every FTDI port present and removes those whose port is gone.
         /// Ports of registered serial scanners, of the ROM device and of the calibration rig are
         /// not scanners. Returns true when Global.Scanners changed.
         /// </summary>
         public static bool UpdateScanners()
         {
             List<string> ports = new List<string>();
-            foreach (string p in SerialPort.GetPortNames())
+            if (Directory.Exists(DriverPath))
             {
-                if (p.Contains("ttyUSB") && p != ROMCalInterface.SerialPort && p != Global.Settings.CalibratePort &&
-                    !Global.Scanners.Exists(s => s is SerialScanner ss && ss.PortName == p))
-                    ports.Add(p);
+                foreach (string entry in Directory.GetFileSystemEntries(DriverPath, "ttyUSB*"))
+                {
+                    string p = "/dev/" + Path.GetFileName(entry);
+                    if (p != ROMCalInterface.SerialPort && p != Global.Settings.CalibratePort &&
+                        !Global.Scanners.Exists(s => s is SerialScanner ss && ss.PortName == p))
+                        ports.Add(p);
+                }
             }
 
             bool changed = false;

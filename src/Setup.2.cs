@@ -168,12 +168,12 @@ namespace Ralmetra
 			Global.SetNudValue(nudRecoupIdx, Global.Settings.RecoupIdx);
 			tbCustomRecoupSound.Text = Global.Settings.CustomRecoupSound;
 
-			//determine whether Microsoft Print to PDF is installed
+			//determine whether the PDF printer (Printing.PdfPrinter) is installed
 			var foundPDF = false;
 			// The printer name is compared exactly and case-sensitively. The loop stops at the
 			// first match.
 			for (var i = 0; i < System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count && !foundPDF; i++)
-				if (System.Drawing.Printing.PrinterSettings.InstalledPrinters[i] == "Microsoft Print to PDF") foundPDF = true;
+				if (System.Drawing.Printing.PrinterSettings.InstalledPrinters[i] == Printing.PdfPrinter) foundPDF = true;
 
 			// Without the PDF printer, the e-mail group is disabled and forced to Disabled, so a
 			// save stores 0.

@@ -120,7 +120,7 @@ namespace Ralmetra
                 ScannerBoxes[0].Visible = false;
                 for (int i = 1; i < ScannerBoxes.Count; i++)
                 {
-                    ScannerBoxes[i].Top = ScannerBoxes[i - 1].Top;
+                    ScannerBoxes[i].Top -= 103;
                 }
             }
         }
@@ -211,7 +211,7 @@ namespace Ralmetra
                     if (GetPortName(aESS.cbPort.Text) != ((SerialScanner)Global.Scanners[i]).PortName)
                     {
                         string oldPort = ((SerialScanner)Global.Scanners[i]).PortName;
-                        ((SerialScanner)Global.Scanners[i]).PortName = aESS.cbPort.Text.Substring(aESS.cbPort.Text.LastIndexOf("COM"), aESS.cbPort.Text.LastIndexOf(")") - aESS.cbPort.Text.LastIndexOf("COM"));
+                        ((SerialScanner)Global.Scanners[i]).PortName = GetPortName(aESS.cbPort.Text);
                         ((SerialScanner)Global.Scanners[i]).Open();
                         // If the new port will not open, the old port is restored and reopened,
                         // and the registry is left unchanged. The port is saved to the registry
@@ -224,7 +224,7 @@ namespace Ralmetra
                         }
                         else
                         {
-                            Scanner.AddSerialScanner(Global.Scanners[i].Serial, aESS.cbPort.Text.Substring(aESS.cbPort.Text.LastIndexOf("COM"), aESS.cbPort.Text.LastIndexOf(")") - aESS.cbPort.Text.LastIndexOf("COM")));
+                            Scanner.AddSerialScanner(Global.Scanners[i].Serial, GetPortName(aESS.cbPort.Text));
                         }
                         ScannerBoxes[i].Controls[7].Text = ((SerialScanner)Global.Scanners[i]).PortName;
                     }
@@ -274,7 +274,7 @@ namespace Ralmetra
                 for (int i = 0; i < Global.Scanners.Count; i++) { dup |= Global.Scanners[i].Serial == aESS.nudSerial.Value; }
                 if (!dup)
                 {
-                    Scanner.AddSerialScanner((uint)aESS.nudSerial.Value, aESS.cbPort.Text.Substring(aESS.cbPort.Text.LastIndexOf("COM"), aESS.cbPort.Text.LastIndexOf(")") - aESS.cbPort.Text.LastIndexOf("COM")));
+                    Scanner.AddSerialScanner((uint)aESS.nudSerial.Value, GetPortName(aESS.cbPort.Text));
                     Global.Scanners.Add(SerialScanner.LoadScanner((uint)aESS.nudSerial.Value));
                     // If loading fails, a null entry was just added. Both the registry entry and
                     // the list entry are undone, so no null scanner stays in the list.
@@ -292,19 +292,43 @@ namespace Ralmetra
             }
         }
 
+        // These three start programs outside this one. As in btnFix39_Click, a start that fails
+        // (the Windows tools do not exist outside Windows) is reported instead of ending the
+        // program.
         private void BtnSupport_Click(object sender, EventArgs e)
         {
-            _ = Process.Start("https://secure.logmeinrescue.com/Customer/Download.aspx?EntryID=YOUR_ENTRY_ID");
+            try
+            {
+                Global.OpenUrl("https://secure.logmeinrescue.com/Customer/Download.aspx?EntryID=YOUR_ENTRY_ID");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void BtnDeviceManager_Click(object sender, EventArgs e)
         {
-            _ = Process.Start("devmgmt.msc");
+            try
+            {
+                _ = Process.Start("devmgmt.msc");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void BtnDevicesAndPrinters_Click(object sender, EventArgs e)
         {
-            _ = Process.Start("shell:::{A8A91A66-3A7D-4424-8D24-04E180695C7A}");
+            try
+            {
+                _ = Process.Start("shell:::{A8A91A66-3A7D-4424-8D24-04E180695C7A}");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void Setup_FormClosed(object sender, FormClosedEventArgs e)
@@ -593,8 +617,9 @@ namespace Ralmetra
                 {
                     Global.Settings.Logo = img;
                     // The local copy is named after the ID. For example, ID 7 gives "logo7.png" in
-                    // localDataPath.
-                    Global.Settings.Logo.Save(Global.localDataPath + "logo" + Global.Settings.LogoID.ToString() + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                    // localDataPath. GDI+ writes the file itself, beyond Mono's path mapping, so
+                    // the path takes this system's separator.
+                    Global.Settings.Logo.Save((Global.localDataPath + "logo" + Global.Settings.LogoID.ToString() + ".png").Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Png);
                 }
             }
         }

@@ -51,7 +51,7 @@ namespace Ralmetra
             while (R.Read())
             {
                 int row = dgvMessages.Rows.Add(R.GetUInt64("messageID"), R.GetUInt64("patID"), R.GetBoolean("fromPatient"), R.GetBoolean("isRead"),
-                    R.GetDateTime("messageDateTime").ToString("g"), R.GetString("lName") + ", " + R.GetString("fName"),
+                    R.GetDateTime("sentDateTime").ToString("g"), R.GetString("lName") + ", " + R.GetString("fName"),
                     R.GetBoolean("fromPatient") ? "Patient" : "Clinic", R.GetString("subject"));
                 if (!R.GetBoolean("isRead") && R.GetBoolean("fromPatient"))
                 {
@@ -73,7 +73,7 @@ namespace Ralmetra
             tbMessage.Text = "";
             if (R.RunCommand(R.Command.LoadMessage, "mi", messageID.ToString()) && R.Read())
             {
-                tbMessage.Text = R.GetString("message");
+                tbMessage.Text = R.GetString("body");
             }
             if ((bool)row.Cells["fromPatient"].Value && !(bool)row.Cells["isRead"].Value)
             {
@@ -94,7 +94,7 @@ namespace Ralmetra
             Cursor = Cursors.WaitCursor;
             R.AddParameter("i", toPatID.ToString());
             R.AddParameter("s", tbSubject.Text);
-            R.AddParameter("m", tbNew.Text);
+            R.AddParameter("b", tbNew.Text);
             R.RunCommand(R.Command.SendMessage);
             // Parameters are cleared so they do not carry into the next command.
             R.RemoveParameters();

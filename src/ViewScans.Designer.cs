@@ -74,6 +74,7 @@ namespace Ralmetra {
             this.btnFossa.TabIndex = 1;
             this.btnFossa.TabStop = false;
             this.btnFossa.Text = "&Fossa";
+            this.btnFossa.BackColor = System.Drawing.SystemColors.Control;
             this.btnFossa.UseVisualStyleBackColor = true;
             this.btnFossa.Click += new System.EventHandler(this.BtnFossa_Click);
             // 
@@ -87,6 +88,7 @@ namespace Ralmetra {
             this.btnInfant.TabIndex = 2;
             this.btnInfant.TabStop = false;
             this.btnInfant.Text = "&Infant";
+            this.btnInfant.BackColor = System.Drawing.SystemColors.Control;
             this.btnInfant.UseVisualStyleBackColor = true;
             this.btnInfant.Click += new System.EventHandler(this.BtnScan_Click);
             // 
@@ -100,6 +102,7 @@ namespace Ralmetra {
             this.btnSegmental.TabIndex = 3;
             this.btnSegmental.TabStop = false;
             this.btnSegmental.Text = "&Segmental";
+            this.btnSegmental.BackColor = System.Drawing.SystemColors.Control;
             this.btnSegmental.UseVisualStyleBackColor = true;
             this.btnSegmental.Click += new System.EventHandler(this.BtnScan_Click);
             // 
@@ -114,7 +117,7 @@ namespace Ralmetra {
             this.printPreviewDialog.AutoScrollMinSize = new System.Drawing.Size(0, 0);
             this.printPreviewDialog.ClientSize = new System.Drawing.Size(400, 300);
             this.printPreviewDialog.Enabled = true;
-            this.printPreviewDialog.Icon = ((System.Drawing.Icon)(resources.GetObject("printPreviewDialog.Icon")));
+            this.printPreviewDialog.Icon = Properties.Resources.ralmetraIcon;
             this.printPreviewDialog.Name = "printPreviewDialog";
             this.printPreviewDialog.UseAntiAlias = true;
             this.printPreviewDialog.Visible = false;
@@ -219,6 +222,7 @@ namespace Ralmetra {
             this.btnMCT.TabIndex = 9;
             this.btnMCT.TabStop = false;
             this.btnMCT.Text = "MCT";
+            this.btnMCT.BackColor = System.Drawing.SystemColors.Control;
             this.btnMCT.UseVisualStyleBackColor = true;
             this.btnMCT.Click += new System.EventHandler(this.BtnFossa_Click);
             // 
@@ -230,6 +234,7 @@ namespace Ralmetra {
             this.cbImage.Name = "cbImage";
             this.cbImage.Size = new System.Drawing.Size(121, 21);
             this.cbImage.TabIndex = 10;
+            this.cbImage.Visible = false;
             this.cbImage.SelectedIndexChanged += new System.EventHandler(this.cbImage_SelectedIndexChanged);
             // 
             // ViewScans

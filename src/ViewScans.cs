@@ -91,6 +91,8 @@ namespace Ralmetra {
 
             // Scanner polling runs for the whole life of the window.
             tScanners.Start();
+
+            loading = false;
         }
         /// <summary>
         /// Constructor for a fixed list. The window works on the caller's list object itself, so
@@ -1385,17 +1387,9 @@ namespace Ralmetra {
                                         printPreviewDialog.WindowState = FormWindowState.Maximized;
                                         printPreviewDialog.KeyPreview = true;
                                         printPreviewDialog.Icon = Properties.Resources.ralmetraIcon;
-                                        // Replaces the preview's first toolbar button with one
-                                        // that opens the print dialog before printing. This
-                                        // depends on the toolbar being Controls[1] of the preview
-                                        // dialog.
-                                        ToolStripButton print = new ToolStripButton {
-                                            Image = ((ToolStrip)printPreviewDialog.Controls[1]).Items[0].Image,
-                                            DisplayStyle = ToolStripItemDisplayStyle.Image
-                                        };
-                                        print.Click += PrintPreview_PrintClick;
-                                        ((ToolStrip)printPreviewDialog.Controls[1]).Items.RemoveAt(0);
-                                        ((ToolStrip)printPreviewDialog.Controls[1]).Items.Insert(0, print);
+                                        // The preview's print button opens the print dialog
+                                        // before printing.
+                                        Printing.SetPreviewPrintButton(printPreviewDialog, PrintPreview_PrintClick);
                                         Main.ReallyShowAsDialog(printPreviewDialog);
                                     }
 

@@ -1,23 +1,32 @@
 #!/bin/bash
 # Builds and starts the program under Mono (under Xvfb when there is no display); arguments go to
-# the program. Starts the records server's stand-in when nothing listens on its port, and points
-# the program's ServerAddress setting at it.
+# the program. Starts the records server's stand-in when nothing listens on its port and points the
+# program's ServerAddress setting at it, and starts the scanner's stand-in on /dev/ttyUSB9,
+# registered as serial scanner 4711 (press its trigger with: bash stubs/Scanner/press.sh).
 set -e
 cd "$(dirname "$0")/.."
 bash tools/setup.sh
-dotnet build src/Ralmetra.csproj -c Release -nologo -v q
+dotnet build Ralmetra.slnx -c Release -nologo -v q
 PORT=${RALMETRA_PORT:-8420}
+PIDS=""
+trap 'kill $PIDS 2>/dev/null' EXIT
 if ! (exec 3<>/dev/tcp/127.0.0.1/$PORT) 2>/dev/null; then
 	bash tools/server.sh > /tmp/ralmetra-server.log 2>&1 &
-	SERVER=$!
+	PIDS="$PIDS $!"
 	until (exec 3<>/dev/tcp/127.0.0.1/$PORT) 2>/dev/null; do
-		if ! kill -0 $SERVER 2>/dev/null; then cat /tmp/ralmetra-server.log; exit 1; fi
+		if ! kill -0 $! 2>/dev/null; then cat /tmp/ralmetra-server.log; exit 1; fi
 		sleep 0.5
 	done
-	trap 'kill $SERVER' EXIT
 fi
-csharp -e "Microsoft.Win32.Registry.SetValue(@\"HKEY_CURRENT_USER\\SOFTWARE\\Ralmetra\", \"ServerAddress\", \"http://127.0.0.1:$PORT\");"
+if [ ! -e /dev/ttyUSB9 ]; then
+	bash stubs/Scanner/start.sh /dev/ttyUSB9 /tmp/ralmetra-scanner &
+	PIDS="$PIDS $!"
+	until [ -e /dev/ttyUSB9 ]; do sleep 0.2; done
+fi
+csharp -e "Microsoft.Win32.Registry.SetValue(@\"HKEY_CURRENT_USER\\SOFTWARE\\Ralmetra\", \"ServerAddress\", \"http://127.0.0.1:$PORT\");
+Microsoft.Win32.Registry.SetValue(@\"HKEY_CURRENT_USER\\SOFTWARE\\Ralmetra\\Scanners\\4711\", \"Port\", \"/dev/ttyUSB9\");"
 export MONO_IOMAP=all
+export LD_PRELOAD=$(bash stubs/Scanner/shim.sh)
 if [ -z "$DISPLAY" ]; then
 	xvfb-run -a -s "-screen 0 1280x1024x24" mono src/bin/Release/net48/Ralmetra.exe "$@"
 else

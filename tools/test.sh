@@ -1,19 +1,26 @@
 #!/bin/bash
-# Builds src/, stubs/ and tests/ and runs the tests under Xvfb; prints "N passed, N failed".
+# Builds src/, stubs/ and tests/ and runs the tests under Xvfb, one test class a process (WinForms
+# under Mono does not stand many windows' lives in one process); prints "N passed, N failed".
 set -e
 cd "$(dirname "$0")/.."
 bash tools/setup.sh
 dotnet build Ralmetra.slnx -c Release -nologo -v q
 export MONO_IOMAP=all
+# lets Mono open the stand-in devices' pseudo-terminals (stubs/Scanner/shim.sh)
+export LD_PRELOAD=$(bash stubs/Scanner/shim.sh)
 rm -rf tests/results
-set +e
-xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Ralmetra.Tests -c Release --no-build \
-	--logger "trx;LogFileName=results.trx" --results-directory tests/results
-rc=$?
+rc=0
+for f in tests/Ralmetra.Tests/*Tests.cs; do
+	c=$(basename "$f" .cs)
+	timeout 900 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Ralmetra.Tests -c Release --no-build \
+		--filter "FullyQualifiedName~Ralmetra.Tests.$c." --logger "trx;LogFileName=$c.trx" --results-directory tests/results || rc=1
+done
 python3 - <<'PY'
-import re
-t = open('tests/results/results.trx').read()
-c = dict(re.findall(r'(total|executed|passed|failed)="(\d+)"', re.search(r'<Counters[^>]*>', t).group(0)))
-print(f"{c['passed']} passed, {c['failed']} failed, {int(c['total']) - int(c['executed'])} skipped")
+import re, glob
+n = {'passed': 0, 'failed': 0, 'skipped': 0}
+for f in glob.glob('tests/results/*.trx'):
+	c = dict(re.findall(r'(total|executed|passed|failed)="(\d+)"', re.search(r'<Counters[^>]*>', open(f).read()).group(0)))
+	n['passed'] += int(c['passed']); n['failed'] += int(c['failed']); n['skipped'] += int(c['total']) - int(c['executed'])
+print(f"{n['passed']} passed, {n['failed']} failed, {n['skipped']} skipped")
 PY
 exit $rc

@@ -93,10 +93,12 @@ namespace Microsoft.Toolkit.Uwp.Notifications
 		private static readonly List<Form> shown = new List<Form>();
 
 		/// <summary>
-		/// Removes the program's notifications: every toast still on screen is closed.
+		/// Removes the program's notifications: every toast still on screen is closed. Toasts are
+		/// disposed rather than closed: Mono ignores Close while another form shown with ShowDialog
+		/// (the program's Main) is the active form.
 		/// </summary>
 		public static void Uninstall() {
-			foreach (Form f in shown.ToArray()) f.Close();
+			foreach (Form f in shown.ToArray()) f.Dispose();
 		}
 
 		internal static void ShowToast(List<string> texts, string argument) {
@@ -122,7 +124,7 @@ namespace Microsoft.Toolkit.Uwp.Notifications
 				toast.Controls.Add(l);
 			}
 			toast.Click += (s, e) => Activate(toast, argument);
-			toast.FormClosed += (s, e) => shown.Remove(toast);
+			toast.Disposed += (s, e) => shown.Remove(toast);
 			// Toasts stack upwards from the bottom right corner of the working area.
 			Rectangle area = Screen.PrimaryScreen.WorkingArea;
 			int top = area.Bottom - 10;
@@ -134,7 +136,7 @@ namespace Microsoft.Toolkit.Uwp.Notifications
 
 		private static void Activate(Form toast, string argument) {
 			OnActivated?.Invoke(new ToastNotificationActivatedEventArgsCompat { Argument = argument });
-			toast.Close();
+			toast.Dispose();
 		}
 	}
 }

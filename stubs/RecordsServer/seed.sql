@@ -6,27 +6,28 @@ INSERT INTO rom_p_d (procedureID, procedureName, procedureDescription) VALUES
  (1, 'Cervical Spine', 'Range of motion of the neck'),
  (2, 'Lumbar Spine', 'Range of motion of the lower back');
 
+-- a_Axis and b_Axis: the axis of the two-axis ROM device (0 or 1) that part 1 and part 2 read.
 INSERT INTO rom_t_d (testID, testName, testDescription, testAbv, a_Axis, b_Axis,
  neutralName, neutralText, neutralImgURL, neutralAudioURL,
  part1Name, part1Text, part1ImgURL, part1AudioURL,
  part2Name, part2Text, part2ImgURL, part2AudioURL, chartImgURL) VALUES
- (1, 'Cervical Flexion/Extension', 'Forward and backward bending of the neck', 'CFE', 0, 2,
+ (1, 'Cervical Flexion/Extension', 'Forward and backward bending of the neck', 'CFE', 0, 0,
   'Neutral', 'Sit upright and look straight ahead.', 'cervical_neutral.png', 'neutral.wav',
   'Flexion', 'Bend the head forward as far as is comfortable.', 'cfe_part1.png', 'part1.wav',
   'Extension', 'Tilt the head back as far as is comfortable.', 'cfe_part2.png', 'part2.wav', 'cervical_chart.png'),
- (2, 'Cervical Lateral Flexion', 'Sideways bending of the neck', 'CLF', 1, 2,
+ (2, 'Cervical Lateral Flexion', 'Sideways bending of the neck', 'CLF', 1, 1,
   'Neutral', 'Sit upright and look straight ahead.', 'cervical_neutral.png', 'neutral.wav',
   'Left', 'Bend the head towards the left shoulder.', 'clf_part1.png', 'part1.wav',
   'Right', 'Bend the head towards the right shoulder.', 'clf_part2.png', 'part2.wav', 'cervical_chart.png'),
- (3, 'Cervical Rotation', 'Turning of the head', 'CR', 0, 1,
+ (3, 'Cervical Rotation', 'Turning of the head', 'CR', 1, 1,
   'Neutral', 'Lie on the back and look straight up.', 'cervical_neutral.png', 'neutral.wav',
   'Left', 'Turn the head to the left.', 'cr_part1.png', 'part1.wav',
   'Right', 'Turn the head to the right.', 'cr_part2.png', 'part2.wav', 'cervical_chart.png'),
- (4, 'Lumbar Flexion/Extension', 'Forward and backward bending of the trunk', 'LFE', 0, 2,
+ (4, 'Lumbar Flexion/Extension', 'Forward and backward bending of the trunk', 'LFE', 0, 0,
   'Neutral', 'Stand upright with the arms at the sides.', 'lumbar_neutral.png', 'neutral.wav',
   'Flexion', 'Bend forward as far as is comfortable.', 'lfe_part1.png', 'part1.wav',
   'Extension', 'Bend backward as far as is comfortable.', 'lfe_part2.png', 'part2.wav', 'lumbar_chart.png'),
- (5, 'Lumbar Lateral Flexion', 'Sideways bending of the trunk', 'LLF', 1, 2,
+ (5, 'Lumbar Lateral Flexion', 'Sideways bending of the trunk', 'LLF', 1, 1,
   'Neutral', 'Stand upright with the arms at the sides.', 'lumbar_neutral.png', 'neutral.wav',
   'Left', 'Slide the left hand down the left leg.', 'llf_part1.png', 'part1.wav',
   'Right', 'Slide the right hand down the right leg.', 'llf_part2.png', 'part2.wav', 'lumbar_chart.png');

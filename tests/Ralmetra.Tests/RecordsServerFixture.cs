@@ -18,7 +18,7 @@ namespace Ralmetra.Tests
 		const string Key = "HKEY_CURRENT_USER\\SOFTWARE\\Ralmetra";
 		public readonly string Www, Url;
 		readonly Process server;
-		readonly string data;
+		readonly string data, exe;
 		readonly object addressBefore;
 
 		public RecordsServerFixture()
@@ -28,6 +28,7 @@ namespace Ralmetra.Tests
 			while (!File.Exists(Path.Combine(root, "Ralmetra.slnx"))) root = Path.GetDirectoryName(root);
 			string config = here.Contains("/bin/Debug/") ? "Debug" : "Release";
 			string exeDir = Path.Combine(root, "stubs", "RecordsServer", "bin", config, "net48");
+			exe = Path.Combine(exeDir, "RecordsServer.exe");
 			data = Path.Combine(Path.GetTempPath(), "ralmetra-test-" + Guid.NewGuid().ToString("N"));
 			Www = Path.Combine(data, "www");
 			Directory.CreateDirectory(Www);
@@ -53,6 +54,24 @@ namespace Ralmetra.Tests
 			R.Init(user, password);
 			for (int i = 0; i + 1 < parameters.Length; i += 2) R.AddParameter(parameters[i], parameters[i + 1]);
 			return R.RunCommand(c);
+		}
+
+		/// <summary>
+		/// Another clinic with its owner, made by starting the stand-in once more on the same store.
+		/// </summary>
+		internal void AddClinic(string clinic, string user, string password)
+		{
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			using (var p = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" --port {port} --data \"{data}\" --www \"{Www}\" --clinic \"{clinic}\" --user {user} --password {password}") {
+				UseShellExecute = false, RedirectStandardOutput = true
+			})) {
+				p.StandardOutput.ReadLine();
+				p.Kill();
+				p.WaitForExit();
+			}
 		}
 
 		public void Dispose()

@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Ralmetra;
+using Xunit;
+
+namespace Ralmetra.Tests
+{
+	public class RecoupTests : IClassFixture<RecordsServerFixture>
+	{
+		readonly RecordsServerFixture server;
+
+		/// <summary>
+		/// The clinic has ten suites, polls the board every second and starts with empty suites.
+		/// </summary>
+		public RecoupTests(RecordsServerFixture server)
+		{
+			this.server = server;
+			using (var wc = new WebClient()) {
+				wc.Headers[HttpRequestHeader.Authorization] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes("owner:secret1"));
+				wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+				wc.UploadString(server.Url + "/TC/TC25Beta1.php?c=" + (int)R.Command.SaveSettings, "settings={\"RecoupSuites\":10,\"RecoupCheckInterval\":1}");
+			}
+			server.Run("owner", "secret1", R.Command.ClearRecoup);
+		}
+
+		static T Find<T>(Control form, string name) where T : Control =>
+			DialogDriver.All(form).OfType<T>().First(c => c.Name == name);
+
+		static void Press(Control form, string name) => Find<Button>(form, name).PerformClick();
+
+		static ToolStripMenuItem Item(Form form, string name) =>
+			DialogDriver.All(form).OfType<MenuStrip>().SelectMany(m => Items(m.Items)).First(i => i.Name == name);
+
+		static IEnumerable<ToolStripMenuItem> Items(ToolStripItemCollection items) =>
+			items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(Items(i.DropDownItems)));
+
+		static ulong AddPatient(string last, string first, string fileNumber)
+		{
+			R.Init("owner", "secret1");
+			return R.AddPatient(new R.JsonPatientData { LName = last, FName = first, UserID = fileNumber, ReEvalDate = "0001-01-01 00:00:00" });
+		}
+
+		/// <summary>
+		/// The board's rows as "name suite timeLeft", top to bottom.
+		/// </summary>
+		static string[] Board(Main main) =>
+			main.dgvRecoup.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["RecoupName"].Value + " " + r.Cells["RecoupSuite"].Value + " " + r.Cells["RecoupTimeLeft"].Value).ToArray();
+
+		static Form[] Toasts() =>
+			Application.OpenForms.Cast<Form>().Where(f => DialogDriver.All(f).OfType<Label>().Any(l => l.Text.StartsWith("Recoup done for"))).ToArray();
+
+		static bool WaitFor(Func<bool> done, int seconds)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (!done() && DateTime.Now < end) {
+				Application.DoEvents();
+				Thread.Sleep(50);
+			}
+			return done();
+		}
+
+		/// <summary>
+		/// Logs in and runs the job once on Main, then File > Exit. An exception in the job is
+		/// thrown again here.
+		/// </summary>
+		static void InMain(Action<Main> job)
+		{
+			bool started = false;
+			Exception failed = null;
+			using (var login = new Login())
+			using (new DialogDriver(forms => {
+				Main main = forms.OfType<Main>().FirstOrDefault();
+				if (main == null || started) return;
+				started = true;
+				try {
+					job(main);
+				} catch (Exception e) {
+					failed = e;
+				}
+				Item(main, "exitToolStripMenuItem").PerformClick();
+			})) {
+				login.Show();
+				login.tbUserName.Text = "owner";
+				login.tbPassword.Text = "secret1";
+				DialogDriver.Click(login, "OK");
+			}
+			if (failed != null) throw new Exception("In Main", failed);
+		}
+
+		[Fact]
+		public void AddedPatientsTakeFreeSuitesCountDownAndSortAsTheUserSorts()
+		{
+			ulong able = AddPatient("Able", "Ann", "RA1"), baker = AddPatient("Baker", "Bob", "RB1");
+			string[] added = null, sorted = null;
+			InMain(main => {
+				main.ActivateSafe(able);
+				Press(main, "btn15Recoup");
+				main.ActivateSafe(baker);
+				Item(main, "add20ToolStripMenuItem").PerformClick();
+				added = Board(main);
+				// What a click on the Time Left header does the second time.
+				main.dgvRecoup.Sort(main.dgvRecoup.Columns["RecoupTimeLeft"], System.ComponentModel.ListSortDirection.Descending);
+				sorted = Board(main);
+			});
+			Assert.Equal(2, added.Length);
+			Assert.Matches("^Ann Able 1 14:[0-5][0-9]$", added[0]);
+			Assert.Matches("^Bob Baker 2 19:[0-5][0-9]$", added[1]);
+			Assert.StartsWith("Bob Baker", sorted[0]);
+			Assert.True(server.Run("owner", "secret1", R.Command.GetSettings));
+			Assert.True(R.Read());
+			Assert.Equal("RecoupTimeLeft", R.GetString("recoupSortColumn"));
+			Assert.Equal((int)SortOrder.Descending, R.GetInt16("recoupSortOrder", 0));
+		}
+
+		[Fact]
+		public void RemoveTakesTheLoadedPatientOutAndClearRecoupEmptiesTheSuites()
+		{
+			ulong cole = AddPatient("Cole", "Cy", "RC1"), dunn = AddPatient("Dunn", "Di", "RD1");
+			Assert.True(server.Run("owner", "secret1", R.Command.AddRecoup, "i", cole.ToString(), "m", "30"));
+			Assert.True(server.Run("owner", "secret1", R.Command.AddRecoup, "i", dunn.ToString(), "m", "30"));
+			int afterRemove = -1, afterClear = -1;
+			bool coleStillIn = true;
+			InMain(main => {
+				main.ActivateSafe(cole);
+				Press(main, "btn0Recoup");
+				afterRemove = main.dgvRecoup.Rows.Count;
+				coleStillIn = server.Run("owner", "secret1", R.Command.GetRecoupPatient, "i", cole.ToString()) && R.Read();
+				R.RemoveParameters();
+				Press(main, "btnClearRecoup");
+				afterClear = main.dgvRecoup.Rows.Count;
+			});
+			Assert.Equal(1, afterRemove);
+			Assert.False(coleStillIn);
+			Assert.Equal(0, afterClear);
+			Assert.True(server.Run("owner", "secret1", R.Command.GetRecoupData, "r", "0"));
+			Assert.False(R.Read());
+		}
+
+		[Fact]
+		public void AFinishedEntryWarnsOnceAndItsToastOpensThePatient()
+		{
+			ulong ellis = AddPatient("Ellis", "Eve", "RE1");
+			int toasts = 0, toastsLater = 0;
+			ulong opened = 0;
+			bool toastGone = false;
+			InMain(main => {
+				// Another workstation puts the patient in for no time at all.
+				server.Run("owner", "secret1", R.Command.AddRecoup, "i", ellis.ToString(), "m", "0");
+				R.RemoveParameters();
+				WaitFor(() => Toasts().Length > 0, 10);
+				toasts = Toasts().Length;
+				WaitFor(() => false, 3);
+				Form[] shown = Toasts();
+				toastsLater = shown.Length;
+				Label text = DialogDriver.All(shown[0]).OfType<Label>().First();
+				// What a click on the toast does.
+				typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(text, new object[] { EventArgs.Empty });
+				opened = Global.patient.PatID;
+				toastGone = shown[0].IsDisposed;
+			});
+			Assert.Equal(1, toasts);
+			Assert.Equal(1, toastsLater);
+			Assert.Equal(ellis, opened);
+			Assert.True(toastGone);
+		}
+	}
+}
