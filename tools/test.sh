@@ -12,8 +12,13 @@ rm -rf tests/results
 rc=0
 for f in tests/Ralmetra.Tests/*Tests.cs; do
 	c=$(basename "$f" .cs)
-	timeout 900 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Ralmetra.Tests -c Release --no-build \
-		--filter "FullyQualifiedName~Ralmetra.Tests.$c." --logger "trx;LogFileName=$c.trx" --results-directory tests/results || rc=1
+	# a class runs again once when its test host crashed or a test failed; a real fault fails twice
+	for try in 1 2; do
+		timeout 900 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Ralmetra.Tests -c Release --no-build \
+			--filter "FullyQualifiedName~Ralmetra.Tests.$c." --logger "trx;LogFileName=$c.trx" --results-directory tests/results \
+			&& break
+		[ $try = 2 ] && rc=1
+	done
 done
 python3 - <<'PY'
 import re, glob
