@@ -1790,7 +1790,8 @@ namespace Ralmetra
             // Under Mono, libgdiplus sets text on a printer's page 100/72 too large and too far
             // out, so there each page is drawn on a 300 dpi bitmap that goes to the page as one
             // image. Mono also leaves PageBounds upright for a landscape page; such a page is
-            // turned a quarter to the left onto it.
+            // turned a quarter to the left onto it, except into PrintControllerFile's images,
+            // which are landscape.
             if (Type.GetType("Mono.Runtime") != null)
             {
                 Size size = e.PageSettings.Landscape == (e.PageBounds.Width > e.PageBounds.Height) ? e.PageBounds.Size : new Size(e.PageBounds.Height, e.PageBounds.Width);
@@ -1805,7 +1806,7 @@ namespace Ralmetra
                         PrintPageContent(pe);
                         e.HasMorePages = pe.HasMorePages;
                     }
-                    if (size != e.PageBounds.Size)
+                    if (size != e.PageBounds.Size && !(((PrintDocument)sender).PrintController is PrintControllerFile))
                     {
                         e.Graphics.TranslateTransform(0, e.PageBounds.Height);
                         e.Graphics.RotateTransform(-90);

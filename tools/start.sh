@@ -2,7 +2,10 @@
 # Builds and starts the program under Mono (under Xvfb when there is no display); arguments go to
 # the program. Starts the records server's stand-in when nothing listens on its port and points the
 # program's ServerAddress setting at it, and starts the scanner's stand-in on /dev/ttyUSB9,
-# registered as serial scanner 4711 (press its trigger with: bash stubs/Scanner/press.sh).
+# registered as serial scanner 4711 (press its trigger with: bash stubs/Scanner/press.sh), the ROM
+# device's stand-in on /dev/ttyUSB8, set as the ROM port (pose: bash stubs/ROMDevice/pose.sh A B), and
+# the mail server's stand-in on port 2525 (mails kept in /tmp/ralmetra-mail), its certificate
+# trusted by Mono. Printing goes to the CUPS queue PDF (tools/setup.sh).
 set -e
 cd "$(dirname "$0")/.."
 bash tools/setup.sh
@@ -23,7 +26,22 @@ if [ ! -e /dev/ttyUSB9 ]; then
 	PIDS="$PIDS $!"
 	until [ -e /dev/ttyUSB9 ]; do sleep 0.2; done
 fi
+if [ ! -e /dev/ttyUSB8 ]; then
+	bash stubs/ROMDevice/start.sh /dev/ttyUSB8 /tmp/ralmetra-rom &
+	PIDS="$PIDS $!"
+	until [ -e /dev/ttyUSB8 ]; do sleep 0.2; done
+fi
+if ! (exec 3<>/dev/tcp/127.0.0.1/2525) 2>/dev/null; then
+	/usr/bin/python3 stubs/Mail/smtp.py --port 2525 --dir /tmp/ralmetra-mail --cert "$HOME/.ralmetra-smtp-cert.pem" > /tmp/ralmetra-mail.log 2>&1 &
+	PIDS="$PIDS $!"
+	until grep -q listening /tmp/ralmetra-mail.log; do
+		if ! kill -0 $! 2>/dev/null; then cat /tmp/ralmetra-mail.log; exit 1; fi
+		sleep 0.2
+	done
+	cert-sync --quiet --user "$HOME/.ralmetra-smtp-cert.pem"
+fi
 csharp -e "Microsoft.Win32.Registry.SetValue(@\"HKEY_CURRENT_USER\\SOFTWARE\\Ralmetra\", \"ServerAddress\", \"http://127.0.0.1:$PORT\");
+Microsoft.Win32.Registry.SetValue(@\"HKEY_CURRENT_USER\\SOFTWARE\\Ralmetra\\ROM\", \"ROMPort\", \"/dev/ttyUSB8\");
 Microsoft.Win32.Registry.SetValue(@\"HKEY_CURRENT_USER\\SOFTWARE\\Ralmetra\\Scanners\\4711\", \"Port\", \"/dev/ttyUSB9\");"
 export MONO_IOMAP=all
 export LD_PRELOAD=$(bash stubs/Scanner/shim.sh)

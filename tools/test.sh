@@ -9,14 +9,18 @@ export MONO_IOMAP=all
 # lets Mono open the stand-in devices' pseudo-terminals (stubs/Scanner/shim.sh)
 export LD_PRELOAD=$(bash stubs/Scanner/shim.sh)
 rm -rf tests/results
+# an empty temporary folder of the run's own: the file dialogs the tests answer open in it, and Mono's
+# file dialog is slow to list a crowded one
+export TMPDIR=$(mktemp -d)
 rc=0
 for f in tests/Ralmetra.Tests/*Tests.cs; do
 	c=$(basename "$f" .cs)
 	# a class runs again once when its test host crashed or a test failed; a real fault fails twice
 	for try in 1 2; do
-		timeout 900 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Ralmetra.Tests -c Release --no-build \
-			--filter "FullyQualifiedName~Ralmetra.Tests.$c." --logger "trx;LogFileName=$c.trx" --results-directory tests/results \
+		timeout 300 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Ralmetra.Tests -c Release --no-build \
+			--filter "FullyQualifiedName~Ralmetra.Tests.$c." --logger "trx;LogFileName=$c.trx" --logger "console;verbosity=normal" --results-directory tests/results \
 			&& break
+		pkill -f "testhost.net48.exe" || true
 		[ $try = 2 ] && rc=1
 	done
 done
