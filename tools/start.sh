@@ -44,6 +44,9 @@ csharp -e "Microsoft.Win32.Registry.SetValue(@\"HKEY_CURRENT_USER\\SOFTWARE\\Ral
 Microsoft.Win32.Registry.SetValue(@\"HKEY_CURRENT_USER\\SOFTWARE\\Ralmetra\\ROM\", \"ROMPort\", \"/dev/ttyUSB8\");
 Microsoft.Win32.Registry.SetValue(@\"HKEY_CURRENT_USER\\SOFTWARE\\Ralmetra\\Scanners\\4711\", \"Port\", \"/dev/ttyUSB9\");"
 export MONO_IOMAP=all
+# without a sound card ALSA's default device is a null one: Mono's SoundPlayer.Play otherwise keeps a
+# pool thread waiting for good, and the program's web requests wait for the thread pool
+[ -d /dev/snd ] || export ALSA_CONFIG_PATH=$PWD/tools/null-sound.conf
 export LD_PRELOAD=$(bash stubs/Scanner/shim.sh)
 if [ -z "$DISPLAY" ]; then
 	xvfb-run -a -s "-screen 0 1280x1024x24" mono src/bin/Release/net48/Ralmetra.exe "$@"

@@ -9,6 +9,9 @@ export MONO_IOMAP=all
 # lets Mono open the stand-in devices' pseudo-terminals (stubs/Scanner/shim.sh)
 export LD_PRELOAD=$(bash stubs/Scanner/shim.sh)
 rm -rf tests/results
+# without a sound card ALSA's default device is a null one: Mono's SoundPlayer.Play otherwise keeps a
+# pool thread waiting for good, and the program's web requests wait for the thread pool
+[ -d /dev/snd ] || export ALSA_CONFIG_PATH=$PWD/tools/null-sound.conf
 # an empty temporary folder of the run's own: the file dialogs the tests answer open in it, and Mono's
 # file dialog is slow to list a crowded one
 export TMPDIR=$(mktemp -d)

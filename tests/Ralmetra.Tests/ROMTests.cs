@@ -164,25 +164,20 @@ namespace Ralmetra.Tests
 			List<ROMProcedureResult> results = null;
 			search = fileNumber;
 			InMain(button, main => {
-				File.AppendAllText("/tmp/h8/trace.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " job\n");
 				ChooseProcedures();
 				Press(main, "btnLaodPatient");
 				Press(main, "btnROM");
 				results = Global.patient.ROMResults;
-				File.AppendAllText("/tmp/h8/trace.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " job end\n");
 			}, (f, n) => {
-				File.AppendAllText("/tmp/h8/trace.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " answer " + f.GetType().Name + " " + n + "\n");
 				if (n > 1) return;
 				if (f is ROM rom) {
 					Find<ListBox>(rom, "lbROMProcedures").SelectedIndex = procedureIndex;
 					Press(rom, triple ? "btnTrippleTest" : "btnSingleTest");
 					rom.Close();
 				} else if (f is ROMTest test) {
-					File.AppendAllText("/tmp/h8/trace.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " romtest\n");
 					foreach (float[] pose in poses) {
 						device.Hold(pose[0], pose[1]);
 						Press(test, "btnRead");
-						File.AppendAllText("/tmp/h8/trace.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " read\n");
 					}
 					Find<TextBox>(test, "tbComment").Text = "device";
 					Press(test, "btnSave");
