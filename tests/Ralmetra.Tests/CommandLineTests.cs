@@ -42,9 +42,8 @@ namespace Ralmetra.Tests
 						}
 					}));
 				} else if (main != null && aep == null && header == null && !Global.Settings.cmdLine.newData) {
-					header = DialogDriver.All(main).OfType<Label>().First(l => l.Name == "lPatient").Text;
-					DialogDriver.All(main).OfType<MenuStrip>().First().Items.OfType<ToolStripMenuItem>()
-						.SelectMany(i => i.DropDownItems.OfType<ToolStripMenuItem>()).First(i => i.Name == "exitToolStripMenuItem").PerformClick();
+					header = DialogDriver.Find<Label>(main, "lPatient").Text;
+					DialogDriver.Item(main, "exitToolStripMenuItem").PerformClick();
 				}
 			})) {
 				login.Show();

@@ -5,6 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using Ralmetra;
 using Xunit;
+using static Ralmetra.Tests.DialogDriver;
+using static Ralmetra.Tests.RecordsServerFixture;
 
 namespace Ralmetra.Tests
 {
@@ -14,29 +16,6 @@ namespace Ralmetra.Tests
 		string search;
 
 		public PatientTests(RecordsServerFixture server) => this.server = server;
-
-		static T Find<T>(Control form, string name) where T : Control =>
-			DialogDriver.All(form).OfType<T>().First(c => c.Name == name);
-
-		static void Press(Control form, string name) => Find<Button>(form, name).PerformClick();
-
-		static ToolStripMenuItem Item(Form form, string name) =>
-			DialogDriver.All(form).OfType<MenuStrip>().SelectMany(m => Items(m.Items)).First(i => i.Name == name);
-
-		static IEnumerable<ToolStripMenuItem> Items(ToolStripItemCollection items) =>
-			items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(Items(i.DropDownItems)));
-
-		/// <summary>
-		/// A message box: Yes where it asks, OK otherwise.
-		/// </summary>
-		static void Answer(Form box) =>
-			DialogDriver.Click(box, DialogDriver.All(box).OfType<Button>().Any(b => b.Text.Replace("&", "") == "Yes") ? "Yes" : "OK");
-
-		static ulong AddPatient(string last, string first, string fileNumber)
-		{
-			R.Init("owner", "secret1");
-			return R.AddPatient(new R.JsonPatientData { LName = last, FName = first, UserID = fileNumber, ReEvalDate = "0001-01-01 00:00:00" });
-		}
 
 		/// <summary>
 		/// Logs in through Login and runs the job on Main; every 200 ms the dialog on top goes to

@@ -10,6 +10,8 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Ralmetra;
 using Xunit;
+using static Ralmetra.Tests.DialogDriver;
+using static Ralmetra.Tests.RecordsServerFixture;
 
 namespace Ralmetra.Tests
 {
@@ -71,17 +73,6 @@ namespace Ralmetra.Tests
 			Registry.SetValue(ROMKey, "ROMPort", device.Port);
 		}
 
-		static T Find<T>(Control form, string name) where T : Control =>
-			DialogDriver.All(form).OfType<T>().First(c => c.Name == name);
-
-		static void Press(Control form, string name) => Find<Button>(form, name).PerformClick();
-
-		static IEnumerable<ToolStripMenuItem> Items(ToolStripItemCollection items) =>
-			items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(Items(i.DropDownItems)));
-
-		static ToolStripMenuItem Item(Form form, string name) =>
-			DialogDriver.All(form).OfType<MenuStrip>().SelectMany(m => Items(m.Items)).First(i => i.Name == name);
-
 		/// <summary>
 		/// The text of a message box (Mono keeps it in a private field), else the form's title.
 		/// </summary>
@@ -95,12 +86,6 @@ namespace Ralmetra.Tests
 			object value = DBHelper.SQLite.ExecuteScalar();
 			DBHelper.DBSQLite.Close();
 			return value;
-		}
-
-		static ulong AddPatient(string last, string first, string fileNumber)
-		{
-			R.Init("owner", "secret1");
-			return R.AddPatient(new R.JsonPatientData { LName = last, FName = first, UserID = fileNumber, ReEvalDate = "0001-01-01 00:00:00" });
 		}
 
 		/// <summary>

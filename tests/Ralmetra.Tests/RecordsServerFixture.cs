@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
@@ -57,6 +59,15 @@ namespace Ralmetra.Tests
 		}
 
 		/// <summary>
+		/// A patient of the owner's clinic, added as the program adds one.
+		/// </summary>
+		internal static ulong AddPatient(string last, string first, string fileNumber)
+		{
+			R.Init("owner", "secret1");
+			return R.AddPatient(new R.JsonPatientData { LName = last, FName = first, UserID = fileNumber, ReEvalDate = "0001-01-01 00:00:00" });
+		}
+
+		/// <summary>
 		/// Another clinic with its owner, made by starting the stand-in once more on the same store.
 		/// </summary>
 		internal void AddClinic(string clinic, string user, string password)
@@ -99,8 +110,34 @@ namespace Ralmetra.Tests
 		public static void Click(Form form, string text) =>
 			All(form).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
 
-		public static System.Collections.Generic.IEnumerable<Control> All(Control parent) =>
+		public static IEnumerable<Control> All(Control parent) =>
 			parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+		public static T Find<T>(Control form, string name) where T : Control =>
+			All(form).OfType<T>().First(c => c.Name == name);
+
+		public static void Press(Control form, string name) => Find<Button>(form, name).PerformClick();
+
+		/// <summary>
+		/// A menu item of the form's menu strip, at any depth.
+		/// </summary>
+		public static ToolStripMenuItem Item(Form form, string name) =>
+			All(form).OfType<MenuStrip>().SelectMany(m => Items(m.Items)).First(i => i.Name == name);
+
+		static IEnumerable<ToolStripMenuItem> Items(ToolStripItemCollection items) =>
+			items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(Items(i.DropDownItems)));
+
+		/// <summary>
+		/// A message box: Yes where it asks, OK otherwise.
+		/// </summary>
+		public static void Answer(Form box) =>
+			Click(box, All(box).OfType<Button>().Any(b => b.Text.Replace("&", "") == "Yes") ? "Yes" : "OK");
+
+		/// <summary>
+		/// Raises a control's protected event method (OnClick, OnKeyPress, ...) as a user's action does.
+		/// </summary>
+		public static void Raise(Control c, string method, EventArgs e) =>
+			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
 
 		public void Dispose() => timer.Dispose();
 	}

@@ -8,6 +8,8 @@ using System.Threading;
 using System.Windows.Forms;
 using Ralmetra;
 using Xunit;
+using static Ralmetra.Tests.DialogDriver;
+using static Ralmetra.Tests.RecordsServerFixture;
 
 namespace Ralmetra.Tests
 {
@@ -27,23 +29,6 @@ namespace Ralmetra.Tests
 				wc.UploadString(server.Url + "/TC/TC25Beta1.php?c=" + (int)R.Command.SaveSettings, "settings={\"RecoupSuites\":10,\"RecoupCheckInterval\":1}");
 			}
 			server.Run("owner", "secret1", R.Command.ClearRecoup);
-		}
-
-		static T Find<T>(Control form, string name) where T : Control =>
-			DialogDriver.All(form).OfType<T>().First(c => c.Name == name);
-
-		static void Press(Control form, string name) => Find<Button>(form, name).PerformClick();
-
-		static ToolStripMenuItem Item(Form form, string name) =>
-			DialogDriver.All(form).OfType<MenuStrip>().SelectMany(m => Items(m.Items)).First(i => i.Name == name);
-
-		static IEnumerable<ToolStripMenuItem> Items(ToolStripItemCollection items) =>
-			items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(Items(i.DropDownItems)));
-
-		static ulong AddPatient(string last, string first, string fileNumber)
-		{
-			R.Init("owner", "secret1");
-			return R.AddPatient(new R.JsonPatientData { LName = last, FName = first, UserID = fileNumber, ReEvalDate = "0001-01-01 00:00:00" });
 		}
 
 		/// <summary>

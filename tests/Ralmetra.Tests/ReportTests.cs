@@ -10,6 +10,7 @@ using System.Text;
 using System.Windows.Forms;
 using Ralmetra;
 using Xunit;
+using static Ralmetra.Tests.DialogDriver;
 
 namespace Ralmetra.Tests
 {
@@ -39,18 +40,6 @@ namespace Ralmetra.Tests
 		}
 
 		string Out(string name) => Path.Combine(Path.GetTempPath(), tag + "-" + name);
-
-		static T Find<T>(Control form, string name) where T : Control =>
-			DialogDriver.All(form).OfType<T>().First(c => c.Name == name);
-
-		static ToolStripMenuItem Item(Form form, string name) =>
-			DialogDriver.All(form).OfType<MenuStrip>().SelectMany(m => Items(m.Items)).First(i => i.Name == name);
-
-		static IEnumerable<ToolStripMenuItem> Items(ToolStripItemCollection items) =>
-			items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(Items(i.DropDownItems)));
-
-		static void Raise(Control c, string method, EventArgs e) =>
-			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
 
 		/// <summary>
 		/// Selects the shown scan with this comment in Main's grid, as a click on it does.

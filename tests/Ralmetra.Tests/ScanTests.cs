@@ -74,8 +74,6 @@ namespace Ralmetra.Tests
 
 		static string Sample(int left, int right) => $", {left:X4} {right:X4}";
 
-		static Control Named(Control form, string name) => DialogDriver.All(form).First(c => c.Name == name);
-
 		static Button Button(Control form, string text) => DialogDriver.All(form).OfType<Button>().First(b => b.Text.Replace("&", "") == text);
 
 		/// <summary>
@@ -186,7 +184,7 @@ namespace Ralmetra.Tests
 						break;
 					case 1:
 						if (lp != null) {
-							Named(lp, "tbSearch").Text = fileNo;
+							DialogDriver.Find<Control>(lp, "tbSearch").Text = fileNo;
 							DialogDriver.Click(lp, "OK");
 							step = 2;
 						}
@@ -234,8 +232,7 @@ namespace Ralmetra.Tests
 					case 8:
 						if (vs == null) {
 							savedAfterQuick = new PatientClass(patID).Scans.Count;
-							DialogDriver.All(main).OfType<MenuStrip>().SelectMany(m => m.Items.OfType<ToolStripMenuItem>())
-								.SelectMany(i => i.DropDownItems.OfType<ToolStripMenuItem>()).First(i => i.Name == "logoutToolStripMenuItem").PerformClick();
+							DialogDriver.Item(main, "logoutToolStripMenuItem").PerformClick();
 							step = 9;
 						}
 						break;
@@ -300,7 +297,7 @@ namespace Ralmetra.Tests
 						break;
 					case 1:
 						if (onSetup) {
-							DialogDriver.All(setup).OfType<TabControl>().First().SelectedTab = (TabPage)Named(setup, "ScannersPage");
+							DialogDriver.All(setup).OfType<TabControl>().First().SelectedTab = DialogDriver.Find<TabPage>(setup, "ScannersPage");
 							ClickLater(setup, Button(setup, "Add Serial Scanner"));
 							step = 2;
 						}
@@ -318,7 +315,7 @@ namespace Ralmetra.Tests
 						// Adjust Calibration, first to warm it, then to reset it.
 						if (onSetup && index >= 0) {
 							port = (string)Registry.CurrentUser.OpenSubKey(ScannersKey + "\\" + added).GetValue("Port");
-							ClickLater(setup, (Button)Named(setup, "AdjustCalibration" + index));
+							ClickLater(setup, DialogDriver.Find<Button>(setup, "AdjustCalibration" + index));
 							step++;
 						}
 						break;
@@ -332,7 +329,7 @@ namespace Ralmetra.Tests
 					case 5:
 					case 9:
 						if (adjust != null) {
-							((Button)Named(adjust, step == 5 ? "btnWarm" : "btnReset")).PerformClick();
+							DialogDriver.Press(adjust, step == 5 ? "btnWarm" : "btnReset");
 							DialogDriver.Click(adjust, "OK");
 							step++;
 						}
@@ -350,7 +347,7 @@ namespace Ralmetra.Tests
 								resetCal = back.AdjustedCal();
 							}
 							back.Dispose();
-							if (step == 10) ClickLater(setup, (Button)Named(setup, "btnRemove" + index));
+							if (step == 10) ClickLater(setup, DialogDriver.Find<Button>(setup, "btnRemove" + index));
 							step++;
 						}
 						break;
@@ -369,8 +366,7 @@ namespace Ralmetra.Tests
 						break;
 					case 13:
 						if (setup == null) {
-							DialogDriver.All(main).OfType<MenuStrip>().SelectMany(m => m.Items.OfType<ToolStripMenuItem>())
-								.SelectMany(i => i.DropDownItems.OfType<ToolStripMenuItem>()).First(i => i.Name == "logoutToolStripMenuItem").PerformClick();
+							DialogDriver.Item(main, "logoutToolStripMenuItem").PerformClick();
 							step = 14;
 						}
 						break;
@@ -411,7 +407,7 @@ namespace Ralmetra.Tests
 						File.Delete(device.LastPassFile);
 						device.Press();
 						pressed = true;
-					} else if (Named(ncm, "btnOK").Enabled && File.Exists(device.LastPassFile) && Named(ncm, "lStatus").Text.StartsWith("Press")) {
+					} else if (DialogDriver.Find<Control>(ncm, "btnOK").Enabled && File.Exists(device.LastPassFile) && DialogDriver.Find<Control>(ncm, "lStatus").Text.StartsWith("Press")) {
 						DialogDriver.Click(ncm, "OK");
 					}
 				})) {

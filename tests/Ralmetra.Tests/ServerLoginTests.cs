@@ -13,12 +13,6 @@ namespace Ralmetra.Tests
 
 		public ServerLoginTests(RecordsServerFixture server) => this.server = server;
 
-		static ToolStripMenuItem MenuItem(Form form, string name) =>
-			DialogDriver.All(form).OfType<MenuStrip>().SelectMany(m => Items(m.Items)).First(i => i.Name == name);
-
-		static System.Collections.Generic.IEnumerable<ToolStripMenuItem> Items(ToolStripItemCollection items) =>
-			items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(Items(i.DropDownItems)));
-
 		static void LogIn(Login login, string user, string password)
 		{
 			login.tbUserName.Text = user;
@@ -36,7 +30,7 @@ namespace Ralmetra.Tests
 				Main main = forms.OfType<Main>().FirstOrDefault();
 				if (main != null && title == null) {
 					title = main.Text;
-					MenuItem(main, leaveItem).PerformClick();
+					DialogDriver.Item(main, leaveItem).PerformClick();
 				} else if (main == null) other?.Invoke(forms);
 			})) {
 				LogIn(login, user, password);

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Ralmetra;
 using Xunit;
+using static Ralmetra.Tests.DialogDriver;
 
 namespace Ralmetra.Tests
 {
@@ -16,17 +17,6 @@ namespace Ralmetra.Tests
 		readonly RecordsServerFixture server;
 
 		public SetupTests(RecordsServerFixture server) => this.server = server;
-
-		static T Find<T>(Control form, string name) where T : Control =>
-			DialogDriver.All(form).OfType<T>().First(c => c.Name == name);
-
-		static void Press(Control form, string name) => Find<Button>(form, name).PerformClick();
-
-		static ToolStripMenuItem Item(Form form, string name) =>
-			DialogDriver.All(form).OfType<MenuStrip>().SelectMany(m => Items(m.Items)).First(i => i.Name == name);
-
-		static IEnumerable<ToolStripMenuItem> Items(ToolStripItemCollection items) =>
-			items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(Items(i.DropDownItems)));
 
 		static string[] Users(AdminSettings admin) =>
 			Find<ListBox>(admin, "lbUsers").Items.Cast<object>().Select(u => u.ToString()).ToArray();

@@ -221,8 +221,7 @@ namespace Ralmetra.Tests
 
 				// File > Import takes the whole database; a patient met again is not doubled.
 				Assert.Empty(OnlineSession("owner", "secret1", main =>
-					DialogDriver.All(main).OfType<MenuStrip>().SelectMany(m => m.Items.OfType<ToolStripMenuItem>().SelectMany(i => i.DropDownItems.OfType<ToolStripMenuItem>()))
-						.First(i => i.Name == "importToolStripMenuItem").PerformClick()));
+					DialogDriver.Item(main, "importToolStripMenuItem").PerformClick()));
 				names = ServerNames();
 				Assert.Equal(3, names.Count(n => n == "Seventh" || n == "Eighth" || n == "Ninth"));
 				Assert.True(server.Run("owner", "secret1", R.Command.SearchPatients));

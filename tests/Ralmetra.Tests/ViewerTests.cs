@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Ralmetra;
 using Xunit;
+using static Ralmetra.Tests.DialogDriver;
 
 namespace Ralmetra.Tests
 {
@@ -20,26 +21,9 @@ namespace Ralmetra.Tests
 
 		public ViewerTests(RecordsServerFixture server) => this.server = server;
 
-		static T Find<T>(Control form, string name) where T : Control =>
-			DialogDriver.All(form).OfType<T>().First(c => c.Name == name);
-
-		static void Press(Control form, string name) => Find<Button>(form, name).PerformClick();
-
-		static ToolStripMenuItem Item(Form form, string name) =>
-			DialogDriver.All(form).OfType<MenuStrip>().SelectMany(m => Items(m.Items)).First(i => i.Name == name);
-
-		static IEnumerable<ToolStripMenuItem> Items(ToolStripItemCollection items) =>
-			items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(Items(i.DropDownItems)));
-
-		static void Answer(Form box) =>
-			DialogDriver.Click(box, DialogDriver.All(box).OfType<Button>().Any(b => b.Text.Replace("&", "") == "Yes") ? "Yes" : "OK");
-
 		/// <summary>
 		/// Raises a control's protected On... event method, as Windows Forms does for input.
 		/// </summary>
-		static void Raise(Control c, string method, EventArgs e) =>
-			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
-
 		/// <summary>
 		/// Presses the mouse on the grid cell of the shown scan with this comment; a left button
 		/// also clicks (selects), a right one is what opens the context menu.
