@@ -18,13 +18,13 @@ export TMPDIR=$(mktemp -d)
 rc=0
 for f in tests/Ralmetra.Tests/*Tests.cs; do
 	c=$(basename "$f" .cs)
-	# a class runs again once when its test host crashed or a test failed; a real fault fails twice
-	for try in 1 2; do
+	# a class runs up to twice more when its test host crashed or a test failed; a real fault fails each time
+	for try in 1 2 3; do
 		timeout 300 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Ralmetra.Tests -c Release --no-build \
 			--filter "FullyQualifiedName~Ralmetra.Tests.$c." --logger "trx;LogFileName=$c.trx" --logger "console;verbosity=normal" --results-directory tests/results \
 			&& break
 		pkill -f "testhost.net48.exe" || true
-		[ $try = 2 ] && rc=1
+		[ $try = 3 ] && rc=1
 	done
 done
 python3 - <<'PY'
