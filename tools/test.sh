@@ -15,6 +15,9 @@ rm -rf tests/results
 # an empty temporary folder of the run's own: the file dialogs the tests answer open in it, and Mono's
 # file dialog is slow to list a crowded one
 export TMPDIR=$(mktemp -d)
+# and a home of its own: Mono keeps its registry and the file dialogs' last folder there, and a user's
+# last folder (a crowded /tmp, say) stalls the Open dialog the tests answer
+export NUGET_PACKAGES=${NUGET_PACKAGES:-$HOME/.nuget/packages} DOTNET_CLI_HOME=${DOTNET_CLI_HOME:-$HOME} HOME=$TMPDIR
 rc=0
 for f in tests/Ralmetra.Tests/*Tests.cs; do
 	c=$(basename "$f" .cs)
