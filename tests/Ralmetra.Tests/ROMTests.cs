@@ -89,48 +89,11 @@ namespace Ralmetra.Tests
 		}
 
 		/// <summary>
-		/// Logs in through Login's button (OK or Screening Mode) and, once Main's sync is idle, runs
-		/// the job on Main; File > Exit closes Main after it. Every 200 ms the dialog on top goes to
-		/// answer with the number of times it was on top, or to LoadPatient's search when it is that.
-		/// Both are posted to the form: Mono does not run a timer's Tick again while a handler of
-		/// it waits in a dialog, so a dialog opened inside the tick could not be answered.
+		/// Main's job as the owner, logged in through Login's button (OK or Screening Mode), with the
+		/// dialogs answered (DialogDriver.InMain), LoadPatient with the search.
 		/// </summary>
-		void InMain(string button, Action<Main> job, Action<Form, int> answer)
-		{
-			var visits = new Dictionary<Form, int>();
-			bool started = false;
-			using (var login = new Login())
-			using (new DialogDriver(forms => {
-				Main main = forms.OfType<Main>().FirstOrDefault();
-				if (main == null) return;
-				if (!started) {
-					if (main.workerDBSync.IsBusy) return;
-					started = true;
-					main.BeginInvoke(new Action(() => {
-						job(main);
-						Item(main, "exitToolStripMenuItem").PerformClick();
-					}));
-					return;
-				}
-				Form top = forms.LastOrDefault(f => !(f is Main) && !(f is Login));
-				if (top == null) return;
-				int n = visits[top] = visits.TryGetValue(top, out int v) ? v + 1 : 1;
-				top.BeginInvoke(new Action(() => {
-					if (top is LoadPatient lp) {
-						if (n == 1) {
-							Find<TextBox>(lp, "tbSearch").Text = search;
-							lp.dgvPatients.Rows[0].Selected = true;
-							DialogDriver.Click(lp, "OK");
-						}
-					} else answer(top, n);
-				}));
-			})) {
-				login.Show();
-				login.tbUserName.Text = "owner";
-				login.tbPassword.Text = "secret1";
-				DialogDriver.Click(login, button);
-			}
-		}
+		void InMain(string button, Action<Main> job, Action<Form, int> answer) =>
+			DialogDriver.InMain("owner", "secret1", job, answer, () => search, button: button);
 
 		/// <summary>
 		/// The clinic's procedures: Cervical Spine (tests 1-3, axes 0, 1, 1) and Lumbar Spine (tests

@@ -139,6 +139,60 @@ namespace Ralmetra.Tests
 		public static void Raise(Control c, string method, EventArgs e) =>
 			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
 
+		/// <summary>
+		/// Logs in through Login's button and, once Main's sync is idle, runs the job on Main; File >
+		/// Exit closes Main after it. Every 200 ms the dialog on top (not Main, Login or a form of the
+		/// type passOver) goes to answer with the number of times it was on top; LoadPatient, where a
+		/// search is given, gets its text and OK on the first row once. Both run from Main's message
+		/// queue, not in the timer's tick: Mono does not run a timer's Tick again while a handler of it
+		/// waits in a dialog. A failure closes the open dialogs and is thrown at the end.
+		/// </summary>
+		public static void InMain(string user, string password, Action<Main> job, Action<Form, int> answer,
+			Func<string> search = null, Type passOver = null, string button = "OK")
+		{
+			var visits = new Dictionary<Form, int>();
+			bool started = false;
+			Exception failed = null;
+			Action<Main, Action> post = (main, act) => main.BeginInvoke(new Action(() => {
+				try {
+					act();
+				} catch (Exception e) {
+					failed = failed ?? e;
+				}
+			}));
+			using (var login = new Login())
+			using (new DialogDriver(forms => {
+				Main main = forms.OfType<Main>().FirstOrDefault();
+				Form top = forms.LastOrDefault(f => !(f is Main) && !(f is Login) && f.GetType() != passOver);
+				if (main == null || !started && main.workerDBSync.IsBusy) return;
+				if (!started) {
+					started = true;
+					post(main, () => {
+						try {
+							job(main);
+						} finally {
+							Item(main, "exitToolStripMenuItem").PerformClick();
+						}
+					});
+				} else if (failed != null) top?.Close();
+				else if (top != null) {
+					int n = visits[top] = visits.TryGetValue(top, out int seen) ? seen + 1 : 1;
+					if (!(top is LoadPatient lp) || search == null) post(main, () => answer?.Invoke(top, n));
+					else if (n == 1) post(main, () => {
+						Find<TextBox>(lp, "tbSearch").Text = search();
+						lp.dgvPatients.Rows[0].Selected = true;
+						Click(lp, "OK");
+					});
+				}
+			})) {
+				login.Show();
+				login.tbUserName.Text = user;
+				login.tbPassword.Text = password;
+				Click(login, button);
+			}
+			if (failed != null) throw new Exception("In Main: " + failed.Message, failed);
+		}
+
 		public void Dispose() => timer.Dispose();
 	}
 }

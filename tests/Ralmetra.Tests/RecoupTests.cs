@@ -51,32 +51,9 @@ namespace Ralmetra.Tests
 		}
 
 		/// <summary>
-		/// Logs in and runs the job once on Main, then File > Exit. An exception in the job is
-		/// thrown again here.
+		/// Logs in and runs the job once on Main, then File > Exit (DialogDriver.InMain).
 		/// </summary>
-		static void InMain(Action<Main> job)
-		{
-			bool started = false;
-			Exception failed = null;
-			using (var login = new Login())
-			using (new DialogDriver(forms => {
-				Main main = forms.OfType<Main>().FirstOrDefault();
-				if (main == null || started) return;
-				started = true;
-				try {
-					job(main);
-				} catch (Exception e) {
-					failed = e;
-				}
-				Item(main, "exitToolStripMenuItem").PerformClick();
-			})) {
-				login.Show();
-				login.tbUserName.Text = "owner";
-				login.tbPassword.Text = "secret1";
-				DialogDriver.Click(login, "OK");
-			}
-			if (failed != null) throw new Exception("In Main", failed);
-		}
+		static void InMain(Action<Main> job) => DialogDriver.InMain("owner", "secret1", job, null);
 
 		[Fact]
 		public void AddedPatientsTakeFreeSuitesCountDownAndSortAsTheUserSorts()

@@ -89,50 +89,14 @@ namespace Ralmetra.Tests
 		}
 
 		/// <summary>
-		/// Logs in as the owner, loads the patient and runs the job on Main; the dialog on top goes
-		/// to answer with the number of times it was on top. File > Exit closes Main after the job.
-		/// A failure closes the open dialogs and is thrown at the end.
+		/// Logs in as the owner, loads the patient and runs the job on Main with the dialogs answered
+		/// (DialogDriver.InMain); the e-mail progress window is no dialog.
 		/// </summary>
-		static void InMain(ulong patient, Action<Main> job, Action<Form, int> answer)
-		{
-			var visits = new Dictionary<Form, int>();
-			bool started = false;
-			Exception failed = null;
-			Action<Main, Action> post = (main, act) => main.BeginInvoke(new Action(() => {
-				try {
-					act();
-				} catch (Exception e) {
-					failed = failed ?? e;
-				}
-			}));
-			using (var login = new Login())
-			using (new DialogDriver(forms => {
-				Main main = forms.OfType<Main>().FirstOrDefault();
-				Form top = forms.LastOrDefault(f => !(f is Main) && !(f is Login) && !(f is SendingEmail));
-				if (main == null) return;
-				if (!started) {
-					started = true;
-					post(main, () => {
-						try {
-							main.ActivateSafe(patient);
-							job(main);
-						} finally {
-							Item(main, "exitToolStripMenuItem").PerformClick();
-						}
-					});
-				} else if (failed != null) top?.Close();
-				else if (top != null) {
-					visits[top] = visits.TryGetValue(top, out int n) ? n + 1 : 1;
-					post(main, () => answer(top, n + 1));
-				}
-			})) {
-				login.Show();
-				login.tbUserName.Text = "owner";
-				login.tbPassword.Text = "secret1";
-				DialogDriver.Click(login, "OK");
-			}
-			if (failed != null) throw new Exception("In Main: " + failed.Message, failed);
-		}
+		static void InMain(ulong patient, Action<Main> job, Action<Form, int> answer) =>
+			DialogDriver.InMain("owner", "secret1", main => {
+				main.ActivateSafe(patient);
+				job(main);
+			}, answer, passOver: typeof(SendingEmail));
 
 		/// <summary>
 		/// The pages saved under this name: name.png, then "name - Page n.png".

@@ -31,50 +31,10 @@ namespace Ralmetra.Tests
 		}
 
 		/// <summary>
-		/// Logs in through Login and runs the job on Main; every 200 ms the dialog on top goes to
-		/// answer with the number of times it was on top. File > Exit closes Main after the job.
-		/// Both run from Main's message queue, not in the timer's tick, since a tick that waits on
-		/// a dialog stops the timer. A failure closes the open dialogs and is thrown at the end.
+		/// Main's job with the dialogs answered (DialogDriver.InMain).
 		/// </summary>
-		static void InMain(string user, string password, Action<Main> job, Action<Form, int> answer)
-		{
-			var visits = new Dictionary<Form, int>();
-			bool started = false;
-			Exception failed = null;
-			Action<Main, Action> post = (main, act) => main.BeginInvoke(new Action(() => {
-				try {
-					act();
-				} catch (Exception e) {
-					failed = failed ?? e;
-				}
-			}));
-			using (var login = new Login())
-			using (new DialogDriver(forms => {
-				Main main = forms.OfType<Main>().FirstOrDefault();
-				Form top = forms.LastOrDefault(f => !(f is Main) && !(f is Login));
-				if (main == null) return;
-				if (!started) {
-					started = true;
-					post(main, () => {
-						try {
-							job(main);
-						} finally {
-							Item(main, "exitToolStripMenuItem").PerformClick();
-						}
-					});
-				} else if (failed != null) top?.Close();
-				else if (top != null) {
-					int n = visits[top] = visits.TryGetValue(top, out int seen) ? seen + 1 : 1;
-					post(main, () => answer(top, n));
-				}
-			})) {
-				login.Show();
-				login.tbUserName.Text = user;
-				login.tbPassword.Text = password;
-				DialogDriver.Click(login, "OK");
-			}
-			if (failed != null) throw new Exception("In Main: " + failed.Message, failed);
-		}
+		static void InMain(string user, string password, Action<Main> job, Action<Form, int> answer) =>
+			DialogDriver.InMain(user, password, job, answer);
 
 		[Fact]
 		public void SetupSavesToTheServerAndTheRegistryAndMainFollows()
