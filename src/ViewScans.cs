@@ -1660,7 +1660,9 @@ namespace Ralmetra {
                 // leading pattern scans.
                 if (!cmpScan.Pat) while (patternCount < Global.patient.Scans.Count && Global.patient.Scans[patternCount].Pat) patternCount++;
                 Global.patient.Scans.Insert(patternCount, Global.newScans[Global.newScans.Count - 1]);
-                displayedScans.Insert(patternCount, Global.newScans[Global.newScans.Count - 1]);
+                int shown = 0;
+                if (!cmpScan.Pat) while (shown < displayedScans.Count && displayedScans[shown].Pat) shown++;
+                displayedScans.Insert(shown, Global.newScans[Global.newScans.Count - 1]);
                 Global.newScans.Remove(cmpScan);
                 cmpScan = null;
             }
@@ -1682,7 +1684,9 @@ namespace Ralmetra {
                 Global.patient.Scans.Insert(patternCount, Global.newScans[Global.newScans.Count - 1]);
                 // Recomputed after the insert so the new scan is included.
                 Global.patient.Calc8Week();
-                displayedScans.Insert(patternCount, Global.newScans[Global.newScans.Count - 1]);
+                int shown = 0;
+                while (shown < displayedScans.Count && displayedScans[shown].Pat) shown++;
+                displayedScans.Insert(shown, Global.newScans[Global.newScans.Count - 1]);
                 Global.newScans.RemoveAt(Global.newScans.Count - 1);
                 newScan = true;
             }

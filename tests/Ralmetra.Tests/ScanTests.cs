@@ -270,6 +270,35 @@ namespace Ralmetra.Tests
 		}
 
 		[Fact]
+		public void AScanFromTheScanButtonIsSavedOnceRightAfterThePattern()
+		{
+			Register(false);
+			string fileNo = "PAT" + Environment.TickCount;
+			ulong id = ViewerTests.Patient("Pattern", fileNo, ("pattern", 9, 9, true, true, 150), ("older", 2, 9, true, false, 150));
+			string[] record = null;
+			try {
+				DialogDriver.InMain("owner", "secret1", main => {
+					DialogDriver.Press(main, "btnLaodPatient");
+					DialogDriver.Press(main, "btnScan");
+					record = Global.patient.Scans.Select(s => s.Pat ? "pattern" : s.Comment).ToArray();
+				}, (f, n) => {
+					// The viewer of the Scan button shows no scans: the trigger takes one, space saves it.
+					if (f is ViewScans vs) {
+						if (n == 1) device.Press();
+						else if (Global.newScans.Count == 1) {
+							DialogDriver.Raise(vs, "OnKeyPress", new KeyPressEventArgs(' '));
+							vs.Close();
+						}
+					} else if (!(f is C5Scan)) DialogDriver.Answer(f);
+				}, () => fileNo);
+			} finally {
+				Unregister(Serial);
+			}
+			Assert.Equal(new[] { "pattern", "", "older" }, record);
+			Assert.Equal(3, new PatientClass(id).Scans.Count);
+		}
+
+		[Fact]
 		public void SerialScannerIsAddedAdjustedResetAndRemovedInSetup()
 		{
 			const uint added = 4242;

@@ -54,7 +54,7 @@ namespace Ralmetra.Tests
 		/// <summary>
 		/// A patient with scans given as (comment, days ago, hour, pre, pattern, samples a side).
 		/// </summary>
-		static ulong Patient(string last, string fileNumber, params (string comment, int daysAgo, int hour, bool pre, bool pat, int n)[] scans)
+		internal static ulong Patient(string last, string fileNumber, params (string comment, int daysAgo, int hour, bool pre, bool pat, int n)[] scans)
 		{
 			R.Init("owner", "secret1");
 			ulong id = R.AddPatient(new R.JsonPatientData { LName = last, FName = "Pat", UserID = fileNumber, ReEvalDate = "0001-01-01 00:00:00" });
