@@ -48,8 +48,12 @@ export MONO_IOMAP=all
 # pool thread waiting for good, and the program's web requests wait for the thread pool
 [ -d /dev/snd ] || export ALSA_CONFIG_PATH=$PWD/tools/null-sound.conf
 export LD_PRELOAD=$(bash stubs/Scanner/shim.sh)
+# the program starts its updater (stubs/Updater) by its bare name, which Mono looks for in the working
+# folder only: the updater goes beside the program, and the program runs in its own folder
+cp stubs/Updater/bin/Release/net48/RalmetraUpdater.exe src/bin/Release/net48/
+cd src/bin/Release/net48
 if [ -z "$DISPLAY" ]; then
-	xvfb-run -a -s "-screen 0 1280x1024x24" mono src/bin/Release/net48/Ralmetra.exe "$@"
+	xvfb-run -a -s "-screen 0 1280x1024x24" mono Ralmetra.exe "$@"
 else
-	mono src/bin/Release/net48/Ralmetra.exe "$@"
+	mono Ralmetra.exe "$@"
 fi
