@@ -165,7 +165,7 @@ namespace Ralmetra
         {
             if (scanClicked >= 0)
             {
-                if (!TpAvailable())
+                if (!TpAvailable() || !tp.Visible)
                 {
                     tp?.Dispose();
                     // With scans selected they are all overlaid; otherwise only the clicked scan

@@ -143,6 +143,7 @@ namespace Ralmetra
                 lFrequency.Text = Global.patient.Frequency;
 
                 lCSSP.Text = Global.patient.CSSP;
+                lSymptoms.MaximumSize = lDiagnosis.MaximumSize = Size.Empty;
                 if (Global.patient.Symptoms != "")
                 {
                     lSymptoms.Text = "Symptoms: " + Global.patient.Symptoms;
@@ -195,7 +196,7 @@ namespace Ralmetra
                     lSymptoms.Right,
                     lDiagnosis.Right) + 6);
                 // This caps the labels at the patient box width while keeping their current
-                // height.
+                // height; the caps are lifted above before the new text sizes them.
                 lSymptoms.MaximumSize = new Size(gbPatient.Width - lSymptoms.Left, lSymptoms.Height);
                 lDiagnosis.MaximumSize = new Size(gbPatient.Width - lDiagnosis.Left, lDiagnosis.Height);
             }

@@ -415,6 +415,9 @@ namespace Ralmetra
 				}
 			}
 			fontFC?.Dispose();
+			// The next login's Main adds the scanners again, so these close their ports and go.
+			Global.Scanners.ForEach(s => s.Dispose());
+			Global.Scanners.Clear();
 			// Exceptions from removing the toast handler or uninstalling are ignored during
 			// shutdown.
 			try {

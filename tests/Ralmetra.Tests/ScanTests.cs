@@ -391,6 +391,26 @@ namespace Ralmetra.Tests
 		}
 
 		[Fact]
+		public void ALoginAfterALogoutListsEachScannerOnce()
+		{
+			Register(false);
+			string title = null;
+			uint[] serials = null;
+			try {
+				DialogDriver.InMain("owner", "secret1", main => { }, (f, n) => DialogDriver.Answer(f));
+				DialogDriver.InMain("owner", "secret1", main => {
+					title = main.Text;
+					serials = Global.Scanners.Select(s => s.Serial).ToArray();
+				}, (f, n) => DialogDriver.Answer(f));
+			} finally {
+				Unregister(Serial);
+			}
+			Assert.EndsWith(" Detected #4711 Closed ", title);
+			// The HID scanner (serial 0) and the registered one.
+			Assert.Equal(new uint[] { 0, Serial }, serials);
+		}
+
+		[Fact]
 		public void FossaIsTheDifferenceOfTheLastSampleAndNothingMeasuredIsNaN()
 		{
 			Register(true);

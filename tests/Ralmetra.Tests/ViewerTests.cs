@@ -218,6 +218,24 @@ namespace Ralmetra.Tests
 		}
 
 		[Fact]
+		public void TransparentScanShowsTheClickedScanAfterTheTransparentPatternWasHidden()
+		{
+			Patient("Overlaid", "OV2", ("pattern", 9, 9, true, true, 150), ("later", 2, 9, true, false, 150));
+			string later = null, shown = null;
+			search = "OV2";
+			InMain(main => {
+				Load(main);
+				Item(main, "transparentPatternToolStripMenuItem").PerformClick();
+				Item(main, "transparentPatternToolStripMenuItem").PerformClick();
+				OnCell(main, "later", MouseButtons.Right);
+				ContextItem(main, "transparentScanToolStripMenuItem");
+				later = main.viewedScans.Single(s => s.Comment == "later").GetDetailString();
+				shown = Find<Label>(Application.OpenForms.OfType<TransparentPattern>().Single(f => f.Visible), "lDetail").Text;
+			}, (f, n) => Answer(f));
+			Assert.Equal(later, shown);
+		}
+
+		[Fact]
 		public void F4OpensScanUtilitiesWhichListsTheScansAndExportsThemToCsv()
 		{
 			Patient("Listed", "LI1", ("pattern", 9, 9, true, true, 150), ("later", 2, 9, false, false, 150));
