@@ -408,7 +408,7 @@ namespace Ralmetra
 
                 pd.PrinterSettings.PrintFileName = Path.Combine(tempDirectory, "RalmetraReport.pdf");
                 pd.PrinterSettings.PrintToFile = true;
-                pd.Print();
+                Printing.PrintToFile(pd);
                 // Later prints of the same document go to the printer again.
                 pd.PrinterSettings.PrintToFile = false;
                 Printing.PrintFileToPdf(pd.PrinterSettings.PrintFileName);

@@ -46,6 +46,50 @@ namespace Ralmetra
         }
 
         /// <summary>
+        /// Prints the document into its PrintFileName. Under Mono a print to a file also hands the
+        /// file to the printer as a job, so there the pages are drawn by a controller of its own on
+        /// libgdiplus' PostScript surface, the one Mono's print to a file draws on, with no job.
+        /// </summary>
+        public static void PrintToFile(PrintDocument pd)
+        {
+            PrintController controller = pd.PrintController;
+            if (Type.GetType("Mono.Runtime") != null) pd.PrintController = new PostScriptFileController();
+            pd.Print();
+            pd.PrintController = controller;
+        }
+
+        /// <summary>
+        /// Under Mono, draws every page on one PostScript surface that writes PrintFileName, of the
+        /// paper size in points at 300 dpi, as Mono's own print to a file does.
+        /// </summary>
+        private class PostScriptFileController : PrintController
+        {
+            [DllImport("gdiplus.dll", CharSet = CharSet.Ansi)]
+            private static extern int GdipGetPostScriptGraphicsContext(string fileName, int width, int height, double dpiX, double dpiY, ref IntPtr graphics);
+
+            [DllImport("gdiplus.dll")]
+            private static extern int GdipGetPostScriptSavePage(IntPtr graphics);
+
+            private IntPtr context;
+            private Graphics graphics;
+
+            public override void OnStartPrint(PrintDocument document, PrintEventArgs e)
+            {
+                PageSettings page = document.DefaultPageSettings;
+                int width = page.Landscape ? page.PaperSize.Height : page.PaperSize.Width, height = page.Landscape ? page.PaperSize.Width : page.PaperSize.Height;
+                GdipGetPostScriptGraphicsContext(document.PrinterSettings.PrintFileName, width * 72 / 100, height * 72 / 100, 300, 300, ref context);
+                graphics = Graphics.FromHdc(context);
+            }
+
+            public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e) => graphics;
+
+            public override void OnEndPage(PrintDocument document, PrintPageEventArgs e) => GdipGetPostScriptSavePage(context);
+
+            // Disposing the Graphics finishes the surface and closes the file.
+            public override void OnEndPrint(PrintDocument document, PrintEventArgs e) => graphics.Dispose();
+        }
+
+        /// <summary>
         /// Makes the print button of a print preview's toolbar raise printClick, which asks for the
         /// printer first. The toolbar is a ToolStrip (Controls[1]) whose first button is replaced.
         /// Under Mono it is a ToolBar (Controls[0]) whose own print button does nothing, so
@@ -1806,12 +1850,15 @@ namespace Ralmetra
                         PrintPageContent(pe);
                         e.HasMorePages = pe.HasMorePages;
                     }
+                    // A printer's pages share one Graphics, so the turn is undone after the page.
+                    GraphicsState upright = e.Graphics.Save();
                     if (size != e.PageBounds.Size && !(((PrintDocument)sender).PrintController is PrintControllerFile))
                     {
                         e.Graphics.TranslateTransform(0, e.PageBounds.Height);
                         e.Graphics.RotateTransform(-90);
                     }
                     e.Graphics.DrawImage(page, 0, 0, size.Width, size.Height);
+                    e.Graphics.Restore(upright);
                 }
             }
             else PrintPageContent(e);

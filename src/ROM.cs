@@ -325,6 +325,9 @@ namespace Ralmetra
 					Printing.PagePrintModes.Add(Printing.PrintModes.ROMMulti);
 				}
 			}
+			// Print_PrintPage counts the pages in pages, so each ROM page has an empty entry there.
+			Printing.pages.Clear();
+			foreach (List<ROMProcedureResult> page in Printing.pagesROM) Printing.pages.Add(new List<ScanClass>());
 			if (sender == this.btnPrintPreview)
 			{
 				this.printPreviewDialog.WindowState = FormWindowState.Maximized;

@@ -251,6 +251,33 @@ namespace Ralmetra.Tests
 		}
 
 		[Fact]
+		public void SixResultsOfAProcedurePrintOnTwoPages()
+		{
+			AddPatient("Printed", "Pia", "ROM-P");
+			search = "ROM-P";
+			var printer = new ReportTests.Sheet();
+			InMain("OK", main => {
+				Press(main, "btnLaodPatient");
+				for (int i = 0; i < 6; i++) {
+					var result = new ROMProcedureResult { procedureID = 1, guidelineID = 1, procedureDateTime = DateTime.Now.AddDays(-i), comment = "" };
+					for (short t = 1; t <= 3; t++) result.testResults.Add(new ROMTestResult(false) { testID = t });
+					result.procedureResultsID = result.Save();
+					Global.patient.ROMResults.Insert(0, result);
+				}
+				Press(main, "btnROM");
+			}, (f, n) => {
+				if (n == 1 && f is ROM rom) {
+					rom.dgvROM.SelectAll();
+					printer.Take(rom);
+					Press(rom, "btnPrint");
+					rom.Close();
+				}
+			});
+			// Five results to a page.
+			Assert.Equal(2, printer.Untouched.Count);
+		}
+
+		[Fact]
 		public void ResultTakenInScreeningModeIsKeptLocallyAndUploadedAtTheNextOnlineLogin()
 		{
 			ulong id = AddPatient("Offline", "Olga", "ROM-O");

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -116,6 +117,51 @@ namespace Ralmetra.Tests
 						if (b.GetPixel(x, y).GetBrightness() < 0.9) ink++;
 				return (double)ink / all;
 			}
+		}
+
+		/// <summary>
+		/// A printer: every page is drawn on the one Graphics of its sheet. Notes for each page
+		/// whether it starts from an untouched transform.
+		/// </summary>
+		internal sealed class Sheet : PrintController
+		{
+			static readonly Bitmap paper = new Bitmap(850, 1100);
+			readonly Graphics sheet = Graphics.FromImage(paper);
+			public readonly List<bool> Untouched = new List<bool>();
+
+			public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
+			{
+				Untouched.Add(sheet.Transform.IsIdentity);
+				return sheet;
+			}
+
+			/// <summary>
+			/// Prints the form's PrintDocument on this sheet.
+			/// </summary>
+			internal void Take(Form form) =>
+				((PrintDocument)form.GetType().GetField("pdPrint", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PrintController = this;
+		}
+
+		[Fact]
+		public void PagesAfterALandscapePageArePrintedUpright()
+		{
+			ulong id = Patient("Turned", "", ("a", 3, true, false), ("b", 2, true, false), ("c", 1, true, false));
+			var printer = new Sheet();
+			InMain(id, main => {
+				foreach (string scan in new[] { "a", "b", "c" }) Select(main, scan);
+				Item(main, "selectedToolStripMenuItem").PerformClick();
+			}, (f, n) => {
+				if (f is ViewScans vs) {
+					printer.Take(vs);
+					if (n == 1) Raise(vs, "OnKeyPress", new KeyPressEventArgs('P'));
+					else vs.Close();
+				} else if (f is PrintOptions o) {
+					// The line overlay, a landscape page, comes first.
+					o.cbBargraphHistory.Checked = o.cbLineHistory.Checked = true;
+					DialogDriver.Click(o, "Print");
+				}
+			});
+			Assert.Equal(new[] { true, true, true }, printer.Untouched);
 		}
 
 		[Fact]
