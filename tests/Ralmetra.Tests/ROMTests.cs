@@ -26,8 +26,7 @@ namespace Ralmetra.Tests
 
 		public ROMDeviceFixture()
 		{
-			string root = AppDomain.CurrentDomain.BaseDirectory;
-			while (!File.Exists(Path.Combine(root, "Ralmetra.slnx"))) root = Path.GetDirectoryName(root);
+			string root = Root;
 			Control = Path.Combine(Path.GetTempPath(), "ralmetra-rom-" + Guid.NewGuid().ToString("N"));
 			Port = Path.Combine(Control, "port");
 			Directory.CreateDirectory(Control);
@@ -65,8 +64,7 @@ namespace Ralmetra.Tests
 			string media = Path.Combine(server.Www, "ROMMedia");
 			if (!Directory.Exists(media)) {
 				Directory.CreateDirectory(media);
-				string root = AppDomain.CurrentDomain.BaseDirectory;
-				while (!File.Exists(Path.Combine(root, "Ralmetra.slnx"))) root = Path.GetDirectoryName(root);
+				string root = Root;
 				foreach (string f in Directory.GetFiles(Path.Combine(root, "stubs", "RecordsServer", "www", "ROMMedia")))
 					File.Copy(f, Path.Combine(media, Path.GetFileName(f)));
 			}
@@ -78,15 +76,6 @@ namespace Ralmetra.Tests
 		/// </summary>
 		static string Message(Form box) =>
 			box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string ?? box.Text;
-
-		static object Local(string sql)
-		{
-			DBHelper.DBSQLite.Open();
-			DBHelper.SQLite.CommandText = sql;
-			object value = DBHelper.SQLite.ExecuteScalar();
-			DBHelper.DBSQLite.Close();
-			return value;
-		}
 
 		/// <summary>
 		/// Main's job as the owner, logged in through Login's button (OK or Screening Mode), with the

@@ -26,8 +26,7 @@ namespace Ralmetra.Tests
 		public RecordsServerFixture()
 		{
 			string here = AppDomain.CurrentDomain.BaseDirectory;
-			string root = here;
-			while (!File.Exists(Path.Combine(root, "Ralmetra.slnx"))) root = Path.GetDirectoryName(root);
+			string root = Root;
 			string config = here.Contains("/bin/Debug/") ? "Debug" : "Release";
 			string exeDir = Path.Combine(root, "stubs", "RecordsServer", "bin", config, "net48");
 			exe = Path.Combine(exeDir, "RecordsServer.exe");
@@ -46,6 +45,29 @@ namespace Ralmetra.Tests
 			if (!server.StandardOutput.ReadLine().StartsWith("listening")) throw new Exception("The records server did not start");
 			addressBefore = Registry.GetValue(Key, "ServerAddress", null);
 			Registry.SetValue(Key, "ServerAddress", Url);
+		}
+
+		/// <summary>
+		/// The repository's folder: the nearest above the tests' output folder that holds Ralmetra.slnx.
+		/// </summary>
+		internal static string Root {
+			get {
+				string root = AppDomain.CurrentDomain.BaseDirectory;
+				while (!File.Exists(Path.Combine(root, "Ralmetra.slnx"))) root = Path.GetDirectoryName(root);
+				return root;
+			}
+		}
+
+		/// <summary>
+		/// One value read from the program's local SQLite cache.
+		/// </summary>
+		internal static object Local(string sql)
+		{
+			DBHelper.DBSQLite.Open();
+			DBHelper.SQLite.CommandText = sql;
+			object value = DBHelper.SQLite.ExecuteScalar();
+			DBHelper.DBSQLite.Close();
+			return value;
 		}
 
 		/// <summary>

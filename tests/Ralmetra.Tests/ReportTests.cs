@@ -100,6 +100,18 @@ namespace Ralmetra.Tests
 			}, answer, passOver: typeof(SendingEmail));
 
 		/// <summary>
+		/// Answers a viewer's dialogs: P opens its print options, which go to options, and the viewer
+		/// closes when they are done; any other dialog goes to other.
+		/// </summary>
+		static Action<Form, int> FromViewer(Action<PrintOptions> options, Action<Form> other = null) => (f, n) => {
+			if (f is ViewScans vs) {
+				if (n == 1) Raise(vs, "OnKeyPress", new KeyPressEventArgs('P'));
+				else vs.Close();
+			} else if (f is PrintOptions o) options(o);
+			else other?.Invoke(f);
+		};
+
+		/// <summary>
 		/// The pages saved under this name: name.png, then "name - Page n.png".
 		/// </summary>
 		string[] Pages(string name) =>
@@ -150,17 +162,12 @@ namespace Ralmetra.Tests
 			InMain(id, main => {
 				foreach (string scan in new[] { "a", "b", "c" }) Select(main, scan);
 				Item(main, "selectedToolStripMenuItem").PerformClick();
-			}, (f, n) => {
-				if (f is ViewScans vs) {
-					printer.Take(vs);
-					if (n == 1) Raise(vs, "OnKeyPress", new KeyPressEventArgs('P'));
-					else vs.Close();
-				} else if (f is PrintOptions o) {
-					// The line overlay, a landscape page, comes first.
-					o.cbBargraphHistory.Checked = o.cbLineHistory.Checked = true;
-					DialogDriver.Click(o, "Print");
-				}
-			});
+			}, FromViewer(o => {
+				printer.Take(Application.OpenForms.OfType<ViewScans>().Single());
+				// The line overlay, a landscape page, comes first.
+				o.cbBargraphHistory.Checked = o.cbLineHistory.Checked = true;
+				DialogDriver.Click(o, "Print");
+			}));
 			Assert.Equal(new[] { true, true, true }, printer.Untouched);
 		}
 
@@ -176,18 +183,15 @@ namespace Ralmetra.Tests
 				// "second" stays selected.
 				Select(main, "first");
 				Item(main, "selectedToolStripMenuItem").PerformClick();
-			}, (f, n) => {
-				if (f is ViewScans vs) {
-					if (n == 1) Raise(vs, "OnKeyPress", new KeyPressEventArgs('P'));
-					else vs.Close();
-				} else if (f is PrintOptions o) {
-					// Every kind the viewer offers for what it shows.
-					CheckBox[] kinds = DialogDriver.All(o).OfType<CheckBox>().Where(c => c != o.cbEmail).ToArray();
-					foreach (CheckBox c in kinds) c.Checked = c.Enabled;
-					enabled.Add(kinds.Where(c => c.Enabled).Select(c => c.Name).ToArray());
-					DialogDriver.Click(o, "Save Image");
-				} else if (f.Text == "Save Image As") SaveAs(f, Out(enabled.Count == 1 ? "one" : "two"));
-			});
+			}, FromViewer(o => {
+				// Every kind the viewer offers for what it shows.
+				CheckBox[] kinds = DialogDriver.All(o).OfType<CheckBox>().Where(c => c != o.cbEmail).ToArray();
+				foreach (CheckBox c in kinds) c.Checked = c.Enabled;
+				enabled.Add(kinds.Where(c => c.Enabled).Select(c => c.Name).ToArray());
+				DialogDriver.Click(o, "Save Image");
+			}, f => {
+				if (f.Text == "Save Image As") SaveAs(f, Out(enabled.Count == 1 ? "one" : "two"));
+			}));
 			string[] always = { "cbBargraphHistory", "cbLineOverlay", "cbLineHistory", "cbInfoReport", "cbUtilization" };
 			// One scan: a bar graph, and bar graph and lines each with a narrative page.
 			Assert.Equal(new[] { "cbBarGraph", "cbBarGraphNarrative" }.Concat(always.Take(2)).Concat(new[] { "cbLinesNarrative" }).Concat(always.Skip(2)), enabled[0]);
@@ -243,8 +247,7 @@ namespace Ralmetra.Tests
 			listener.Start();
 			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
 			listener.Stop();
-			string root = AppDomain.CurrentDomain.BaseDirectory;
-			while (!File.Exists(Path.Combine(root, "Ralmetra.slnx"))) root = Path.GetDirectoryName(root);
+			string root = RecordsServerFixture.Root;
 			using (var smtp = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"\"{Path.Combine(root, "stubs", "Mail", "smtp.py")}\" --port {port} --dir \"{mailDir}\" --cert \"{cert}\"") {
 				UseShellExecute = false, RedirectStandardOutput = true
 			})) {
@@ -263,15 +266,10 @@ namespace Ralmetra.Tests
 						Global.Settings.EmailBody = "Attached.";
 						Select(main, "only");
 						Item(main, "selectedToolStripMenuItem").PerformClick();
-					}, (f, n) => {
-						if (f is ViewScans vs) {
-							if (n == 1) Raise(vs, "OnKeyPress", new KeyPressEventArgs('P'));
-							else vs.Close();
-						} else if (f is PrintOptions o) {
-							Assert.True(o.cbEmail.Checked);
-							DialogDriver.Click(o, "Send");
-						}
-					});
+					}, FromViewer(o => {
+						Assert.True(o.cbEmail.Checked);
+						DialogDriver.Click(o, "Send");
+					}));
 				} finally {
 					ServicePointManager.ServerCertificateValidationCallback = null;
 					smtp.Kill();

@@ -22,8 +22,7 @@ namespace Ralmetra.Tests
 
 		public ScannerStandIn()
 		{
-			string root = AppDomain.CurrentDomain.BaseDirectory;
-			while (!File.Exists(Path.Combine(root, "Ralmetra.slnx"))) root = Path.GetDirectoryName(root);
+			string root = RecordsServerFixture.Root;
 			Port = "/dev/ttyUSB" + (9000 + Process.GetCurrentProcess().Id % 1000);
 			Dir = Path.Combine(Path.GetTempPath(), "ralmetra-scanner-" + Guid.NewGuid().ToString("N"));
 			socat = Process.Start(new ProcessStartInfo("bash", $"\"{Path.Combine(root, "stubs", "Scanner", "start.sh")}\" {Port} \"{Dir}\" --seconds 1.5") { UseShellExecute = false });

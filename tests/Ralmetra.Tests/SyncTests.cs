@@ -8,6 +8,7 @@ using Microsoft.Data.Sqlite;
 using Microsoft.Win32;
 using Ralmetra;
 using Xunit;
+using static Ralmetra.Tests.RecordsServerFixture;
 
 namespace Ralmetra.Tests
 {
@@ -72,15 +73,6 @@ namespace Ralmetra.Tests
 				login.Close();
 				return shown;
 			}
-		}
-
-		static object Local(string sql)
-		{
-			DBHelper.DBSQLite.Open();
-			DBHelper.SQLite.CommandText = sql;
-			object value = DBHelper.SQLite.ExecuteScalar();
-			DBHelper.DBSQLite.Close();
-			return value;
 		}
 
 		static void SetLastRun(DateTime lastRun, string code)
