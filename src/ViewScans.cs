@@ -1659,10 +1659,10 @@ namespace Ralmetra {
                 // A composite kept as a pattern goes to index 0; otherwise it goes after the
                 // leading pattern scans.
                 if (!cmpScan.Pat) while (patternCount < Global.patient.Scans.Count && Global.patient.Scans[patternCount].Pat) patternCount++;
-                Global.patient.Scans.Insert(patternCount, Global.newScans[Global.newScans.Count - 1]);
+                Global.patient.Scans.Insert(patternCount, cmpScan);
                 int shown = 0;
                 if (!cmpScan.Pat) while (shown < displayedScans.Count && displayedScans[shown].Pat) shown++;
-                displayedScans.Insert(shown, Global.newScans[Global.newScans.Count - 1]);
+                displayedScans.Insert(shown, cmpScan);
                 Global.newScans.Remove(cmpScan);
                 cmpScan = null;
             }

@@ -298,6 +298,38 @@ namespace Ralmetra.Tests
 		}
 
 		[Fact]
+		public void ACompositeKeptAsScanIsRecordedOnceBesideTheScanTakenAfterIt()
+		{
+			Register(false);
+			string fileNo = "CMP" + Environment.TickCount;
+			ViewerTests.Patient("Composite", fileNo, ("older", 2, 9, true, false, 150));
+			string[] record = null;
+			bool composed = false;
+			try {
+				DialogDriver.InMain("owner", "secret1", main => {
+					DialogDriver.Press(main, "btnLaodPatient");
+					DialogDriver.Press(main, "btnScan");
+					record = Global.patient.Scans.Select(s => s.Composite ? "composite" : s.Comment).ToArray();
+				}, (f, n) => {
+					// a scan saved with space, then M makes the composite and the trigger takes one more
+					if (f is ViewScans vs) {
+						if (n == 1) device.Press();
+						else if (!composed && Global.newScans.Count == 1) {
+							DialogDriver.Raise(vs, "OnKeyPress", new KeyPressEventArgs(' '));
+							DialogDriver.Raise(vs, "OnKeyPress", new KeyPressEventArgs('m'));
+							device.Press();
+							composed = true;
+						} else if (composed && Global.newScans.Count == 2) vs.Close();
+					} else if (f is SaveComposite) DialogDriver.Click(f, "Scan");
+					else if (!(f is C5Scan)) DialogDriver.Answer(f);
+				}, () => fileNo);
+			} finally {
+				Unregister(Serial);
+			}
+			Assert.Equal(new[] { "", "composite", "", "older" }, record);
+		}
+
+		[Fact]
 		public void SerialScannerIsAddedAdjustedResetAndRemovedInSetup()
 		{
 			const uint added = 4242;
