@@ -15,12 +15,14 @@ rm -rf tests/results
 # an empty temporary folder of the run's own: the file dialogs the tests answer open in it, and Mono's
 # file dialog is slow to list a crowded one
 export TMPDIR=$(mktemp -d)
-# and a home of its own: Mono keeps its registry and the file dialogs' last folder there, and a user's
-# last folder (a crowded /tmp, say) stalls the Open dialog the tests answer
-export NUGET_PACKAGES=${NUGET_PACKAGES:-$HOME/.nuget/packages} DOTNET_CLI_HOME=${DOTNET_CLI_HOME:-$HOME} HOME=$TMPDIR
+# and a home of its own for each class: Mono keeps its registry and the file dialogs' last folder there,
+# and a user's last folder (a crowded /tmp, say) stalls the Open dialog the tests answer; the program's
+# local cache is there too, keyed by the IDs of a records server's store, and each class has a new store
+export NUGET_PACKAGES=${NUGET_PACKAGES:-$HOME/.nuget/packages} DOTNET_CLI_HOME=${DOTNET_CLI_HOME:-$HOME}
 rc=0
 for f in tests/Ralmetra.Tests/*Tests.cs; do
 	c=$(basename "$f" .cs)
+	export HOME=$(mktemp -d)
 	# a class runs up to twice more when its test host crashed or a test failed; a real fault fails each time
 	for try in 1 2 3; do
 		timeout 300 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Ralmetra.Tests -c Release --no-build \
