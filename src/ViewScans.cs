@@ -1655,14 +1655,11 @@ namespace Ralmetra {
                 cmpScan.Fossa = fossa;
                 cmpScan.ScannedBy = Global.Settings.UserID;
                 cmpScan.ScanID = cmpScan.Save();
-                patternCount = 0;
                 // A composite kept as a pattern goes to index 0; otherwise it goes after the
                 // leading pattern scans.
-                if (!cmpScan.Pat) while (patternCount < Global.patient.Scans.Count && Global.patient.Scans[patternCount].Pat) patternCount++;
+                patternCount = cmpScan.Pat ? 0 : LeadingPatterns(Global.patient.Scans);
                 Global.patient.Scans.Insert(patternCount, cmpScan);
-                int shown = 0;
-                if (!cmpScan.Pat) while (shown < displayedScans.Count && displayedScans[shown].Pat) shown++;
-                displayedScans.Insert(shown, cmpScan);
+                displayedScans.Insert(cmpScan.Pat ? 0 : LeadingPatterns(displayedScans), cmpScan);
                 Global.newScans.Remove(cmpScan);
                 cmpScan = null;
             }
@@ -1679,17 +1676,22 @@ namespace Ralmetra {
                 // The saved scan goes right after the leading pattern scans, both in the patient
                 // record and on screen, so pattern scans stay first. newScan tells the caller the
                 // record changed.
-                patternCount = 0;
-                while (patternCount < Global.patient.Scans.Count && Global.patient.Scans[patternCount].Pat) patternCount++;
+                patternCount = LeadingPatterns(Global.patient.Scans);
                 Global.patient.Scans.Insert(patternCount, Global.newScans[Global.newScans.Count - 1]);
                 // Recomputed after the insert so the new scan is included.
                 Global.patient.Calc8Week();
-                int shown = 0;
-                while (shown < displayedScans.Count && displayedScans[shown].Pat) shown++;
-                displayedScans.Insert(shown, Global.newScans[Global.newScans.Count - 1]);
+                displayedScans.Insert(LeadingPatterns(displayedScans), Global.newScans[Global.newScans.Count - 1]);
                 Global.newScans.RemoveAt(Global.newScans.Count - 1);
                 newScan = true;
             }
+        }
+        /// <summary>
+        /// The number of pattern scans at the head of the list.
+        /// </summary>
+        private static int LeadingPatterns(List<ScanClass> scans) {
+            int n = 0;
+            while (n < scans.Count && scans[n].Pat) n++;
+            return n;
         }
         /// <summary>
         /// A new scan counts as pre only if the record has no non-composite scan with data dated
