@@ -268,31 +268,44 @@ namespace Ralmetra.Tests
 			Assert.Equal(1, savedAfterQuick);
 		}
 
-		[Fact]
-		public void AScanFromTheScanButtonIsSavedOnceRightAfterThePattern()
+		/// <summary>
+		/// The patient's record after Main loads the patient by its file number and the Scan button's
+		/// viewer closes: the viewer goes to inViewer, a composite is kept as a scan and the other
+		/// dialogs are answered.
+		/// </summary>
+		string[] RecordAfterTheScanButton(string fileNo, Func<ScanClass, string> label, Action<ViewScans, int> inViewer)
 		{
 			Register(false);
-			string fileNo = "PAT" + Environment.TickCount;
-			ulong id = ViewerTests.Patient("Pattern", fileNo, ("pattern", 9, 9, true, true, 150), ("older", 2, 9, true, false, 150));
 			string[] record = null;
 			try {
 				DialogDriver.InMain("owner", "secret1", main => {
 					DialogDriver.Press(main, "btnLaodPatient");
 					DialogDriver.Press(main, "btnScan");
-					record = Global.patient.Scans.Select(s => s.Pat ? "pattern" : s.Comment).ToArray();
+					record = Global.patient.Scans.Select(label).ToArray();
 				}, (f, n) => {
-					// The viewer of the Scan button shows no scans: the trigger takes one, space saves it.
-					if (f is ViewScans vs) {
-						if (n == 1) device.Press();
-						else if (Global.newScans.Count == 1) {
-							DialogDriver.Raise(vs, "OnKeyPress", new KeyPressEventArgs(' '));
-							vs.Close();
-						}
-					} else if (!(f is C5Scan)) DialogDriver.Answer(f);
+					if (f is ViewScans vs) inViewer(vs, n);
+					else if (f is SaveComposite) DialogDriver.Click(f, "Scan");
+					else if (!(f is C5Scan)) DialogDriver.Answer(f);
 				}, () => fileNo);
 			} finally {
 				Unregister(Serial);
 			}
+			return record;
+		}
+
+		[Fact]
+		public void AScanFromTheScanButtonIsSavedOnceRightAfterThePattern()
+		{
+			string fileNo = "PAT" + Environment.TickCount;
+			ulong id = ViewerTests.Patient("Pattern", fileNo, ("pattern", 9, 9, true, true, 150), ("older", 2, 9, true, false, 150));
+			// The viewer of the Scan button shows no scans: the trigger takes one, space saves it.
+			string[] record = RecordAfterTheScanButton(fileNo, s => s.Pat ? "pattern" : s.Comment, (vs, n) => {
+				if (n == 1) device.Press();
+				else if (Global.newScans.Count == 1) {
+					DialogDriver.Raise(vs, "OnKeyPress", new KeyPressEventArgs(' '));
+					vs.Close();
+				}
+			});
 			Assert.Equal(new[] { "pattern", "", "older" }, record);
 			Assert.Equal(3, new PatientClass(id).Scans.Count);
 		}
@@ -300,32 +313,19 @@ namespace Ralmetra.Tests
 		[Fact]
 		public void ACompositeKeptAsScanIsRecordedOnceBesideTheScanTakenAfterIt()
 		{
-			Register(false);
 			string fileNo = "CMP" + Environment.TickCount;
 			ViewerTests.Patient("Composite", fileNo, ("older", 2, 9, true, false, 150));
-			string[] record = null;
 			bool composed = false;
-			try {
-				DialogDriver.InMain("owner", "secret1", main => {
-					DialogDriver.Press(main, "btnLaodPatient");
-					DialogDriver.Press(main, "btnScan");
-					record = Global.patient.Scans.Select(s => s.Composite ? "composite" : s.Comment).ToArray();
-				}, (f, n) => {
-					// a scan saved with space, then M makes the composite and the trigger takes one more
-					if (f is ViewScans vs) {
-						if (n == 1) device.Press();
-						else if (!composed && Global.newScans.Count == 1) {
-							DialogDriver.Raise(vs, "OnKeyPress", new KeyPressEventArgs(' '));
-							DialogDriver.Raise(vs, "OnKeyPress", new KeyPressEventArgs('m'));
-							device.Press();
-							composed = true;
-						} else if (composed && Global.newScans.Count == 2) vs.Close();
-					} else if (f is SaveComposite) DialogDriver.Click(f, "Scan");
-					else if (!(f is C5Scan)) DialogDriver.Answer(f);
-				}, () => fileNo);
-			} finally {
-				Unregister(Serial);
-			}
+			// a scan saved with space, then M makes the composite and the trigger takes one more
+			string[] record = RecordAfterTheScanButton(fileNo, s => s.Composite ? "composite" : s.Comment, (vs, n) => {
+				if (n == 1) device.Press();
+				else if (!composed && Global.newScans.Count == 1) {
+					DialogDriver.Raise(vs, "OnKeyPress", new KeyPressEventArgs(' '));
+					DialogDriver.Raise(vs, "OnKeyPress", new KeyPressEventArgs('m'));
+					device.Press();
+					composed = true;
+				} else if (composed && Global.newScans.Count == 2) vs.Close();
+			});
 			Assert.Equal(new[] { "", "composite", "", "older" }, record);
 		}
 
