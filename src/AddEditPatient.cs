@@ -79,7 +79,7 @@ namespace Ralmetra
                     temp = DBHelper.SQLite.ExecuteScalar();
                 }
 
-                if (temp != null)
+                if (temp != null && (add || Convert.ToUInt64(temp) != editID))
                 {
                     // Keeps the userID and clinicID parameters from the query above (no clear) and
                     // adds the names. A file number that exists under a different name counts as a
