@@ -200,7 +200,7 @@ namespace Ralmetra
         {
             if (e.RowIndex >= 0)
             {
-                if (e.ColumnIndex == UserName.Index)
+                if (e.ColumnIndex == UserName.Index && dgvUsers.Rows[e.RowIndex].Cells[e.ColumnIndex].Value is string)
                 {
 					if (!NameOK(((string)dgvUsers.Rows[e.RowIndex].Cells[e.ColumnIndex].Value).ToLower()))
                     {
@@ -261,7 +261,8 @@ namespace Ralmetra
                 // Count - 1 leaves out the grid's empty new-row placeholder.
                 for (i = 0; i < dgvUsers.Rows.Count - 1 && !cancelAdd; i++)
                 {
-                    cancelAdd |= !NameOK((string)dgvUsers.Rows[i].Cells[UserName.Index].Value);
+                    string rowName = dgvUsers.Rows[i].Cells[UserName.Index].Value as string;
+                    cancelAdd |= rowName == null || !NameOK(rowName);
                     int level;
                     cancelAdd |= !int.TryParse((string)dgvUsers.Rows[i].Cells[Level.Index].Value, out level) || level < 2;
                 }
