@@ -120,8 +120,9 @@ namespace Ralmetra
                     if(clbScans.GetItemChecked(i))
                         selectedPatternsCount++;
                 // Offered only when at least one pattern is checked and at least one other scan is
-                // checked.
-                cbPatternEveryPage.Enabled = (selectedPatternsCount > 0 && clbScans.CheckedItems.Count > selectedPatternsCount);
+                // checked, and a history page has room for a scan beside the patterns.
+                cbPatternEveryPage.Enabled = (selectedPatternsCount > 0 && clbScans.CheckedItems.Count > selectedPatternsCount)
+                    && (rbLineOverlay.Checked || selectedPatternsCount < Global.Settings.PrintHistoryColumns * Global.Settings.PrintHistoryRows);
                 cbPatternEveryPage.Checked &= cbPatternEveryPage.Enabled;
                 // Keeps at least one non-pattern slot per overlay page, so the divisor below never
                 // reaches zero.

@@ -219,6 +219,19 @@ namespace Ralmetra.Tests
 			// Five columns and two rows of scans to a page.
 			Assert.Equal(2, Pages("batch").Length);
 			Assert.All(Pages("batch"), page => Assert.InRange(Ink(page), 0.01, 0.9));
+
+			// Ten patterns fill a history page, so none is left for a scan beside them.
+			ulong patterns = Patient("Patterns", "", Enumerable.Range(1, 12).Select(i => ("scan" + i, 30 - i, true, i <= 10)).ToArray());
+			bool offered = true;
+			InMain(patterns, main => Item(main, "batchPrintToolStripMenuItem").PerformClick(), (f, n) => {
+				if (f is BatchPrintOptions b) {
+					Find<RadioButton>(b, "rbAll").Checked = true;
+					Find<RadioButton>(b, "rbLineHistory").Checked = true;
+					offered = Find<CheckBox>(b, "cbPatternEveryPage").Enabled;
+					b.Close();
+				}
+			});
+			Assert.False(offered);
 		}
 
 		[Fact]
