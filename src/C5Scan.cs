@@ -454,6 +454,10 @@ namespace Ralmetra
                         WaitForPower(false);
                         break;
                     default:
+                        if (scan != null)
+                        {
+                            break;
+                        }
                         scan = new ScanClass(lefts, rights, segmenalBreak)
                         {
                             Pre = true,
@@ -503,6 +507,15 @@ namespace Ralmetra
         {
             lefts.Clear();
             rights.Clear();
+            if (scanType == ScanTypes.InfantPart2)
+            {
+                scanType = ScanTypes.InfantPart1;
+            }
+            if (scanType == ScanTypes.SegmentalPart2)
+            {
+                scanType = ScanTypes.SegmentalPart1;
+            }
+            segmenalBreak = 0;
             scanDone = false;
             WaitForPower(false);
         }
