@@ -85,9 +85,15 @@ namespace Ralmetra
                 if (s.Length >= 8)
                 {
 
-                    T1.Add(float.Parse(s[1]));
-                    T2.Add(float.Parse(s[3]));
-                    O.Add(float.Parse(s[5]));
+                    float t1 = float.Parse(s[1], CultureInfo.InvariantCulture);
+                    float t2 = float.Parse(s[3], CultureInfo.InvariantCulture);
+                    float o = float.Parse(s[5], CultureInfo.InvariantCulture);
+                    BeginInvoke(new Action(() =>
+                    {
+                        T1.Add(t1);
+                        T2.Add(t2);
+                        O.Add(o);
+                    }));
 
                     // The heater box follows the device's report, which overrides local clicks.
                     CheckBoxSetCheck(cbHeating, s[7] == "1");
@@ -110,7 +116,7 @@ namespace Ralmetra
 
             }
 
-            Redraw();
+            BeginInvoke(new Action(Redraw));
         }
 
         private void CheckBoxSetCheck(CheckBox cb, Boolean Checked)
@@ -137,14 +143,14 @@ namespace Ralmetra
         {
             decimal r;
             // Fields that don't parse are ignored rather than thrown.
-            if (decimal.TryParse(s, out r))
+            if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out r))
             {
                 if (nud.InvokeRequired)
                 {
                     nud.Invoke(new Action(() => NudSetValue(nud, s)));
                     return;
                 }
-                nud.Value = decimal.Parse(s);
+                nud.Value = r;
             }
         }
 
@@ -197,7 +203,7 @@ namespace Ralmetra
                 e.Graphics.DrawString(ColdTemp.ToString("0.00"), lD.Font, Brushes.Blue, X(T1[T1.Count - 1], pDisplay), 0f);
 
                 // Each sample takes one pixel row, oldest at the bottom and newer ones moving up.
-                int i = T1.Count - pDisplay.Width;
+                int i = T1.Count - pDisplay.Height;
                 if (i < 0) i = 0;
                 for (int n = i; n < T1.Count - 1; n++)
                 {
@@ -294,10 +300,10 @@ namespace Ralmetra
             {
                 if (sp1.IsOpen)
                 {
-                    if (sender == this.nudKP) sp1.Write("KP" + nudKP.Value.ToString() + "K");
-                    if (sender == this.nudKI) sp1.Write("KI" + nudKI.Value.ToString() + "K");
-                    if (sender == this.nudKD) sp1.Write("KD" + nudKD.Value.ToString() + "K");
-                    if (sender == this.nudSP) sp1.Write("KS" + nudSP.Value.ToString() + "K");
+                    if (sender == this.nudKP) sp1.Write("KP" + nudKP.Value.ToString(CultureInfo.InvariantCulture) + "K");
+                    if (sender == this.nudKI) sp1.Write("KI" + nudKI.Value.ToString(CultureInfo.InvariantCulture) + "K");
+                    if (sender == this.nudKD) sp1.Write("KD" + nudKD.Value.ToString(CultureInfo.InvariantCulture) + "K");
+                    if (sender == this.nudSP) sp1.Write("KS" + nudSP.Value.ToString(CultureInfo.InvariantCulture) + "K");
                 }
                 Redraw();
             }
@@ -307,7 +313,8 @@ namespace Ralmetra
         private void cbHeating_Click(object sender, EventArgs e)
         {
 
-            sp1.Write("H");
+            if (sp1.IsOpen)
+                sp1.Write("H");
 
         }
 
@@ -1007,6 +1014,7 @@ namespace Ralmetra
 
                     try
                     {
+                        line = "";
                         line = currentScanner.Readln();
                         if (!(line is null || line == ""))
                         {
