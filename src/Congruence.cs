@@ -315,7 +315,7 @@ namespace Ralmetra
 			base.WndProc(ref m);
 			if (m.Msg == 0x0112) //WM_SYSCOMMAND
 			{
-				if (m.WParam == new IntPtr(0xF030) || m.WParam == new IntPtr(0xF120)) //maximize or restore from maximization
+				if ((m.WParam.ToInt64() & 0xFFF0) == 0xF030 || (m.WParam.ToInt64() & 0xFFF0) == 0xF120) //maximize or restore from maximization
 					OnResizeEnd(EventArgs.Empty);
 			}
 		}
@@ -324,7 +324,7 @@ namespace Ralmetra
 		{
 			// The bitmap and its Graphics are rebuilt only when the size changed, since g draws
 			// into dataImage. The Scatter checkbox also raises this handler.
-			if (pbDisplay.Image.Size != pbDisplay.Size)
+			if (pbDisplay.Image?.Size != pbDisplay.Size)
 			{
 				dataImage?.Dispose();
 				dataImage = new Bitmap(pbDisplay.Width, pbDisplay.Height);
