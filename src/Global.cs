@@ -1112,7 +1112,7 @@ namespace Ralmetra {
 					Settings.ColorBarGraphDeltaSevere = ColorTranslator.FromHtml((string)key.GetValue("colorBarGraphDeltaSevere", "#FF0000"));
 					Settings.ColorBarGraphDT = ColorTranslator.FromHtml((string)key.GetValue("colorBarGraphDT", "#0000FF"));
 					Settings.Show00Bars = Boolean.Parse((string)key.GetValue("show00Bars", "false"));
-					Settings.SaveMode = (SaveModes)Byte.Parse((string)key.GetValue("saveMode"));
+					Settings.SaveMode = (SaveModes)Byte.Parse((string)key.GetValue("saveMode", "0"));
 					Settings.ColorBreakLines = ColorTranslator.FromHtml((string)key.GetValue("colorBreakLines", "#FFFFFF"));
 					Settings.Sound = Boolean.Parse((string)key.GetValue("sound", "true"));
 					Settings.WordBarGraphNormal = (string)key.GetValue("wordBarGraphNormal", "Normal");
@@ -1489,7 +1489,7 @@ namespace Ralmetra {
 			public string Port;
 			public ROMCal(string serial) {
 				Serial = serial;
-				using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Ralmetra\ROM")) {
+				using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Ralmetra\ROM")) {
 					// An empty or missing CalDate leaves CalDate at default(DateTime). The values
 					// come from one shared ROM key, whatever the serial.
 					if ((string)key.GetValue("CalDate", "") != "")

@@ -18,12 +18,6 @@ namespace Ralmetra
 
         public static void LoadROMCalibrations()
         {
-            // Global.ROMCal expects the key to exist.
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Ralmetra\ROM"))
-            {
-                if (key == null)
-                    return;
-            }
             SerialPort = new Global.ROMCal("").Port ?? "";
         }
 
