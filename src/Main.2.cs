@@ -353,7 +353,7 @@ namespace Ralmetra
                                 string name;
                                 if (Global.Settings.RecoupInitials)
                                 {
-                                    name = recoupData[i].fName[0] + " " + recoupData[i].lName[0];
+                                    name = ((recoupData[i].fName.Length > 0) ? recoupData[i].fName[0] : ' ') + " " + ((recoupData[i].lName.Length > 0) ? recoupData[i].lName[0] : ' ');
                                 }
                                 else
                                 {
@@ -459,6 +459,7 @@ namespace Ralmetra
                         if (recoupData[i].suite != newData[j].suite)
                         {
                             FillRecoupSpace(recoupData[i].suite, Global.Settings.ColorRecoupEmpty);
+                            recoupData[i].suite = newData[j].suite;
                         }
                         if (recoupData[i].doneTime != newData[j].doneTime)
                         {
