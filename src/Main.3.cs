@@ -83,6 +83,7 @@ namespace Ralmetra
                     if (es.cbPattern.Checked != Global.patient.Scans[index].Pat)
                     {
                         TogglePattern(index);
+                        for (index = 0; index < Global.patient.Scans.Count && Global.patient.Scans[index].ScanID != scanID; index++) { }
                     }
                     // Metadata is sent before the local scan is updated. Pattern changes go
                     // through TogglePattern, not this call.
@@ -244,7 +245,7 @@ namespace Ralmetra
                         {
                             for (int a = 0; a < Global.patient.Scans.Count; a++)
                             {
-                                if (Global.patient.Scans[a].Pat)
+                                if (Global.patient.Scans[a].Pat && a + 1 < Global.patient.Scans.Count)
                                 {
                                     s.Add(Global.patient.Scans[a + 1]);
                                 }

@@ -225,10 +225,6 @@ namespace Ralmetra
 
                 if (Main.ReallyShowAsDialog(c) == DialogResult.OK)
                 {
-                    // The pattern flag is changed through TogglePattern's own command, not through
-                    // the UpdateScan metadata.
-                    if (c.cbPattern.Checked != (bool)dgvScans.SelectedRows[0].Cells["pat"].Value)
-                        TogglePattern();
                     R.UpdateScan(new R.JsonScanMetaData { Note = c.tbNote.Text, Listing = c.tbListing.Text, Comment = c.tbComment.Text, Pre = c.cbPre.Checked ? 1 : 0 }, (ulong)dgvScans.SelectedRows[0].Cells["scanID"].Value);
 
 
@@ -237,6 +233,10 @@ namespace Ralmetra
                     Global.patient.Scans[dgvScans.SelectedRows[0].Index].Listing = c.tbListing.Text;
                     Global.patient.Scans[dgvScans.SelectedRows[0].Index].Comment = c.tbComment.Text;
                     Global.patient.Scans[dgvScans.SelectedRows[0].Index].Pre = c.cbPre.Checked;
+                    // The pattern flag is changed through TogglePattern's own command, not through
+                    // the UpdateScan metadata.
+                    if (c.cbPattern.Checked != (bool)dgvScans.SelectedRows[0].Cells["pat"].Value)
+                        TogglePattern();
 
                     UpdateList();
                 }

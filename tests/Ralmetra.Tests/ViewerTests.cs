@@ -186,6 +186,28 @@ namespace Ralmetra.Tests
 		}
 
 		[Fact]
+		public void EditScanThatMarksThePatternKeepsTheNoteOnTheEditedScan()
+		{
+			Patient("Edited", "ED1", ("old pattern", 9, 9, true, true, 150), ("earlier", 5, 9, true, false, 150), ("last", 2, 9, true, false, 150));
+			string[] notes = null;
+			search = "ED1";
+			InMain(main => {
+				Load(main);
+				OnCell(main, "last", MouseButtons.Right);
+				ContextItem(main, "mPbeditScanToolStripMenuItem");
+				notes = Global.patient.Scans.Select(s => s.Comment + ":" + s.Note).ToArray();
+			}, (f, n) => {
+				if (f is EditScan edit) {
+					edit.cbPattern.Checked = true;
+					edit.tbNote.Text = "edited";
+				}
+				Answer(f);
+			});
+			// The new pattern moves first; the note goes with it.
+			Assert.Equal(new[] { "last:edited", "earlier:", "old pattern:" }, notes);
+		}
+
+		[Fact]
 		public void TransparentPatternShowsThePatternAndAClickedScanIsComparedWithIt()
 		{
 			Patient("Overlay", "OV1", ("pattern", 9, 9, true, true, 150), ("later", 2, 9, true, false, 150));
