@@ -233,7 +233,7 @@ namespace Ralmetra
                 Global.Tytron22DBPath = @"C:\C3000\DB";
                 using (RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Ralmetra\VertaTherm 98\Main"))
                 {
-                    Global.Tytron22DBPath = (string)registryKey.GetValue("DBPath");
+                    Global.Tytron22DBPath = registryKey?.GetValue("DBPath") as string ?? Global.Tytron22DBPath;
                 }
             }
 
@@ -616,6 +616,7 @@ namespace Ralmetra
                         es.tbNote.Text = "";
                         es.tbListing.Text = Global.patient.Listing;
                         es.cbPre.Visible = false;
+                        es.cbPre.Checked = Global.newScans[Global.newScans.Count - 1].Pre;
                         es.tbComment.Text = "";
                         if (ReallyShowAsDialog(es) == DialogResult.OK)
                         {

@@ -1782,7 +1782,7 @@ namespace Ralmetra {
                             cbPattern = { Visible = false },
                             tbNote = { Text = "" },
                             tbListing = { Text = Global.patient.Listing },
-                            cbPre = { Visible = false },
+                            cbPre = { Visible = false, Checked = Global.newScans[Global.newScans.Count - 1].Pre },
                             tbComment = { Text = "" }
                         };
                         if (Main.ReallyShowAsDialog(saveOptions) == DialogResult.OK) {

@@ -513,6 +513,36 @@ namespace Ralmetra.Tests
 		}
 
 		[Fact]
+		public void AFossaSavedFromTheHomeScreenThroughTheEditDialogStaysAPreRecord()
+		{
+			string fileNo = "FOS" + Environment.TickCount;
+			ulong id = ViewerTests.Patient("Fossa", fileNo);
+			Register(false);
+			Global.SaveModes saveMode = Global.Settings.SaveMode;
+			try {
+				DialogDriver.InMain("owner", "secret1", main => {
+					Global.Settings.SaveMode = Global.SaveModes.SaveAndAskForComment;
+					Global.Settings.NCMPeakHold = false;
+					DialogDriver.Press(main, "btnLaodPatient");
+					DialogDriver.Press(main, "btnFossa");
+				}, (f, n) => {
+					if (!(f is NCM ncm)) DialogDriver.Answer(f);
+					else if (n == 1) {
+						File.Delete(device.LastPassFile);
+						device.Press();
+					} else if (DialogDriver.Find<Control>(ncm, "btnOK").Enabled && File.Exists(device.LastPassFile) && DialogDriver.Find<Control>(ncm, "lStatus").Text.StartsWith("Press"))
+						DialogDriver.Click(ncm, "OK");
+				}, () => fileNo);
+			} finally {
+				Global.Settings.SaveMode = saveMode;
+				Unregister(Serial);
+			}
+			ScanClass fossa = new PatientClass(id).Scans.Single();
+			Assert.False(float.IsNaN(fossa.Fossa));
+			Assert.True(fossa.Pre);
+		}
+
+		[Fact]
 		public void SampleLinesOfTheWrongLengthAreSkippedAndTenBadOnesGiveOneMessage()
 		{
 			Register(true);
