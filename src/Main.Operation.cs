@@ -64,13 +64,13 @@ namespace Ralmetra
             patternFS = null;
             if ((Global.patient?.PatID ?? 0) != 0)
             {
-                // The loop ends at the first non-pattern scan or as soon as either pattern is set,
-                // so only Scans[0] can become a pattern. A null Scans list skips the loop, since
-                // null > i is false. Because i++ runs in the condition, i-1 is the scan just
-                // tested.
+                // The loop ends at the first non-pattern scan or once both patterns are set, so
+                // only the leading pattern scans can become patterns. A null Scans list skips the
+                // loop, since null > i is false. Because i++ runs in the condition, i-1 is the scan
+                // just tested.
                 var i = 0;
                 while (Global.patient.Scans?.Count > i &&
-                    Global.patient.Scans[i++].Pat && (patternCS == null && patternFS == null))
+                    Global.patient.Scans[i++].Pat && (patternCS == null || patternFS == null))
                 {
                     if (Global.patient.Scans[i-1].Full && patternFS == null)
                     {
