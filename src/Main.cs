@@ -452,7 +452,7 @@ namespace Ralmetra
 		protected override void WndProc(ref Message m) {
 			base.WndProc(ref m);
 			if ((ActiveForm == this) && (m.Msg == WM_SYSCOMMAND)) {
-				if ((m.WParam == (IntPtr)SC_MAXIMIZE) || (m.WParam == (IntPtr)SC_RESTORE)) {
+				if (((m.WParam.ToInt64() & 0xFFF0) == SC_MAXIMIZE) || ((m.WParam.ToInt64() & 0xFFF0) == SC_RESTORE)) {
 					OnResizeEnd(EventArgs.Empty);
 					FormMaximized = (WindowState == FormWindowState.Maximized);
 				}

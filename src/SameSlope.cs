@@ -96,7 +96,7 @@ namespace Ralmetra
             const int SC_MAXIMIZE2 = 0xF120;
             if (m.Msg == WM_SYSCOMMAND)
             {
-                if (m.WParam == (IntPtr)SC_MAXIMIZE || m.WParam == (IntPtr)SC_MAXIMIZE2)
+                if ((m.WParam.ToInt64() & 0xFFF0) == SC_MAXIMIZE || (m.WParam.ToInt64() & 0xFFF0) == SC_MAXIMIZE2)
                 {
                     OnResizeEnd(EventArgs.Empty);
                 }

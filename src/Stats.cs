@@ -61,7 +61,7 @@ namespace Ralmetra
             // WM_SYSCOMMAND with SC_MAXIMIZE or SC_RESTORE. Those resizes raise no ResizeEnd, so
             // it is raised here.
             if (m.Msg == 0x0112)
-                if (m.WParam == (IntPtr)0xF030 || m.WParam == (IntPtr)0xF120)
+                if ((m.WParam.ToInt64() & 0xFFF0) == 0xF030 || (m.WParam.ToInt64() & 0xFFF0) == 0xF120)
                     OnResizeEnd(EventArgs.Empty);
         }
 

@@ -1960,7 +1960,7 @@ namespace Ralmetra {
             base.WndProc(ref m);
             // Maximize and restore do not raise ResizeEnd, so it is raised here to redraw at the
             // new size. Base handling runs first so the size has already changed.
-            if (m.Msg == WM_SYSCOMMAND) if (m.WParam == (IntPtr)SC_MAXIMIZE || m.WParam == (IntPtr)SC_RESTORE) {
+            if (m.Msg == WM_SYSCOMMAND) if ((m.WParam.ToInt64() & 0xFFF0) == SC_MAXIMIZE || (m.WParam.ToInt64() & 0xFFF0) == SC_RESTORE) {
                     OnResizeEnd(EventArgs.Empty);
                 }
         }
