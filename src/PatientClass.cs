@@ -448,6 +448,7 @@ namespace Ralmetra
             {
                 // PatID 0 marks the instance as not loaded.
                 PatID = 0;
+                Scans = new List<ScanClass>();
                 MessageBox.Show("Invalid Patient.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
 
