@@ -552,10 +552,10 @@ namespace Ralmetra
 
             //Output the small content
             float logoSize = 200;
-            // The product image is drawn 0.8 of logoSize wide, 160 units for a logoSize of 200,
-            // starting 20 units down. The heading text starts at 160 times the image's
-            // width-to-height ratio, so a 400 by 200 image puts it at 320.
-            g.DrawImage(Properties.Resources.tytronlogo, new RectangleF(0, logoSize * 0.1f, logoSize * 0.8f, logoSize * 0.8f * Properties.Resources.tytronlogo.Width / Properties.Resources.tytronlogo.Height));
+            // The product image is drawn 0.8 of logoSize tall, 160 units for a logoSize of 200,
+            // starting 20 units down. Its width and the start of the heading text are 160 times
+            // the image's width-to-height ratio, so a 400 by 200 image puts it at 320.
+            g.DrawImage(Properties.Resources.tytronlogo, new RectangleF(0, logoSize * 0.1f, logoSize * 0.8f * Properties.Resources.tytronlogo.Width / Properties.Resources.tytronlogo.Height, logoSize * 0.8f));
             DrawStringDropShadow(g, "Ralmetra Cloud", fontTitle, Brushes.Black, logoSize * 0.8f * Properties.Resources.tytronlogo.Width / Properties.Resources.tytronlogo.Height, g.MeasureString("T", fontTitle).Height * 0.7f, 3);
             DrawStringDropShadow(g, title, fontTitle, Brushes.Black, logoSize * 0.8f * Properties.Resources.tytronlogo.Width / Properties.Resources.tytronlogo.Height, g.MeasureString("T", fontTitle).Height * 1.8f, 3);
             // The name band spans the page directly under the 200-unit header and is one and a
@@ -1137,7 +1137,7 @@ namespace Ralmetra
             float headerFooterHeight = g.MeasureString("T", fontHeaderFooter).Height;
             // CalcDailyPages counts the daily pages ahead of printing, using the same column
             // packing as PrintDailyPage, so "Page n of m" is known on the first page.
-            float titleSize = g.MeasureString("T", fontTitle).Height * 0.85f;
+            float titleSize = 200;
             RectangleF r2 = RectangleF.FromLTRB(0, titleSize + g.MeasureString("T", fontName).Height * 1.5f, w - 10, h - headerFooterHeight - spacing);
             int pageCount = 0;
             // With DailySincePost the header is three lines tall to stack "Days", "Since" and
