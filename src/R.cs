@@ -639,7 +639,7 @@ namespace Ralmetra
         {
             if (_jo.TryGetPropertyValue(propertyName, out JsonNode jn))
             {
-                if (ulong.TryParse(jn.ToString(), out ulong re))
+                if (ulong.TryParse(jn?.ToString(), out ulong re))
                     return re;
                 else
                     return 0;
@@ -651,7 +651,7 @@ namespace Ralmetra
         {
             if (_jo.TryGetPropertyValue(propertyName, out JsonNode jn))
             {
-                if (long.TryParse(jn.ToString(), out long re))
+                if (long.TryParse(jn?.ToString(), out long re))
                     return re;
                 else
                     return 0;
@@ -663,7 +663,7 @@ namespace Ralmetra
         {
             if (_jo.TryGetPropertyValue(propertyName, out JsonNode jn))
             {
-                if (uint.TryParse(jn.ToString(), out uint re))
+                if (uint.TryParse(jn?.ToString(), out uint re))
                     return re;
                 else
                     return 0;
@@ -686,7 +686,7 @@ namespace Ralmetra
         {
             if (_jo.TryGetPropertyValue(propertyName, out JsonNode jn))
             {
-                if (int.TryParse(jn.ToString(), out int re))
+                if (int.TryParse(jn?.ToString(), out int re))
                     return re;
                 else
                     return 0;
@@ -702,7 +702,7 @@ namespace Ralmetra
         {
             if (_jo.TryGetPropertyValue(propertyName, out JsonNode jn))
             {
-                if (ushort.TryParse(jn.ToString(), out ushort re))
+                if (ushort.TryParse(jn?.ToString(), out ushort re))
                     return re;
                 else
                     return 0;
@@ -753,7 +753,7 @@ namespace Ralmetra
         {
             if (_jo.TryGetPropertyValue(propertyName, out JsonNode jn))
             {
-                if (byte.TryParse(jn.ToString(), out byte re))
+                if (byte.TryParse(jn?.ToString(), out byte re))
                     return re;
                 else
                     return 0;
@@ -766,7 +766,7 @@ namespace Ralmetra
         {
             if (_jo.TryGetPropertyValue(propertyName, out JsonNode jn))
             {
-                if (sbyte.TryParse(jn.ToString(), out sbyte re))
+                if (sbyte.TryParse(jn?.ToString(), out sbyte re))
                     return re;
                 else
                     return 0;
@@ -783,7 +783,7 @@ namespace Ralmetra
         {
             if (_jo.TryGetPropertyValue(propertyName, out JsonNode jn))
             {
-                if (decimal.TryParse(jn.ToString(), System.Globalization.NumberStyles.Number, USStyle, out decimal re))
+                if (decimal.TryParse(jn?.ToString(), System.Globalization.NumberStyles.Number, USStyle, out decimal re))
                     return re;
                 else
                     return decimal.Zero;
@@ -797,7 +797,7 @@ namespace Ralmetra
         public static bool GetBoolean(string propertyName)
         {
             if (_jo.TryGetPropertyValue(propertyName, out JsonNode jn))
-                return (jn.ToString() == "1") ? true : false;
+                return (jn?.ToString() == "1") ? true : false;
             else
                 return false;
         }
@@ -1053,17 +1053,23 @@ namespace Ralmetra
             _wc.QueryString.Add("n", Name);
 
 
-            MemoryStream ms = new MemoryStream();
-            img.Save(ms, ImageFormat.Png);
-            byte[] bb = _wc.UploadValues("", new System.Collections.Specialized.NameValueCollection
-                {
-                    { "img", Convert.ToBase64String(ms.ToArray()) }
-                });
-            string ret = Encoding.Default.GetString(bb);
-
-            _wc.QueryString.Remove("i");
-            _wc.QueryString.Remove("dt");
-            _wc.QueryString.Remove("n");
+            string ret;
+            try
+            {
+                MemoryStream ms = new MemoryStream();
+                img.Save(ms, ImageFormat.Png);
+                byte[] bb = _wc.UploadValues("", new System.Collections.Specialized.NameValueCollection
+                    {
+                        { "img", Convert.ToBase64String(ms.ToArray()) }
+                    });
+                ret = Encoding.Default.GetString(bb);
+            }
+            finally
+            {
+                _wc.QueryString.Remove("i");
+                _wc.QueryString.Remove("dt");
+                _wc.QueryString.Remove("n");
+            }
             if (ulong.TryParse(ret, out ulong re))
                 return re;
             else
@@ -1081,10 +1087,17 @@ namespace Ralmetra
         {
             _wc.QueryString["c"] = ((int)Command.LoadImage).ToString();
             _wc.QueryString.Add("imgID", ImageID.ToString());
-            byte[] bb = _wc.DownloadData("");
-            MemoryStream mms = new MemoryStream(bb);
-            Image ret = Image.FromStream(mms);
-            _wc.QueryString.Remove("imgID");
+            Image ret;
+            try
+            {
+                byte[] bb = _wc.DownloadData("");
+                MemoryStream mms = new MemoryStream(bb);
+                ret = Image.FromStream(mms);
+            }
+            finally
+            {
+                _wc.QueryString.Remove("imgID");
+            }
             return ret;
         }
 
