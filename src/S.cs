@@ -23,28 +23,31 @@ namespace Ralmetra
         public static string LastError;
 
         /// <summary>
-        /// Retries on any exception until Cancel is set. Returns null only when cancelled, which
-        /// callers report as "Null data".
+        /// Retries on any exception until Cancel is set, except an HTTP error status, which ends at
+        /// once. Returns null when cancelled or on such a status, which callers report as "Null data".
         /// </summary>
         static byte[] DownloadData()
         {
             while (!Cancel)
             {
                 try { return _wc.DownloadData(""); }
+                catch (WebException e) when (e.Status == WebExceptionStatus.ProtocolError) { return null; }
                 catch (Exception) { }
             }
             return null;
         }
 
         /// <summary>
-        /// Retries on any exception until Cancel is set. On cancel it returns "", which never
-        /// parses as an ID, so the upload methods treat it as a failure.
+        /// Retries on any exception until Cancel is set, except an HTTP error status, which ends at
+        /// once. It then returns "", which never parses as an ID, so the upload methods treat it as
+        /// a failure.
         /// </summary>
         static string UploadString(string Data)
         {
             while (!Cancel)
             {
                 try { return _wc.UploadString("", Data); }
+                catch (WebException e) when (e.Status == WebExceptionStatus.ProtocolError) { return ""; }
                 catch (Exception) { }
             }
             return "";
@@ -78,7 +81,7 @@ namespace Ralmetra
         {
             _wc.QueryString["c"] = ((int)c).ToString();
             byte[] buffer = DownloadData();
-            // An empty answer succeeds with no rows. Only a cancelled download fails.
+            // An empty answer succeeds with no rows. Only a cancelled or rejected download fails.
             if (buffer == null || buffer.Length == 0)
             {
                 _joMulti = (JsonObject)JsonNode.Parse("{}");
@@ -205,7 +208,7 @@ namespace Ralmetra
         {
             if (_jo.TryGetPropertyValue(propertyName, out JsonNode jn))
             {
-                if (Int64.TryParse(jn.ToString(), out long w))
+                if (Int64.TryParse(jn?.ToString(), out long w))
                     return w;
                 return 0;
             }
@@ -216,7 +219,7 @@ namespace Ralmetra
         {
             if (_jo.TryGetPropertyValue(propertyName, out JsonNode jn))
             {
-                if (UInt32.TryParse(jn.ToString(), out uint w))
+                if (UInt32.TryParse(jn?.ToString(), out uint w))
                     return w;
                 else
                     return 0;
@@ -229,7 +232,7 @@ namespace Ralmetra
         {
             if (_jo.TryGetPropertyValue(propertyName, out JsonNode jn))
             {
-                if (Int32.TryParse(jn.ToString(), out int j))
+                if (Int32.TryParse(jn?.ToString(), out int j))
                     return j;
                 else
                     return 0;
@@ -245,7 +248,7 @@ namespace Ralmetra
         {
             if (_jo.TryGetPropertyValue(propertyName, out JsonNode jn))
             {
-                if (UInt16.TryParse(jn.ToString(), out ushort j))
+                if (UInt16.TryParse(jn?.ToString(), out ushort j))
                     return j;
                 return 0;
             }
@@ -257,7 +260,7 @@ namespace Ralmetra
         {
             if (_jo.TryGetPropertyValue(propertyName, out JsonNode jn))
             {
-                if (Int16.TryParse(jn.ToString(), out short j))
+                if (Int16.TryParse(jn?.ToString(), out short j))
                     return j;
                 else
                     return 0;
@@ -289,7 +292,7 @@ namespace Ralmetra
         {
             if (_jo.TryGetPropertyValue(propertyName, out JsonNode jn))
             {
-                if (byte.TryParse(jn.ToString(), out byte j))
+                if (byte.TryParse(jn?.ToString(), out byte j))
                     return j;
                 else
                     return 0;
@@ -302,7 +305,7 @@ namespace Ralmetra
         {
             if (_jo.TryGetPropertyValue(propertyName, out JsonNode jn))
             {
-                if (sbyte.TryParse(jn.ToString(), out sbyte j))
+                if (sbyte.TryParse(jn?.ToString(), out sbyte j))
                     return j;
                 else
                     return 0;
@@ -315,7 +318,7 @@ namespace Ralmetra
         {
             if (_jo.TryGetPropertyValue(propertyName, out JsonNode jn))
             {
-                if (decimal.TryParse(jn.ToString(), NumberStyles.Number, R.USStyle, out decimal j))
+                if (decimal.TryParse(jn?.ToString(), NumberStyles.Number, R.USStyle, out decimal j))
                     return j;
                 else
                     return decimal.Zero;
@@ -329,6 +332,8 @@ namespace Ralmetra
             if (_jo.TryGetPropertyValue(propertyName, out JsonNode jn))
             {
                 // Unparsable text gives NaN, but a missing property gives 0.
+                if (jn == null)
+                    return 0;
                 if (double.TryParse(jn.ToString(), NumberStyles.Number, R.USStyle, out double j))
                     return j;
                 else
@@ -341,7 +346,7 @@ namespace Ralmetra
         public static bool GetBoolean(string propertyName)
         {
             // Only the text "1" is true. A JSON true reads as false.
-            return _jo.TryGetPropertyValue(propertyName, out JsonNode jn) && jn.ToString() == "1";
+            return _jo.TryGetPropertyValue(propertyName, out JsonNode jn) && jn?.ToString() == "1";
         }
 
         public static string GetString(string propertyName)
@@ -362,7 +367,7 @@ namespace Ralmetra
             if (_jo.TryGetPropertyValue(propertyName, out JsonNode jn))
             {
                 // DateTime.MinValue marks a missing or unparsable value.
-                if (DateTime.TryParse(jn.ToString(), R.USStyle, DateTimeStyles.AllowWhiteSpaces, out DateTime j))
+                if (DateTime.TryParse(jn?.ToString(), R.USStyle, DateTimeStyles.AllowWhiteSpaces, out DateTime j))
                     return j;
                 else
                     return DateTime.MinValue;
