@@ -1101,8 +1101,10 @@ namespace Ralmetra
                         }
                         return scanID;
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        Global.UploadLog(ex.Message);
+                        MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     return 0;
                 }
@@ -1216,9 +1218,9 @@ namespace Ralmetra
                     mean += Data[0, x] - Data[1, x];
                 }
             }
-            // The divisor is integer division. With SegmentalIndex 0, Length / 2 is the column
-            // count, so 150 columns divide by 150.
-            mean /= Length / 2;
+            // The divisor is integer division. Data.Length / 2 is the column count, so 150
+            // columns divide by 150.
+            mean /= Data.Length / 2;
             if (!Global.Settings.SI)
             {
                 max *= 9.0f / 5.0f;
