@@ -35,12 +35,19 @@ namespace Ralmetra
 
             if (tbEmail.Text != Global.patient.Email)
             {
-                Global.patient.Email = tbEmail.Text;
-                R.AddParameter("e", Global.patient.Email);
+                R.AddParameter("e", tbEmail.Text);
                 R.AddParameter("i", Global.patient.PatID.ToString());
                 R.RunCommand(R.Command.UpdateEmailTouch, "", "", false);
                 // Parameters are cleared so they do not carry into the next command.
                 R.RemoveParameters();
+                if (R.LastError != "")
+                {
+                    Cursor = Cursors.Default;
+                    Enabled = true;
+                    MessageBox.Show(R.LastError);
+                    return;
+                }
+                Global.patient.Email = tbEmail.Text;
             }
 
             R.RunCommand(R.Command.CreateCognitoUser, "i", Global.patient.PatID.ToString(), false);
