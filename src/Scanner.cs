@@ -7,7 +7,7 @@ using Microsoft.Win32;
 namespace Ralmetra
 {
     /// <summary>
-    /// Scanner line protocol, as inferred from the callers (C5Scan, Calibrate, Main.3, Setup.3):
+    /// Scanner line protocol, as inferred from the callers (C5Scan, Calibrate, Main.ScanEditing, Setup.Scanners):
     /// - The scanner sends ASCII lines ending in "\n"; a "\r" before it is dropped. Readln returns
     ///   the next complete line, or "" when none has arrived yet (never null).
     /// - A line "T" reports that the trigger was pulled. FoundT looks for such a line among the
@@ -22,7 +22,7 @@ namespace Ralmetra
     /// (sample lines must carry no "\r"); the port speed is a choice, as the source does not give it.
     /// Calibration: basesf/baseos are the base values; the source has no way to read the factory
     /// values from a scanner, so they are the neutral ones (sf 1000 = x1, os 0). The permanent
-    /// adjustments saved by Setup.3.cs and ViewScans.cs under HKCU Software\Ralmetra\Scanners\{serial}
+    /// adjustments saved by Setup.Scanners.cs and ViewScans.cs under HKCU Software\Ralmetra\Scanners\{serial}
     /// (SF0adj, SF2adj, OS0adj, OS1adj, OS2adj, adjDateTime) are added on load. A registered serial
     /// scanner keeps its port in the value "Port" of the same key.
     /// </summary>
