@@ -313,9 +313,9 @@ namespace Ralmetra
 		protected override void WndProc(ref Message m)
 		{
 			base.WndProc(ref m);
-			if (m.Msg == 0x0112) //WM_SYSCOMMAND
+			if (m.Msg == Main.WM_SYSCOMMAND)
 			{
-				if ((m.WParam.ToInt64() & 0xFFF0) == 0xF030 || (m.WParam.ToInt64() & 0xFFF0) == 0xF120) //maximize or restore from maximization
+				if ((m.WParam.ToInt64() & 0xFFF0) == Main.SC_MAXIMIZE || (m.WParam.ToInt64() & 0xFFF0) == Main.SC_RESTORE) //maximize or restore from maximization
 					OnResizeEnd(EventArgs.Empty);
 			}
 		}

@@ -93,10 +93,10 @@ namespace Ralmetra
             base.WndProc(ref m);
             const int WM_SYSCOMMAND = 0x0112;
             const int SC_MAXIMIZE = 0xF030;
-            const int SC_MAXIMIZE2 = 0xF120;
+            const int SC_RESTORE = 0xF120;
             if (m.Msg == WM_SYSCOMMAND)
             {
-                if ((m.WParam.ToInt64() & 0xFFF0) == SC_MAXIMIZE || (m.WParam.ToInt64() & 0xFFF0) == SC_MAXIMIZE2)
+                if ((m.WParam.ToInt64() & 0xFFF0) == SC_MAXIMIZE || (m.WParam.ToInt64() & 0xFFF0) == SC_RESTORE)
                 {
                     OnResizeEnd(EventArgs.Empty);
                 }

@@ -60,8 +60,8 @@ namespace Ralmetra
             base.WndProc(ref m);
             // WM_SYSCOMMAND with SC_MAXIMIZE or SC_RESTORE. Those resizes raise no ResizeEnd, so
             // it is raised here.
-            if (m.Msg == 0x0112)
-                if ((m.WParam.ToInt64() & 0xFFF0) == 0xF030 || (m.WParam.ToInt64() & 0xFFF0) == 0xF120)
+            if (m.Msg == Main.WM_SYSCOMMAND)
+                if ((m.WParam.ToInt64() & 0xFFF0) == Main.SC_MAXIMIZE || (m.WParam.ToInt64() & 0xFFF0) == Main.SC_RESTORE)
                     OnResizeEnd(EventArgs.Empty);
         }
 
