@@ -353,7 +353,7 @@ namespace Ralmetra
                                 string name;
                                 if (Global.Settings.RecoupInitials)
                                 {
-                                    name = ((recoupData[i].fName.Length > 0) ? recoupData[i].fName[0] : ' ') + " " + ((recoupData[i].lName.Length > 0) ? recoupData[i].lName[0] : ' ');
+                                    name = RecoupInitials(recoupData[i]);
                                 }
                                 else
                                 {
@@ -492,7 +492,7 @@ namespace Ralmetra
 
                     if (Global.Settings.RecoupInitials)
                     {
-                        dgvRecoup.Rows[dgvRecoup.RowCount - 1].Cells["RecoupName"].Value = ((recoupData[j].fName.Length > 0) ? recoupData[j].fName[0] : ' ') + " " + ((recoupData[j].lName.Length > 0) ? recoupData[j].lName[0] : ' ');
+                        dgvRecoup.Rows[dgvRecoup.RowCount - 1].Cells["RecoupName"].Value = RecoupInitials(recoupData[j]);
                     }
                     else
                     {
@@ -593,6 +593,14 @@ namespace Ralmetra
                 pbRecoup.Invalidate();
                 tRecoupDraw.Enabled = true;
             }
+        }
+
+        /// <summary>
+        /// The first letters of the first and last names, with a space for an empty name.
+        /// </summary>
+        private static string RecoupInitials(RecoupEntry entry)
+        {
+            return ((entry.fName.Length > 0) ? entry.fName[0] : ' ') + " " + ((entry.lName.Length > 0) ? entry.lName[0] : ' ');
         }
 
         private void DrawStringCenterPoint(Graphics g, string s, Brush b, Font f, float l, float t)
