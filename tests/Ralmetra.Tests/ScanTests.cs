@@ -470,6 +470,19 @@ namespace Ralmetra.Tests
 			Assert.Equal(new uint[] { 0, Serial }, serials);
 		}
 
+		/// <summary>
+		/// Takes an NCM reading from the stand-in: the first call presses the trigger, a later one
+		/// clicks OK once that pass has been sent and the NCM waits for the trigger again.
+		/// </summary>
+		void Measure(NCM ncm, bool first)
+		{
+			if (first) {
+				File.Delete(device.LastPassFile);
+				device.Press();
+			} else if (DialogDriver.Find<Control>(ncm, "btnOK").Enabled && File.Exists(device.LastPassFile) && DialogDriver.Find<Control>(ncm, "lStatus").Text.StartsWith("Press"))
+				DialogDriver.Click(ncm, "OK");
+		}
+
 		[Fact]
 		public void FossaIsTheDifferenceOfTheLastSampleAndNothingMeasuredIsNaN()
 		{
@@ -483,13 +496,8 @@ namespace Ralmetra.Tests
 				using (new DialogDriver(forms => {
 					if (!forms.Contains(ncm)) return;
 					if (wait.Elapsed.TotalSeconds > 30) ncm.Close();
-					if (!pressed) {
-						File.Delete(device.LastPassFile);
-						device.Press();
-						pressed = true;
-					} else if (DialogDriver.Find<Control>(ncm, "btnOK").Enabled && File.Exists(device.LastPassFile) && DialogDriver.Find<Control>(ncm, "lStatus").Text.StartsWith("Press")) {
-						DialogDriver.Click(ncm, "OK");
-					}
+					Measure(ncm, !pressed);
+					pressed = true;
 				})) {
 					Assert.Equal(DialogResult.OK, ncm.ShowDialog());
 				}
@@ -526,12 +534,8 @@ namespace Ralmetra.Tests
 					DialogDriver.Press(main, "btnLaodPatient");
 					DialogDriver.Press(main, "btnFossa");
 				}, (f, n) => {
-					if (!(f is NCM ncm)) DialogDriver.Answer(f);
-					else if (n == 1) {
-						File.Delete(device.LastPassFile);
-						device.Press();
-					} else if (DialogDriver.Find<Control>(ncm, "btnOK").Enabled && File.Exists(device.LastPassFile) && DialogDriver.Find<Control>(ncm, "lStatus").Text.StartsWith("Press"))
-						DialogDriver.Click(ncm, "OK");
+					if (f is NCM ncm) Measure(ncm, n == 1);
+					else DialogDriver.Answer(f);
 				}, () => fileNo);
 			} finally {
 				Global.Settings.SaveMode = saveMode;
