@@ -1014,6 +1014,7 @@ namespace Ralmetra
 
                     try
                     {
+                        // Emptied first, so a read that throws ends the loop.
                         line = "";
                         line = currentScanner.Readln();
                         if (!(line is null || line == ""))
