@@ -219,11 +219,14 @@ namespace Ralmetra
                                 }
                                 ReaderSQLiteSync.Close();
                                 //Delete Breaks
-                                SQLiteSync.CommandText = "DELETE FROM breaks WHERE patID=@patID AND local=1";
-                                SQLiteSync.ParametersClear();
-                                SQLiteSync.ParametersAddWithValue("patID", dtSQLite.Rows[i].ItemArray[dtSQLite.Columns["patID"].Ordinal]);
-                                SQLiteSync.ExecuteNonQuery();
-                                SQLiteSync.ParametersClear();
+                                if (!workerDBSync.CancellationPending)
+                                {
+                                    SQLiteSync.CommandText = "DELETE FROM breaks WHERE patID=@patID AND local=1";
+                                    SQLiteSync.ParametersClear();
+                                    SQLiteSync.ParametersAddWithValue("patID", dtSQLite.Rows[i].ItemArray[dtSQLite.Columns["patID"].Ordinal]);
+                                    SQLiteSync.ExecuteNonQuery();
+                                    SQLiteSync.ParametersClear();
+                                }
                                 //Sort out Scans
                                 SQLiteSync.CommandText = "SELECT * FROM scans WHERE patID=@patID AND local=1";
                                 SQLiteSync.ParametersClear();
@@ -720,10 +723,9 @@ namespace Ralmetra
                                 {
                                     workerDBSync.ReportProgress((i * 100) / (updatedPatients.Count), "Download Patients");
                                     UInt64 patID = (UInt64)updatedPatients[i][0];
-                                    // There is no local filter here: every cached row for this
-                                    // patient is removed, whatever its local flag, and replaced by
-                                    // the server copy.
-                                    SQLiteSync.CommandText = "DELETE FROM scans WHERE patID=@patID";
+                                    // The cached rows of this patient are replaced by the server
+                                    // copy. Rows still flagged local wait for an upload and stay.
+                                    SQLiteSync.CommandText = "DELETE FROM scans WHERE patID=@patID AND local=0";
 
                                     // The one patID parameter serves all five deletes and is
                                     // cleared after the last.
@@ -732,13 +734,13 @@ namespace Ralmetra
                                     SQLiteSync.ExecuteNonQuery();
                                     SQLiteSync.CommandText = "DELETE FROM patients WHERE patID=@patID";
                                     SQLiteSync.ExecuteNonQuery();
-                                    SQLiteSync.CommandText = "DELETE FROM breaks WHERE patID=@patID";
+                                    SQLiteSync.CommandText = "DELETE FROM breaks WHERE patID=@patID AND local=0";
                                     SQLiteSync.ExecuteNonQuery();
                                     // This must run before rom_p_r is cleared, because the
                                     // subquery finds the test rows through rom_p_r.
-                                    SQLiteSync.CommandText = "DELETE FROM rom_t_r WHERE rom_p_rID in (SELECT rom_p_rID from rom_p_r WHERE patID=@patID)";
+                                    SQLiteSync.CommandText = "DELETE FROM rom_t_r WHERE rom_p_rID in (SELECT rom_p_rID from rom_p_r WHERE patID=@patID AND local=0)";
                                     SQLiteSync.ExecuteNonQuery();
-                                    SQLiteSync.CommandText = "DELETE FROM rom_p_r WHERE patID=@patID";
+                                    SQLiteSync.CommandText = "DELETE FROM rom_p_r WHERE patID=@patID AND local=0";
                                     SQLiteSync.ExecuteNonQuery();
                                     SQLiteSync.ParametersClear();
 

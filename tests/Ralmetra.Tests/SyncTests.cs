@@ -154,6 +154,28 @@ namespace Ralmetra.Tests
 		}
 
 		[Fact]
+		public void ALocalScanStaysWhenALaterPassDownloadsItsPatient()
+		{
+			ulong id = ServerPatient("Waiting", "W-1", 1);
+			Assert.Empty(OnlineSession("owner", "secret1", main => {
+				// A scan kept locally, as a save that found the server gone keeps it, then a change
+				// on the server and the next pass, which downloads that patient.
+				Global.Screening = true;
+				Global.patient = new PatientClass(id, DateTime.MinValue);
+				new ScanClass { ScanDateTime = DateTime.Now, Data = new float[2, 12], Comment = "", Note = "", Listing = "", Pre = true, Fossa = float.NaN, MCT = float.NaN }.Save();
+				Global.Screening = false;
+				System.Threading.Thread.Sleep(1100);
+				R.AddParameter("e", "waiting@example.org");
+				R.AddParameter("i", id.ToString());
+				R.RunCommand(R.Command.UpdateEmailTouch, "", "", false);
+				R.RemoveParameters();
+				main.workerDBSync.RunWorkerAsync();
+			}));
+			Assert.Equal("waiting@example.org", Local($"SELECT email FROM patients WHERE patID={id}"));
+			Assert.Equal(1L, Local($"SELECT COUNT(*) FROM scans WHERE patID={id} AND local=1"));
+		}
+
+		[Fact]
 		public void ScreeningModeIsRefusedAfterFourteenDaysOrWithAWrongCode()
 		{
 			OnlineSession("owner", "secret1");
