@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Text;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Microsoft.Win32;
 using System.Diagnostics;
@@ -133,6 +134,8 @@ namespace Ralmetra {
 
         #region Methods
         void GetNextScans() {
+            // The new scans' offsets follow those of the shown scans and are kept for the new page.
+            List<Point> newOffsets = scanOffsets.GetRange(displayedScans.Count, scanOffsets.Count - displayedScans.Count);
             displayedScans.Clear();
             scanOffsets.Clear();
             maxlen = 0;
@@ -166,6 +169,7 @@ namespace Ralmetra {
                     if (Global.patient.Scans[currentScan].Length > maxlen) maxlen = Global.patient.Scans[currentScan].Length;
                 }
             }
+            scanOffsets.AddRange(newOffsets);
         }
         void RecalculateCallback() {
             // Recomputes the new scans from the current scanner calibration, then redraws.
@@ -613,7 +617,7 @@ namespace Ralmetra {
                                                     * 2) / 2;
                                                 float end = (float)Math.Round(Global.CmToCount(
                                                     Global.patient.Breaks[j][i * 2 + 1]) * 2) / 2;
-                                                r = RalmetraStats.Compare(new List<ScanClass>(displayedScans), scanOffsets,
+                                                r = RalmetraStats.Compare(new List<ScanClass>(displayedScans.Concat(Global.newScans)), scanOffsets,
                                                     OffsetToCount(1), start, end, j, (RalmetraStats.StatType)k, out
                                                         float[] weights);
                                                 // The summary is a mean over the regions weighted by
@@ -1157,7 +1161,7 @@ namespace Ralmetra {
                                                 (displayedScans[i].BarsDelta[1, j] * 10000).ToString("0"));
                                 }
                                 using (StreamWriter scan = new StreamWriter(Path.Combine(path,
-                                        string.Format("bars{0}.txt", i)))) {
+                                        string.Format("barsDT{0}.txt", i)))) {
                                     for (int j = 0; j < displayedScans[i].BarsDT.Length / 2; j++)
                                         scan.WriteLine((displayedScans[i].BarsDT[0, j] * 10000).ToString("0") + " & " +
                                                 (displayedScans[i].BarsDT[1, j] * 10000).ToString("0"));
@@ -1604,7 +1608,7 @@ namespace Ralmetra {
             // Pattern scans are expected at the head of the patient list. patternCount stops at
             // the first non-pattern scan, and paging starts from there.
             if (DisplayMode != DisplayModes.SingleScan) {
-                while (Global.patient.Scans[patternCount].Pat) patternCount++;
+                while (patternCount < Global.patient.Scans.Count && Global.patient.Scans[patternCount].Pat) patternCount++;
                 currentScan = patternCount;
                 GetNextScans();
             } else maxlen = GetMaxLen();
@@ -1917,6 +1921,8 @@ namespace Ralmetra {
                         dragStart = new Point(e.Location.X - scanOffsets[selectedScan - 1].X, e.Location.Y -
                             scanOffsets[selectedScan - 1].Y);
                 }
+                // A click below the last scan's row selects none.
+                if (selectedScan > displayedScans.Count + Global.newScans.Count) selectedScan = 0;
             }
             // Forwarded so that a plain click also moves the cursor line.
             PbScans_MouseMove(sender, e);
@@ -1977,6 +1983,7 @@ namespace Ralmetra {
                         displayedScans.RemoveAt(selectedScan - 1);
                         scanOffsets.RemoveAt(selectedScan - 1);
                     } else if (selectedScan - 1 < displayedScans.Count + Global.newScans.Count) {
+                        if (Global.newScans[selectedScan - displayedScans.Count - 1] == cmpScan) cmpScan = null;
                         Global.newScans.RemoveAt(selectedScan - displayedScans.Count - 1);
                         scanOffsets.RemoveAt(selectedScan - 1);
                     }

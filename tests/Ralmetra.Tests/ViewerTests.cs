@@ -258,9 +258,70 @@ namespace Ralmetra.Tests
 		}
 
 		[Fact]
+		public void HWritesThePrintDataWithTheDeltaAndTheDTBarsOfEachScan()
+		{
+			Patient("Printed", "PR1", ("only", 2, 9, true, false, 150));
+			string bars = Path.Combine(Path.GetTempPath(), "bars0.txt"), barsDT = Path.Combine(Path.GetTempPath(), "barsDT0.txt");
+			File.Delete(bars);
+			File.Delete(barsDT);
+			// H runs only beside the print program, which this machine lacks: an empty file stands in.
+			File.WriteAllText("Printman.exe", "");
+			search = "PR1";
+			try {
+				InMain(main => {
+					Load(main);
+					OnCell(main, "only", MouseButtons.Left);
+					Item(main, "selectedToolStripMenuItem").PerformClick();
+				}, (f, n) => {
+					if (f is ViewScans vs && n == 1) {
+						try {
+							Raise(vs, "OnKeyPress", new KeyPressEventArgs('h'));
+						} catch (TargetInvocationException) {
+							// starting the empty stand-in fails once the files are written
+						} finally {
+							vs.Close();
+						}
+					} else if (!(f is ViewScans)) Answer(f);
+				});
+			} finally {
+				File.Delete("Printman.exe");
+			}
+			ScanClass scan = Global.patient.Scans.Single(s => s.Comment == "only");
+			Assert.Equal((scan.BarsDelta[0, 0] * 10000).ToString("0") + " & " + (scan.BarsDelta[1, 0] * 10000).ToString("0"), File.ReadLines(bars).First());
+			Assert.Equal((scan.BarsDT[0, 0] * 10000).ToString("0") + " & " + (scan.BarsDT[1, 0] * 10000).ToString("0"), File.ReadLines(barsDT).First());
+		}
+
+		[Fact]
+		public void PagedOverlayOfOnlyPatternsPagesOnWithACompositeWhichDeleteDiscards()
+		{
+			ulong id = Patient("Paged", "PG1", ("first", 9, 9, true, true, 150), ("second", 5, 9, true, true, 150));
+			bool asked = false;
+			search = "PG1";
+			InMain(main => {
+				Load(main);
+				Item(main, "patAllToolStripMenuItem").PerformClick();
+			}, (f, n) => {
+				if (f is ViewScans vs && n == 1) {
+					// M adds the composite after the two patterns, C pages on, 3 selects the composite.
+					try {
+						foreach (char key in "mc3") Raise(vs, "OnKeyPress", new KeyPressEventArgs(key));
+						Raise(vs, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+					} finally {
+						vs.Close();
+					}
+				} else if (f is SaveComposite) {
+					asked = true;
+					f.Close();
+				} else if (!(f is ViewScans)) Answer(f);
+			});
+			Assert.False(asked);
+			Assert.Equal(2, Stored(id).Length);
+		}
+
+		[Fact]
 		public void F4OpensScanUtilitiesWhichListsTheScansAndExportsThemToCsv()
 		{
-			Patient("Listed", "LI1", ("pattern", 9, 9, true, true, 150), ("later", 2, 9, false, false, 150));
+			Patient("Listed", "LI1", ("pattern", 9, 9, true, true, 150), ("later, seen", 2, 9, false, false, 150));
 			string csv = Path.Combine(Path.GetTempPath(), "ralmetra-list-" + Guid.NewGuid().ToString("N") + ".csv");
 			var rows = new List<string>();
 			search = "LI1";
@@ -278,14 +339,14 @@ namespace Ralmetra.Tests
 				} else if (DialogDriver.All(f).OfType<Button>().Any(b => b.Text.Replace("&", "") == "Save")) DialogDriver.Click(f, "Save");
 				else Answer(f);
 			});
-			Assert.Equal(new[] { "pattern", "later" }, rows);
+			Assert.Equal(new[] { "pattern", "later, seen" }, rows);
 			string[] lines = File.ReadAllLines(csv);
 			File.Delete(csv);
 			Assert.Equal(3, lines.Length);
 			Assert.StartsWith("Date / Time,Composite,Pat,Note,Listing,Full,Pre,Fossa,MCT,Comment,Length", lines[0]);
 			Assert.Contains(",True,,,True,True,", lines[1]);
 			Assert.EndsWith(",pattern,300", lines[1]);
-			Assert.EndsWith(",later,300", lines[2]);
+			Assert.EndsWith(",\"later, seen\",300", lines[2]);
 		}
 	}
 }
