@@ -420,7 +420,8 @@ namespace Ralmetra
                 bool report_written = false;
                 Attachment attach = null;
                 // Retries, pumping messages, until the printed file can be opened as an
-                // attachment, because printing to file may still be writing it.
+                // attachment, because printing to file may still be writing it. When no file was
+                // written the error is shown and nothing is sent.
                 while (!report_written)
                 {
                     try
@@ -430,7 +431,7 @@ namespace Ralmetra
                         mail.Attachments.Add(attach);
                         report_written = true;
                     }
-                    catch (Exception) { }
+                    catch (Exception ex) { if (!File.Exists(pd.PrinterSettings.PrintFileName)) { MessageBox.Show(ex.Message); break; } }
                 }
 
                 SmtpClient client = new SmtpClient(Global.Settings.EmailServer, Global.Settings.EmailPort)
@@ -441,7 +442,7 @@ namespace Ralmetra
                 Application.DoEvents();
                 try
                 {
-                    client.Send(mail);
+                    if (report_written) client.Send(mail);
                 }
                 catch (Exception exD)
                 {
