@@ -39,15 +39,15 @@ namespace Ralmetra
 
         /// <summary>
         /// Retries on any exception until Cancel is set, except an HTTP error status, which ends at
-        /// once. It then returns "", which never parses as an ID, so the upload methods treat it as
-        /// a failure.
+        /// once with the error's message. That, or "" on cancel, never parses as an ID, so the
+        /// upload methods treat it as a failure and show it.
         /// </summary>
         static string UploadString(string Data)
         {
             while (!Cancel)
             {
                 try { return _wc.UploadString("", Data); }
-                catch (WebException e) when (e.Status == WebExceptionStatus.ProtocolError) { return ""; }
+                catch (WebException e) when (e.Status == WebExceptionStatus.ProtocolError) { return e.Message; }
                 catch (Exception) { }
             }
             return "";
