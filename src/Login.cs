@@ -95,7 +95,7 @@ namespace Ralmetra
 				Boolean update;
 				if (news.Length > 2)
 				{
-					if (update = bool.Parse(news[2]))
+					if (update = bool.TryParse(news[2], out bool force) && force)
 					{
 						MessageBox.Show("An update is available. You must update.", "Update", MessageBoxButtons.OK,
 							MessageBoxIcon.Information);

@@ -284,7 +284,7 @@ namespace Ralmetra
                                 bool doupdate;
                                 if (lines.Length > 3)
                                 {
-                                    if (bool.Parse(lines[3]))
+                                    if (bool.TryParse(lines[3], out bool force) && force)
                                     {
                                         MessageBox.Show("An update is available. You must update.", "Update", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                         doupdate = true;

@@ -107,21 +107,24 @@ namespace Ralmetra.Tests
 		[Fact]
 		public void ANewerVersionOnTheServerOffersTheUpdate()
 		{
-			string asked = null;
-			File.WriteAllText(Path.Combine(server.Www, "Ralmetra.txt"), "99.0.0.0\r\nRalmetraSetup.exe\r\nFalse\r\nFalse\r\n");
-			try {
-				using (new DialogDriver(forms => {
-					Form box = forms.FirstOrDefault(f => f.Text == "Update");
-					if (box != null) {
-						asked = box.Text;
-						DialogDriver.Click(box, "No");
+			// The third line says whether the update is forced; one that is no boolean word is not.
+			foreach (string forced in new[] { "False", "0" }) {
+				string asked = null;
+				File.WriteAllText(Path.Combine(server.Www, "Ralmetra.txt"), "99.0.0.0\r\nRalmetraSetup.exe\r\n" + forced + "\r\nFalse\r\n");
+				try {
+					using (new DialogDriver(forms => {
+						Form box = forms.FirstOrDefault(f => f.Text == "Update");
+						if (box != null) {
+							asked = box.Text;
+							DialogDriver.Click(box, "No");
+						}
+					}))
+					using (var login = new Login()) {
+						Assert.Equal("Update", asked);
 					}
-				}))
-				using (var login = new Login()) {
-					Assert.Equal("Update", asked);
+				} finally {
+					File.WriteAllText(Path.Combine(server.Www, "Ralmetra.txt"), Global.GetVersion(false) + "\r\n");
 				}
-			} finally {
-				File.WriteAllText(Path.Combine(server.Www, "Ralmetra.txt"), Global.GetVersion(false) + "\r\n");
 			}
 		}
 	}
