@@ -170,6 +170,7 @@ namespace Ralmetra
                 // The registry entry is removed while index i still points at this scanner.
                 // RemoveAt then shifts later scanners down, and the rebuild renumbers their Tags.
                 Scanner.RemoveSerialScanner(Global.Scanners[i].Serial);
+                Global.Scanners[i].Dispose();
                 Global.Scanners.RemoveAt(i);
                 UpdateScanners();
             }

@@ -337,6 +337,7 @@ namespace Ralmetra.Tests
 			string port = null;
 			int adjusted = 0, reset = -1;
 			bool adjustedCal = false, resetCal = true, removed = false;
+			SerialScanner scanner = null;
 			var wait = Stopwatch.StartNew();
 			try {
 				using (var login = new Login())
@@ -407,7 +408,12 @@ namespace Ralmetra.Tests
 								resetCal = back.AdjustedCal();
 							}
 							back.Dispose();
-							if (step == 10) ClickLater(setup, DialogDriver.Find<Button>(setup, "btnRemove" + index));
+							if (step == 10) {
+								// Open, as Setup opens the serial scanners when it opens again.
+								Scanner.OpenSerialScanners();
+								scanner = (SerialScanner)Global.Scanners[index];
+								ClickLater(setup, DialogDriver.Find<Button>(setup, "btnRemove" + index));
+							}
 							step++;
 						}
 						break;
@@ -419,7 +425,8 @@ namespace Ralmetra.Tests
 						break;
 					case 12:
 						if (onSetup) {
-							removed = index < 0 && SerialScanner.LoadScanner(added) == null;
+							// The removed scanner's port is closed.
+							removed = index < 0 && SerialScanner.LoadScanner(added) == null && !scanner.IsOpen;
 							DialogDriver.Click(setup, "Cancel");
 							step = 13;
 						}
