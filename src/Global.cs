@@ -308,6 +308,13 @@ namespace Ralmetra {
             return byteHash[2].ToString("X2")[1] + byteHash[3].ToString("X2") + byteHash[4].ToString("X2")[0];
         }
 
+        /// <summary>
+        /// A CSV field: a value holding a comma, quote or line break is quoted, its quotes doubled,
+        /// so it stays one field.
+        /// </summary>
+        public static string CsvField(string value) =>
+            value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0 ? value : "\"" + value.Replace("\"", "\"\"") + "\"";
+
         public static bool IsLines(ViewType VT) {
 			return VT == ViewType.Delta || VT == ViewType.Left || VT == ViewType.Right || VT == ViewType.Cervical || VT == ViewType.DT;
 		}

@@ -582,10 +582,7 @@ namespace Ralmetra
                             // Raw cell values are written, not the formatted text, so flags come
                             // out as True or False and Fossa and MCT as the stored numbers. The
                             // hidden length column is still written.
-                            // A value holding a comma, quote or line break is quoted, its quotes
-                            // doubled, so it stays one field.
-                            string v = dgvScans.Rows[i].Cells[d[k]].Value.ToString();
-                            sw.Write((v.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0 ? v : "\"" + v.Replace("\"", "\"\"") + "\"") + (k < dgvScans.Columns.Count - 1 ? "," : Environment.NewLine));
+                            sw.Write(Global.CsvField(dgvScans.Rows[i].Cells[d[k]].Value.ToString()) + (k < dgvScans.Columns.Count - 1 ? "," : Environment.NewLine));
                         }
                     }
                 }

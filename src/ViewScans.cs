@@ -889,7 +889,7 @@ namespace Ralmetra {
             StringBuilder output = new StringBuilder();
             int maxlen = 0;
             for (int i = 0; i < scans.Count; i++) {
-                output.Append(((i > 0) ? ",," : "") + scans[i].GetDetailString());
+                output.Append(((i > 0) ? ",," : "") + Global.CsvField(scans[i].GetDetailString()));
                 if (scans[i].Length > maxlen) maxlen = scans[i].Length;
             }
             output.Append(Environment.NewLine);

@@ -292,6 +292,35 @@ namespace Ralmetra.Tests
 		}
 
 		[Fact]
+		public void OWritesTheShownScansToCsvUnderTheirDetails()
+		{
+			Patient("Exported", "EX1", ("first, seen", 5, 9, true, false, 150), ("later", 2, 9, true, false, 150));
+			string csv = Path.Combine(Path.GetTempPath(), "ralmetra-scans-" + Guid.NewGuid().ToString("N") + ".csv");
+			search = "EX1";
+			InMain(main => {
+				Load(main);
+				OnCell(main, "first, seen", MouseButtons.Left);
+				OnCell(main, "later", MouseButtons.Left);
+				Item(main, "selectedToolStripMenuItem").PerformClick();
+			}, (f, n) => {
+				if (f is ViewScans vs && n == 1) {
+					((SaveFileDialog)typeof(ViewScans).GetField("sfdSaveCSV", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(vs)).FileName = csv;
+					Raise(vs, "OnKeyPress", new KeyPressEventArgs('o'));
+					vs.Close();
+				} else if (f is ViewScans) {
+				} else if (DialogDriver.All(f).OfType<Button>().Any(b => b.Text.Replace("&", "") == "Save")) DialogDriver.Click(f, "Save");
+				else Answer(f);
+			});
+			string[] lines = File.ReadAllLines(csv);
+			File.Delete(csv);
+			// Each scan's details head its two columns of samples.
+			string[] details = lines[0].Split(new[] { ",," }, StringSplitOptions.None);
+			Assert.Equal(2, details.Length);
+			Assert.EndsWith("C:first, seen\"", details.Single(d => d.StartsWith("\"")));
+			Assert.Equal(4, lines[1].Split(',').Length);
+		}
+
+		[Fact]
 		public void PagedOverlayOfOnlyPatternsPagesOnWithACompositeWhichDeleteDiscards()
 		{
 			ulong id = Patient("Paged", "PG1", ("first", 9, 9, true, true, 150), ("second", 5, 9, true, true, 150));
