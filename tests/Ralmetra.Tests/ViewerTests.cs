@@ -47,6 +47,17 @@ namespace Ralmetra.Tests
 			main.Main_KeyDown(main, new KeyEventArgs(Keys.F12));
 		}
 
+		/// <summary>
+		/// Loads the patient, selects the shown scans with these comments and opens them together
+		/// with View > Overlay > Selected.
+		/// </summary>
+		static void OverlaySelected(Main main, params string[] comments)
+		{
+			Load(main);
+			foreach (string comment in comments) OnCell(main, comment, MouseButtons.Left);
+			Item(main, "selectedToolStripMenuItem").PerformClick();
+		}
+
 		static void ContextItem(Main main, string name) => main.pbScans.ContextMenuStrip.Items[name].PerformClick();
 
 		static string[] Shown(Main main) => main.viewedScans.Select(s => s.Comment).ToArray();
@@ -139,10 +150,7 @@ namespace Ralmetra.Tests
 			List<float>[] placed = null;
 			search = "BR1";
 			InMain(main => {
-				Load(main);
-				OnCell(main, "pattern", MouseButtons.Left);
-				OnCell(main, "later", MouseButtons.Left);
-				Item(main, "selectedToolStripMenuItem").PerformClick();
+				OverlaySelected(main, "pattern", "later");
 				placed = Global.patient.Breaks.Select(b => new List<float>(b)).ToArray();
 			}, (f, n) => {
 				if (f is ViewScans vs && n == 1) {
@@ -268,11 +276,7 @@ namespace Ralmetra.Tests
 			File.WriteAllText("Printman.exe", "");
 			search = "PR1";
 			try {
-				InMain(main => {
-					Load(main);
-					OnCell(main, "only", MouseButtons.Left);
-					Item(main, "selectedToolStripMenuItem").PerformClick();
-				}, (f, n) => {
+				InMain(main => OverlaySelected(main, "only"), (f, n) => {
 					if (f is ViewScans vs && n == 1) {
 						try {
 							Raise(vs, "OnKeyPress", new KeyPressEventArgs('h'));
@@ -297,12 +301,7 @@ namespace Ralmetra.Tests
 			Patient("Exported", "EX1", ("first, seen", 5, 9, true, false, 150), ("later", 2, 9, true, false, 150));
 			string csv = Path.Combine(Path.GetTempPath(), "ralmetra-scans-" + Guid.NewGuid().ToString("N") + ".csv");
 			search = "EX1";
-			InMain(main => {
-				Load(main);
-				OnCell(main, "first, seen", MouseButtons.Left);
-				OnCell(main, "later", MouseButtons.Left);
-				Item(main, "selectedToolStripMenuItem").PerformClick();
-			}, (f, n) => {
+			InMain(main => OverlaySelected(main, "first, seen", "later"), (f, n) => {
 				if (f is ViewScans vs && n == 1) {
 					((SaveFileDialog)typeof(ViewScans).GetField("sfdSaveCSV", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(vs)).FileName = csv;
 					Raise(vs, "OnKeyPress", new KeyPressEventArgs('o'));
